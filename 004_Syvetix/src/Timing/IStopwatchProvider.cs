@@ -1,0 +1,8 @@
+namespace Syvetix.Timing {
+    /// <summary>
+    /// Holds the current stopwatch and lets it be swapped.
+    /// </summary>
+    public interface IStopwatchProvider {
+        IStopwatch Stopwatch { get; set; }
+    }
+}

@@ -1,0 +1,41 @@
+namespace Syvetix.PayrollInspector.Trackers {
+    #region Using Statements
+
+    using System.Data.SqlClient;
+    using System.Dynamic;
+    using Syvetix.GSUtils;
+    using GSClientSecurityCommon.GSSecureService;
+    using Syvetix.GSUtils.Extensions;
+
+    #endregion
+
+    /// <summary>
+    /// One entry in the tracker list: the query is run as-is and its result table becomes the
+    /// spreadsheet.
+    /// </summary>
+    public class TrackerReport {
+        public string ReportName { get; set; }
+        public string ReportDescription { get; set; }
+        public string SqlToCreateReport { get; set; }
+        public string ReportSpreadsheetDescription { get; set; }
+        public string ReportSpreadsheetDescription2 { get; set; }
+        public bool RequiresGS { get; set; }
+        public bool UsesStateTaxCodes { get; set; }
+        public bool UsesTaxCodeCategory { get; set; }
+
+        /// <summary>
+        /// Descriptions start empty and all flags false; set them after construction where a report
+        /// needs them.
+        /// </summary>
+        public TrackerReport(string reportName, string reportDescription, string sqlToCreateReport) {
+            ReportName = reportName;
+            ReportDescription = reportDescription;
+            SqlToCreateReport = sqlToCreateReport;
+            ReportSpreadsheetDescription = "";
+            ReportSpreadsheetDescription2 = "";
+            RequiresGS = false;
+            UsesStateTaxCodes = false;
+            UsesTaxCodeCategory = false;
+        }
+    }
+}
