@@ -1,7 +1,7 @@
 using System;
-using System.DrawingCore;
-using System.DrawingCore.Drawing2D;
-using System.DrawingCore.Imaging;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.IO;
 using Syvetix.Abstractions;
 using Syvetix.Abstractions.Logging;

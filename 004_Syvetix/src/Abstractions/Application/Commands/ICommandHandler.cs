@@ -2,6 +2,12 @@ using System.Threading.Tasks;
 
 namespace Syvetix.Abstractions.Application.Commands {
     /// <summary>
+    /// The base of every command handler.
+    /// </summary>
+    public interface ICommandHandler {
+    }
+
+    /// <summary>
     /// CommandProcessor resolves this type, closed over the command's runtime type.
     /// </summary>
     public interface ICommandHandler<in TCommand> : ICommandHandler

@@ -4,6 +4,12 @@ using System.Threading.Tasks;
 
 namespace Syvetix.Abstractions.Domain.Repositories {
     /// <summary>
+    /// The base of every repository.
+    /// </summary>
+    public interface IRepository {
+    }
+
+    /// <summary>
     /// Registered with a transient lifetime, one per resolution.
     /// </summary>
     public interface IRepository<TEntity,in TEntityKey> : IRepository, ITransientDependency 

@@ -1,0 +1,7 @@
+namespace Syvetix.Abstractions.DependencyInjection {
+    /// <summary>
+    /// Marks a service that lives for one scope.
+    /// </summary>
+    public interface IScopeLifetime {
+    }
+}
