@@ -170,7 +170,7 @@ namespace Syvetix.Extensions {
 
             var increment = nthBusinessDay > -1 ? 1 : -1;
 
-            var searchUntil = nthBusinessDay + (increment * maxSearchOffset);
+            var searchUntil = 2 * nthBusinessDay + (increment * maxSearchOffset);
 
             // for handling weekends and holidays
             var businessDays = 0;

@@ -218,7 +218,7 @@ namespace Syvetix.Types
         public bool Contains(DateTime value)
         {
             var date = value.Date;
-            return _list.Keys.SkipWhile(key => key < date).Any(key => _list[key].Contains(value));
+            return _list.Keys.TakeWhile(key => key <= date).Any(key => _list[key].Contains(value));
         }
 
         /// <summary>
@@ -376,12 +376,12 @@ namespace Syvetix.Types
         public bool Equals(DatePeriodMergingList other)
         {
             return other != null &&
-                   EqualityComparer<SortedList<DateTime, DatePeriod>>.Default.Equals(this._list, other._list);
+                   this._list.Values.SequenceEqual(other._list.Values);
         }
 
         public override int GetHashCode()
         {
-            return -595181494 + EqualityComparer<SortedList<DateTime, DatePeriod>>.Default.GetHashCode(this._list);
+            return _list.Values.Aggregate(-595181494, (hash, period) => hash * -1521134295 + period.GetHashCode());
         }
 
 

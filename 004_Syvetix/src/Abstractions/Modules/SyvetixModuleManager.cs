@@ -61,7 +61,7 @@ namespace Syvetix.Abstractions.Modules
             {
                 if (!_iocContainer.IsRegistered(moduleType))
                 {
-                    _iocContainer.Register(moduleType);
+                    _iocContainer.Register(moduleType, DependencyLifeStyle.Singleton);
                 }
                 var instance = (SyvetixModule)_iocContainer.Resolve(moduleType);
                 instance.IocContainer = _iocContainer;
