@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using Syvetix.GSEnvironment.Utilities;
 using Syvetix.TimeTools;
-using Syvetix.TimeTools.Accrual;
 using System.Threading;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage

@@ -4,10 +4,8 @@ using System.Data;
 using System.Linq;
 using System.Security.Principal;
 using System.Windows.Forms;
-using GreenManagerUtilities;
 using Syvetix.PayrollInspector;
 using Syvetix.Controls;
-using Syvetix.Controls.Parts;
 using Syvetix.AffordableCareAct;
 using Syvetix.AffordableCareAct.GenericControls;
 using Syvetix.PayrollInspector.ConfiguratorControls;
@@ -15,7 +13,6 @@ using Syvetix.AffordableCareAct.Parts;
 using IDpiDataSource.Models;
 using System.Data.SqlClient;
 using Syvetix.Utils;
-using SyveTix.Utilities;
 using Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.CoverageControls;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.CoverageControls
