@@ -1,4 +1,4 @@
-using QuaraNo.GeocodeSecureService;
+using GSClientSecurityCommon.GeocodeSecureService;
 using Syvetix.Extensions;
 using System;
 using System.Collections.Generic;

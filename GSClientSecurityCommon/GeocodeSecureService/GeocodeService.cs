@@ -1,0 +1,35 @@
+using System;
+
+namespace GSClientSecurityCommon.GeocodeSecureService
+{
+    /// <summary>
+    /// The Geocode service client on the "GeocodeServiceSoap" endpoint of the program's .config;
+    /// the selected product certificate is the client certificate.
+    /// </summary>
+    public class GeocodeService : GeocodeServiceSoapClient
+    {
+        public GeocodeService() : base("GeocodeServiceSoap")
+        {
+            var cert = CertManager.Instance.SelectedCert;
+            if (cert != null)
+                ClientCredentials.ClientCertificate.Certificate = cert.TheCert;
+        }
+    }
+
+    // Callers de-duplicate jurisdictions with Contains, Distinct and dictionary keys.
+    public partial class GeocodeResultJurisdiction
+    {
+        public override bool Equals(object obj)
+        {
+            var other = obj as GeocodeResultJurisdiction;
+            return other != null && Segment == other.Segment && JurisdictionType == other.JurisdictionType && Jurisdiction == other.Jurisdiction
+                && JurisdictionName == other.JurisdictionName && JurisdictionAbbreviation == other.JurisdictionAbbreviation && IsCertain == other.IsCertain
+                && AgencySelfDescriptorName == other.AgencySelfDescriptorName && AgencySelfDescriptorValue == other.AgencySelfDescriptorValue;
+        }
+
+        public override int GetHashCode()
+        {
+            return ((Jurisdiction ?? "") + "~" + (JurisdictionType ?? "") + "~" + (Segment ?? "")).GetHashCode();
+        }
+    }
+}
