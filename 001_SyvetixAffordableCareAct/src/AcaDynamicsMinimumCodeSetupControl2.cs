@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Syvetix.GSUtils;
-using SqlUtils2;
 
 namespace Syvetix.AffordableCareAct
 {

@@ -2,11 +2,6 @@ using Dapper;
 using Syvetix.AffordableCareAct;
 using Syvetix.PayrollInspector;
 using Syvetix.PayrollInspector.Filtering;
-using Syvetix.PayrollInspector.ServerSideRetailers;
-using Syvetix.PayrollInspector.ServiceObjects;
-using Syvetix.Sql;
-using Syvetix.TaxEngine;
-using Syvetix.Utilities;
 using IDpiDataSource;
 using IDpiDataSource.Models;
 using System;
@@ -412,8 +407,8 @@ namespace Syvetix.PayrollInspector
         }
 
         /// <summary>
-        /// Both recommend-codes trackers share one result set, so cancelling either clears all
-        /// results for both, ignored ones included (unignoredOnly: false).
+        /// Both recommend-codes trackers share one result set, so cancelling either clears the
+        /// unfinalized results of both.
         /// </summary>
         public void CancelInspection(string trackerID)
         {
@@ -423,7 +418,7 @@ namespace Syvetix.PayrollInspector
                 if (trackerID != "RecommendTaxCodesBasicTracker" && trackerID != "RecommendTaxCodesEnterpriseTracker")
                     return; // only the recommend codes tracker has cancelling implemented currently and they all share a result set
 
-                RecommendCodesData.ClearInspectionResults(scon, unignoredOnly: false);
+                RecommendCodesData.ClearInspectionResults(scon, clearFinalizedResultsInstead: false);
             }
         }
 
@@ -467,7 +462,7 @@ namespace Syvetix.PayrollInspector
                 using (var con = new SqlConnection(_connectionString))
                 {
                     con.Open();
-                    success = SqlScriptManager.LoadAndRunSQL(con, con.Database, runInsertScripts: false);
+                    success = SqlScriptManager.LoadAndRunSQL(con, con.Database, IsWindowsAuth: new SqlConnectionStringBuilder(_connectionString).IntegratedSecurity);
                 }
 
                 // Update SODB View of cross company duplicate employees for aggregate streamlining
@@ -494,7 +489,7 @@ namespace Syvetix.PayrollInspector
                                 TheirCompanyLogger.For(null).LogFullEvent(
                                     null
                                     , "Settings.DBSetup"
-                                    , null, null, initiator: Events.Initiators.System
+                                    , null, null, initiator: EventInitiators.System
                                     , description: "Error applying agg db tracker filters"
                                     , details: $"Failed attempting to apply tracker filters to associated aggregate company databases - Company DB {con.DataSource}"
                                     , ex: ex);
@@ -511,7 +506,7 @@ namespace Syvetix.PayrollInspector
                             TheirCompanyLogger.For(null).LogFullEvent(
                                    null
                                    , "Settings.DBSetup"
-                                   , null, null, initiator: Events.Initiators.System
+                                   , null, null, initiator: EventInitiators.System
                                    , description: "Error updating agg cross company duplicate EE view"
                                    , details: $"Failed attempting to apply cross company duplicate employees view to associated aggregate company databases - Company DB {con.DataSource}"
                                    , ex: ex);

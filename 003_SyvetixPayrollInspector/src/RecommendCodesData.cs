@@ -1132,7 +1132,7 @@ select " + sTopMissing + @" DISTINCT e.EMPLOYID as EmployeeID, ltrim(rtrim(FRSTN
 
 
 
-        static bool RepairEmployeeGeocodedTaxCodes(List<string> specialGSCodesThatTheUserHasMapped, RecommendCodesResolution resolutionToApply, SqlConnection con)
+        internal static bool RepairEmployeeGeocodedTaxCodes(List<string> specialGSCodesThatTheUserHasMapped, RecommendCodesResolution resolutionToApply, SqlConnection con)
         {
             string returnValue = null;
 

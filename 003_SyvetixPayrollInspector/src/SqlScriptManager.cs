@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using Syvetix.GSUtils;
 using Syvetix.PayrollInspector.PayrollInspectorPackageStuffs;
+using SyvetixUtilities;
 
 namespace Syvetix.PayrollInspector
 {

@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Web;
 using Microsoft.Win32;
-using Syvetix.Utilities;
 
 namespace Syvetix.PayrollInspector
 {

@@ -33,6 +33,11 @@ namespace Syvetix.GSUpdate
 					".log");
 				Logger.WriteToLog("Starting to set up permissions");
 
+				// A failure to build or assert the permissions (the Program Files folder is not
+				// defined on every platform) is only logged; the update carries on with whatever
+				// permissions the process already has.
+				try
+				{	
 				FileIOPermission startupFolder = new FileIOPermission(
 					FileIOPermissionAccess.AllAccess, 
 					Application.StartupPath);
@@ -57,10 +62,6 @@ namespace Syvetix.GSUpdate
 				ps.AddPermission(pfileswrite);
 				ps.AddPermission(gsRegPermissions);
 
-				// A failed Assert is only logged; the update carries on with whatever permissions
-				// the process already has.
-				try
-				{	
 					Logger.WriteToLog("Calling get permission access");
 					ps.Assert();
 				}
@@ -71,7 +72,7 @@ namespace Syvetix.GSUpdate
 				string writeableArgs = string.Join(",", args);
 				// The argument list is passed through Crypto.CryptIt before it is written to the
 				// log.
-				writeableArgs = Crypto.CryptIt(writeableArgs);
+				writeableArgs = GSUtils.Crypto.CryptIt(writeableArgs);
 				Logger.WriteToLog("args:\r\n" + writeableArgs);
 				Application.EnableVisualStyles();
 				Application.DoEvents();

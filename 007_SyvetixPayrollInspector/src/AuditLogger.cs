@@ -1,4 +1,3 @@
-using Syvetix.TaxCode;
 using System;
 using System.Data.SqlClient;
 using System.Text;

@@ -1,5 +1,4 @@
 using Syvetix.Controls;
-using Syvetix.TaxCode;
 using System.Drawing;
 using System.Windows.Forms;
 

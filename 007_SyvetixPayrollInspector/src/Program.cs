@@ -112,7 +112,7 @@ namespace Syvetix.PayrollInspector
 				}
 				else // args sent from PayrollTracker, verify proper number of params were sent
 				{
-					Logger.WriteToLog("Encrypted Args:\r\n" + Crypto.EncryptArgs(args));
+					Logger.WriteToLog("Encrypted Args:\r\n" + GSUtils.Crypto.EncryptArgs(args));
 					// Launcher arguments are positional: server, catalog, user, password, and
 					// optionally a sixth "updateonly" flag; three or fewer cannot supply a
 					// password.

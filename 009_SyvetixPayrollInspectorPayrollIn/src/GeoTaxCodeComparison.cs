@@ -269,8 +269,8 @@ namespace Syvetix.PayrollInspector.PayrollInspectorPackageStuffs
         {
             repairCompletedAlready = true;
             if (alsoUpdateTaxCodesSoExistingMatchesDesired) this.TaxCodeExisting = TaxCodeDesired;
-            Syvetix.TheirCompanyLogger.For(null).LogFullEvent(EmployeeID, "Trackers.Resolution", trackerID, null
-                , Syvetix.EventInitiators.User, "Marking Conflict as Repair Completed", this.ToString(), Syvetix.EventReportVisibility.VisibleToUpisOnly, null, null);
+            TheirCompanyLogger.For(null).LogFullEvent(EmployeeID, "Trackers.Resolution", trackerID, null
+                , EventInitiators.User, "Marking Conflict as Repair Completed", this.ToString(), EventReportVisibility.VisibleToUpisOnly, null, null);
         }
 
         public string TaxType { get; set; }

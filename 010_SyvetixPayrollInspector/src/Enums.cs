@@ -29,7 +29,30 @@ namespace Syvetix.PayrollInspector
         Unknown,
         User,
         Timer,
-        Startup
+        Startup,
+        System,
+        Software,
+        software,
+        PayrollInspector,
+        USER,
+        user,
+        Schedule,
+        Client,
+        Tracker,
+        TrackerExecution,
+        TrackerEvent,
+        TrackerAlert,
+        Tracker_TrackerRecommendSickLeave,
+        Auditor,
+        SyvetixCode,
+        Person,
+        Undefined,
+        Unspecified,
+        WindowsService,
+        Automated,
+        Automatic,
+        Developer,
+        Manual
     }
 
     /// <summary>
@@ -40,13 +63,60 @@ namespace Syvetix.PayrollInspector
     {
         All,
         AdvancedOnly,
-        SyvetixOnly
+        SyvetixOnly,
+        None,
+        ApogeeOnly,
+        LegendaryDetail,
+        SupportAndCustomers,
+        Both,
+        Developers,
+        NormalUserVisibility,
+        Description,
+        FileOnly,
+        Normal,
+        Hidden,
+        Visible,
+        SyvetixCoder,
+        Support,
+        Public,
+        NotVisible,
+        TechAndClientReports,
+        InternalTechReport,
+        Default,
+        Debug,
+        Visible_Hidden2FARequired,
+        VisibleBoth,
+        ThirdParty,
+        NoYPD,
+        InternalOnly,
+        Internal,
+        Everyone,
+        Analytics,
+        Unknown,
+        SupportOnly,
+        ShowToAll,
+        VisibleAndUrgent,
+        TooltechOnly,
+        TheirError,
+        TheirCompanyAdministrator,
+        TechTeamVisibility,
+        SyvetixInternal,
+        Moderate,
+        InternalAndCustomer,
+        Full,
+        DevTeamVisibility,
+        Detailed,
+        ClientReport,
+        ClientCanViewServic,
+        Alert,
+        VisibleToUpisOnly
     }
 
     public enum LogTargets
     {
         SyvetixCloudDB,
-        LocalDB
+        LocalDB,
+        WebService
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using Syvetix.PayrollInspector.GSCloud;
 
 namespace Syvetix.PayrollInspector
 {

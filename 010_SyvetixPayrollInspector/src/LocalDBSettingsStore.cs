@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using GSClientSecurityCommon.GeocodeSecureService;
 using Syvetix.GSUtils;
-using Syvetix.GSUtils.Extensions;
 using Polly;
 
 namespace Syvetix.PayrollInspector {
@@ -14,11 +13,12 @@ namespace Syvetix.PayrollInspector {
     /// Key/value settings kept in the GSHASH table, reached through the single static instance
     /// MySettings once InitForConnection has run.
     /// </summary>
-    public class LocalDBSettingsStore {
+    public class LocalDBSettingsStore : ILocalDBSettingsStore {
 
         public enum CacheMode {
             CacheSettingsInMemoryAndExpectOnlyOneUserModifying, //faster, but only when only one user is in the app
-            RetrieveCurrentSettingsFromDBEachTimeSoReflectsMultiUserActivity
+            RetrieveCurrentSettingsFromDBEachTimeSoReflectsMultiUserActivity,
+            Cached = CacheSettingsInMemoryAndExpectOnlyOneUserModifying
         }
 
         public static LocalDBSettingsStore MySettings { get; private set; }

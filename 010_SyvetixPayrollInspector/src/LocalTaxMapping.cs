@@ -16,7 +16,7 @@ namespace Syvetix.PayrollInspector
         public LocalTaxCodeObject GPLocalTax;
         public LocalTaxCodeObject GSLocalTax;
 
-        public enum ResolutionMethod { None, Ignore, Update, Remind };
+        public enum ResolutionMethod { None, Ignore, Update, Remind, IgnoreForever = Ignore, UpdateBoth = Update, RemindLater = Remind };
         public ResolutionMethod resolutionMethod;
 
         public bool TaxesArePerfectMatch;

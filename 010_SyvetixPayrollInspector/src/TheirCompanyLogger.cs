@@ -92,7 +92,7 @@ namespace Syvetix.PayrollInspector {
         /// A second call with the same ID throws from Dictionary.Add.
         /// </summary>
         public static void InitLogFor(int parentCompanyId, string theirCompanyId, string sqlConnectionString, 
-            LogTargets logTarget) {
+            LogTargets logTarget = LogTargets.LocalDB) {
             loggers.Add(theirCompanyId, new TheirCompanyLogger(parentCompanyId, theirCompanyId, 
                 sqlConnectionString, logTarget));
         }
@@ -100,7 +100,7 @@ namespace Syvetix.PayrollInspector {
         /// A null ID blocks, polling every 2 seconds, until some logger exists, and returns it when
         /// it is the only one. With two or more, the lookup by null key throws.
         /// </summary>
-        public static TheirCompanyLogger For(string previouslyInitializedTheirCompanyID) {
+        public static TheirCompanyLogger For(string previouslyInitializedTheirCompanyID = null) {
             if (previouslyInitializedTheirCompanyID == null) {
                 while (0 == loggers.Count) {
                     System.Threading.Thread.Sleep(2000);
@@ -126,7 +126,7 @@ namespace Syvetix.PayrollInspector {
                 EventReportVisibility.SyvetixOnly, null, ex);
         }
         public void LogFullEvent(string nativeEmployeeID, string productArea, string trackerID, string batch,
-            EventInitiators initiator, string title, string details = null, 
+            EventInitiators initiator, string description, string details = null, 
             EventReportVisibility eventreportvisibility = EventReportVisibility.All, string technicalDetails = null,
             Exception ex = null) {
 
@@ -161,7 +161,7 @@ namespace Syvetix.PayrollInspector {
                 try {
                     Utils.GeoWs.LogFullEventAsync(Utils.GeocoderKey, this.AppName, this.AppVersion, this.WindowsUser,
                     this.MachineName, this.AuthenticatedUser, this.ParentCompanyID, this.TheirCompanyID, this.DBServer,
-                    this.DBCatalog, nativeEmployeeID, productArea, batch, trackerID, initiator.ToString(), title,
+                    this.DBCatalog, nativeEmployeeID, productArea, batch, trackerID, initiator.ToString(), description,
                     details, technicalDetails, eventreportvisibility.ToString(), exceptionAsString);
                 } catch {
                     // We don't want ANY exception to halt the data sending bit.  I assume it's just not feasible 
@@ -204,7 +204,7 @@ namespace Syvetix.PayrollInspector {
             cmd.Parameters.AddWithValue("@BATCH", batch == null ? DBNull.Value : (object)batch);
             cmd.Parameters.AddWithValue("@TRACKERID", trackerID == null ? DBNull.Value : (object)trackerID);
             cmd.Parameters.AddWithValue("@INITIATOR", initiator.ToString());
-            cmd.Parameters.AddWithValue("@TITLE", title);
+            cmd.Parameters.AddWithValue("@TITLE", description);
             cmd.Parameters.AddWithValue("@DETAILS", details == null ? DBNull.Value : (object)details);
             cmd.Parameters.AddWithValue("@TECHNICALDETAILS", technicalDetails == null ? DBNull.Value : (object)technicalDetails);
             cmd.Parameters.AddWithValue("@EVENTREPORTVISIBILITY", eventreportvisibility.ToString());

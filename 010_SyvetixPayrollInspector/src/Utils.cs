@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics.Contracts;
 using Syvetix.GSUtils;
-using Syvetix.GSUtils.Extensions;
 using GSClientSecurityCommon.GSSecureService;
 using GSClientSecurityCommon.GeocodeSecureService;
 
@@ -37,12 +36,19 @@ namespace Syvetix.PayrollInspector {
             UserChangedAndMustRecheck,
             ResetAfterFullCheck,
             ForceRemind,
-            None
+            None,
+            ChangeAddress,
+            ChangeIgnoreFlags,
+            ChecksumWasEnhanced,
+            NoReasonOrNoAddress,
+            Reset,
+            WorkLocationJurisdictionUpdate,
+            UserSuppressed
         }
         /// <summary>
         /// Opens the connection if needed but never closes it; the caller owns its lifetime.
         /// </summary>
-        public static void UpdateGSDPIChecksum(SqlConnection scon, string ChecksumKey, string PrimaryID, string SecondaryID, int newChecksum, ReasonsToUpdateChecksums reasonForChange) {
+        public static void UpdateGSDPIChecksum(SqlConnection scon, string ChecksumKey, string PrimaryID, string SecondaryID, int newChecksum, ReasonsToUpdateChecksums reasonForChange = ReasonsToUpdateChecksums.None) {
             if (scon.State != ConnectionState.Open) {
                 scon.Open();
             }

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Syvetix.Common;
 
 namespace Syvetix.PayrollInspector.Trackers
 {

@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
+using Syvetix.PayrollInspector.Filtering;
 
 namespace Syvetix.PayrollInspector.Trackers
 {
@@ -532,7 +533,7 @@ namespace Syvetix.PayrollInspector.Trackers
         /// Sets Errored and keeps both messages. Listeners get null event args here, unlike the
         /// EventArgs instance passed elsewhere.
         /// </summary>
-        protected void ReportTrackerError(string publicErrorText, Exception internalError) {
+        protected void ReportTrackerError(string publicErrorText, Exception internalError = null) {
             this.SetMyTrackerState(TrackerStates.Errored);
             this.errorPublicMessage = publicErrorText;
             this.errorInternalDetails = internalError;

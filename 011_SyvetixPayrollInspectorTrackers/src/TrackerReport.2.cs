@@ -5,7 +5,6 @@ namespace Syvetix.PayrollInspector.Trackers {
     using System.Dynamic;
     using Syvetix.GSUtils;
     using GSClientSecurityCommon.GSSecureService;
-    using Syvetix.GSUtils.Extensions;
 
     #endregion
 
@@ -13,12 +12,7 @@ namespace Syvetix.PayrollInspector.Trackers {
     /// One entry in the tracker list: the query is run as-is and its result table becomes the
     /// spreadsheet.
     /// </summary>
-    public class TrackerReport {
-        public string ReportName { get; set; }
-        public string ReportDescription { get; set; }
-        public string SqlToCreateReport { get; set; }
-        public string ReportSpreadsheetDescription { get; set; }
-        public string ReportSpreadsheetDescription2 { get; set; }
+    public partial class TrackerReport {
         public bool RequiresGS { get; set; }
         public bool UsesStateTaxCodes { get; set; }
         public bool UsesTaxCodeCategory { get; set; }

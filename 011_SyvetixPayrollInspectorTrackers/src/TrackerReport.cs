@@ -1,6 +1,6 @@
 namespace Syvetix.PayrollInspector.Trackers
 {
-    public class TrackerReport
+    public partial class TrackerReport
     {
         public string ReportName { get; private set; }
         public string ReportDescription { get; private set; }

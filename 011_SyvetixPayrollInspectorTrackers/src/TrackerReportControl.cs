@@ -10,7 +10,6 @@ namespace Syvetix.PayrollInspector.Trackers
     using System.Windows.Forms;
     using Syvetix.GSUtils;
     using GSClientSecurityCommon.GSSecureService;
-    using Syvetix.GSUtils.Extensions;
     #endregion
 
     public partial class TrackerReportControl : UserControl {

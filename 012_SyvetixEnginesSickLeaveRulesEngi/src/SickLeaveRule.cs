@@ -1,4 +1,3 @@
-using SyvetixClientSecurityCommon;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -318,12 +317,16 @@ namespace Syvetix.Engines.SickLeaveRulesEngine
             switch (dr.GetString("EligibilityStatus"))
             {
                 case "EligibleWithSuggestions":
+                case "Eligible":
+                case "PositiveResult":
                     result.EligibilityStatus = SickLeaveRuleEligibilityStatus.EligibleWithSuggestions;
                     break;
                 case "EligibleWithNoSuggestions":
+                case "WasRecommended":
                     result.EligibilityStatus = SickLeaveRuleEligibilityStatus.EligibleWithNoSuggestions;
                     break;
                 case "NotEligible":
+                case "EmployeeNotEligible":
                     result.EligibilityStatus = SickLeaveRuleEligibilityStatus.NotEligible;
                     break;
                 default:

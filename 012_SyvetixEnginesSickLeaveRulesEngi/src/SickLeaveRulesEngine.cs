@@ -558,7 +558,12 @@ namespace Syvetix.Engines.SickLeaveRulesEngine
     {
         NotEligible,
         EligibleWithSuggestions,
-        EligibleWithNoSuggestions
+        EligibleWithNoSuggestions,
+        Completed,
+        Eligible = EligibleWithSuggestions,
+        PositiveResult = EligibleWithSuggestions,
+        WasRecommended = EligibleWithNoSuggestions,
+        EmployeeNotEligible = NotEligible
     }
 
 

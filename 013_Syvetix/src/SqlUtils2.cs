@@ -568,11 +568,12 @@ END
         }
 
         /// <summary>
-        /// Runs all three checks in order and stops at the first SqlException. A connection that is
+        /// Runs all three checks in order and stops at the first SqlException, so it only ever
+        /// returns true. A connection that is
         /// Closed is opened here and left open for the caller to close. Other states are passed on
         /// unchanged.
         /// </summary>
-        public static void CheckFullSqlAccess(SqlConnection con, string tableName)
+        public static bool CheckFullSqlAccess(SqlConnection con, string tableName)
         {
             // Yank any spaces.  We want the SQL string to run 
             tableName = tableName.Replace(" ", "");
@@ -590,6 +591,7 @@ END
             CheckTableCRUDPermissions(con);
 
             CheckCreateExecDropProcPermissions(con);
+            return true;
         }
 
         #endregion SQL Permission Validation

@@ -1,10 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
-using gslib = SyveTix.IDpi.Library;
-using dal = SyveTix.IDpi.Library.DataSourceBuilders;
 using Syvetix.TimeTools;
 using AcaDynamicsControls;
-using Syvetix.GSEnvironment.Utilities;
 using Syvetix.AffordableCareAct;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage

@@ -2,7 +2,6 @@ using AcaEngine.ContractEngine;
 using EngineControllers;
 using Syvetix.AffordableCareAct;
 using Syvetix.Syvetix.AffordableCareAct;
-using GSUtils;
 using System;
 using System.Text;
 

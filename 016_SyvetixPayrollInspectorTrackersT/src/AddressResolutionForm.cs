@@ -1,4 +1,3 @@
-using SyveTix;
 using Syvetix.PayrollInspector.TrackerSupport;
 using Syvetix.PayrollInspector.Utilities;
 using System;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
-using Syvetix.GSUtils.GreatPlains;
+using static Syvetix.GSUtils.GreatPlains;
 using Syvetix.GSUtils;
 using GSClientSecurityCommon.GeocodeSecureService;
 

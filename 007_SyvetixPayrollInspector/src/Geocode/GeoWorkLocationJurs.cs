@@ -6,7 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Syvetix.GSUtils;
-using Syvetix.GSUtils.GreatPlains;
+using static Syvetix.GSUtils.GreatPlains;
 using GSClientSecurityCommon.GeocodeSecureService;
 using Syvetix.PayrollInspector.PayrollInspectorPackageStuffs;
 using System.Data.SqlClient;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using SyveTix.PayrollInspector.Common.TheirCompanyInfo;
 using Syvetix.PayrollInspector.SettingsScreensAndControls;
 
 namespace Syvetix.PayrollInspector.Reports

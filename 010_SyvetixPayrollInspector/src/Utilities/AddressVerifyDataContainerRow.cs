@@ -76,7 +76,27 @@ namespace Syvetix.PayrollInspector.Utilities
         ForeignAddress = 1 << 7,
         UnableToInspect = 1 << 8,
         Alias = 1 << 9,
-        ZipExtentionSuggestion = 1 << 10
+        ZipExtentionSuggestion = 1 << 10,
+        Combination = 1 << 11,
+        BlankAddressLineOne = 1 << 12,
+        ValidButNoSuggestions = 1 << 13,
+        OK = AddressIsCorrect,
+        Valid = AddressIsCorrect,
+        Identical = AddressIsCorrect,
+        Bad = InvalidAddress,
+        Invalid = InvalidAddress,
+        Foreign = ForeignAddress,
+        MajorCorrection = MajorAddressSuggestion,
+        MajorAddressCorrection = MajorAddressSuggestion,
+        MinorCorrection = MinorAddressSuggestion,
+        MinorAddressCorrection = MinorAddressSuggestion,
+        MovedCorrection = MoveUpdateFound,
+        MovedUpdate = MoveUpdateFound,
+        Uncertain = UncertainAddressSuggestion,
+        SuggestionNotSure = UncertainAddressSuggestion,
+        UNINSPECTABLE = UnableToInspect,
+        NotInspected = UnableToInspect,
+        Error = InternalErrorWhileValidating
 
     }
 

@@ -58,10 +58,10 @@ namespace Syvetix.PayrollInspector.Utilities
             catch (Exception ex)
             {
                 error = "Error when trying to insert a new Address Verification batch.";
-                TheirCompanyLogger.For().LogFullEvent(companyName: null, eventType: "AddressVerification.InsertNewAddressVerificationBatch", clockType: null, username: null,
-                                              eventInitiator: EventInitiators.User, existingError: "Failed to insert a new address verification batch. ",
-                                              rawDataErrorText: "There was an error while performing the call to the GeocodeWebservice when trying to insert a new addresss verification batch.",
-                                              reportVisibility: EventReportVisibility.AdvancedOnly, empInfo: null, exception: ex);
+                TheirCompanyLogger.For().LogFullEvent(null, "AddressVerification.InsertNewAddressVerificationBatch", null, null,
+                                              EventInitiators.User, "Failed to insert a new address verification batch. ",
+                                              "There was an error while performing the call to the GeocodeWebservice when trying to insert a new addresss verification batch.",
+                                              EventReportVisibility.AdvancedOnly, null, ex);
             }
             return Id;
         }
@@ -103,10 +103,10 @@ namespace Syvetix.PayrollInspector.Utilities
             catch (Exception ex)
             {
                 error = "Error when creating the .CSV file to send to the webservice.";
-                TheirCompanyLogger.For().LogFullEvent(companyName: null, eventType: "AddressVerification.CreatCsvFileForWebService", clockType: null, username: null,
-                                              eventInitiator: EventInitiators.User, existingError: "Error creating .CSV file.",
-                                              rawDataErrorText: "There was an error while creatign the .csv file to send to the webservice when reading from AddressVerificationWorkRecord object.",
-                                              reportVisibility: EventReportVisibility.AdvancedOnly, empInfo: null, exception: ex);
+                TheirCompanyLogger.For().LogFullEvent(null, "AddressVerification.CreatCsvFileForWebService", null, null,
+                                              EventInitiators.User, "Error creating .CSV file.",
+                                              "There was an error while creatign the .csv file to send to the webservice when reading from AddressVerificationWorkRecord object.",
+                                              EventReportVisibility.AdvancedOnly, null, ex);
                 return;
             }
             try
@@ -118,10 +118,10 @@ namespace Syvetix.PayrollInspector.Utilities
             catch (Exception ex)
             {
                 error = "Error when creating the .CSV file to send to the webservice.";
-                TheirCompanyLogger.For().LogFullEvent(companyName: null, eventType: "AddressVerification.CreatCsvFileForWebService", clockType: null, username: null,
-                                              eventInitiator: EventInitiators.User, existingError: "Error creating .CSV file.",
-                                              rawDataErrorText: "There was an error while creatign the .csv file to send to the webservice when reading from AddressVerificationWorkRecord object.",
-                                              reportVisibility: EventReportVisibility.AdvancedOnly, empInfo: null, exception: ex);
+                TheirCompanyLogger.For().LogFullEvent(null, "AddressVerification.CreatCsvFileForWebService", null, null,
+                                              EventInitiators.User, "Error creating .CSV file.",
+                                              "There was an error while creatign the .csv file to send to the webservice when reading from AddressVerificationWorkRecord object.",
+                                              EventReportVisibility.AdvancedOnly, null, ex);
                 return;
             }
         }
@@ -135,10 +135,10 @@ namespace Syvetix.PayrollInspector.Utilities
             catch (Exception ex)
             {
                 error = "Failed to set a previosly inserted batch to 'Pending' status for processing.";
-                TheirCompanyLogger.For().LogFullEvent(companyName: null, eventType: "AddressVerification.StartAddressVerificationBatchProcessing", clockType: null, username: null,
-                                             eventInitiator: EventInitiators.User, existingError: "Failed to set a previosly inserted batch to 'Pending' status for processing.",
-                                             rawDataErrorText: "There was an error while performing the call to the GeocodeWebservice when trying to update the status of a previously inserted batch to 'Pending'.",
-                                             reportVisibility: EventReportVisibility.AdvancedOnly, empInfo: null, exception: ex);
+                TheirCompanyLogger.For().LogFullEvent(null, "AddressVerification.StartAddressVerificationBatchProcessing", null, null,
+                                             EventInitiators.User, "Failed to set a previosly inserted batch to 'Pending' status for processing.",
+                                             "There was an error while performing the call to the GeocodeWebservice when trying to update the status of a previously inserted batch to 'Pending'.",
+                                             EventReportVisibility.AdvancedOnly, null, ex);
             }
         }
         /// <summary>
@@ -160,10 +160,10 @@ namespace Syvetix.PayrollInspector.Utilities
             catch (Exception ex)
             {
                 error = "Failed to cancel a previously inserted batch.\n" + ex.Message;
-                TheirCompanyLogger.For().LogFullEvent(companyName: null, eventType: "AddressVerification.CancelAddressVerificationBatchFromProcessing", clockType: null, username: null,
-                                               eventInitiator: EventInitiators.User, existingError: "Failed to cancel a previously inserted batch.",
-                                               rawDataErrorText: "There was an error while performing the call to the GeocodeWebservice when trying to update the status of a previously inserted batch to 'Cancelled'.",
-                                               reportVisibility: EventReportVisibility.AdvancedOnly, empInfo: null, exception: ex);
+                TheirCompanyLogger.For().LogFullEvent(null, "AddressVerification.CancelAddressVerificationBatchFromProcessing", null, null,
+                                               EventInitiators.User, "Failed to cancel a previously inserted batch.",
+                                               "There was an error while performing the call to the GeocodeWebservice when trying to update the status of a previously inserted batch to 'Cancelled'.",
+                                               EventReportVisibility.AdvancedOnly, null, ex);
             }
         }
 
@@ -183,10 +183,10 @@ namespace Syvetix.PayrollInspector.Utilities
             catch (Exception ex)
             {
                 error = "Failed to retrieve batch status.";
-                TheirCompanyLogger.For().LogFullEvent(companyName: null, eventType: "AddressVerification.GetAddressVerificationBatchStatus", clockType: null, username: null,
-                                                eventInitiator: EventInitiators.User, existingError: "Failed to retrieve batch status.",
-                                                rawDataErrorText: "There was an error while performing the call to the GeocodeWebservice when trying to retrieve the status of a previously inserted batch.",
-                                                reportVisibility: EventReportVisibility.AdvancedOnly, empInfo: null, exception: ex);
+                TheirCompanyLogger.For().LogFullEvent(null, "AddressVerification.GetAddressVerificationBatchStatus", null, null,
+                                                EventInitiators.User, "Failed to retrieve batch status.",
+                                                "There was an error while performing the call to the GeocodeWebservice when trying to retrieve the status of a previously inserted batch.",
+                                                EventReportVisibility.AdvancedOnly, null, ex);
             }
             return status;
         }
@@ -205,10 +205,10 @@ namespace Syvetix.PayrollInspector.Utilities
             catch (Exception ex)
             {
                 error = "Failed to insert work records for this batch.";
-                TheirCompanyLogger.For().LogFullEvent(companyName: null, eventType: "AddressVerification.InsertAddressVerificationBatchProcessing", clockType: null, username: null,
-                                             eventInitiator: EventInitiators.User, existingError: "Failed to set a previosly inserted batch to 'Pending' status for processing.",
-                                             rawDataErrorText: "There was an error while performing the call to the GeocodeWebservice when trying to update the status of a previously inserted batch to 'Pending'.",
-                                             reportVisibility: EventReportVisibility.AdvancedOnly, empInfo: null, exception: ex);
+                TheirCompanyLogger.For().LogFullEvent(null, "AddressVerification.InsertAddressVerificationBatchProcessing", null, null,
+                                             EventInitiators.User, "Failed to set a previosly inserted batch to 'Pending' status for processing.",
+                                             "There was an error while performing the call to the GeocodeWebservice when trying to update the status of a previously inserted batch to 'Pending'.",
+                                             EventReportVisibility.AdvancedOnly, null, ex);
                 return;
             }
             StartAddressVerificationBatchProcessing(thisAvbID, out error);

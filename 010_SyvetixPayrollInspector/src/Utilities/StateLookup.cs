@@ -210,10 +210,10 @@ namespace Syvetix.PayrollInspector.Utilities
                 }
             }
 
-            TheirCompanyLogger.For().LogFullEvent(companyName: null, eventType: "StateLookup.GetState", clockType: "SickLeaveTracker", username: null,
-                                          eventInitiator: EventInitiators.User, existingError: "Overall error when attempting to parse state string into StateEnum.",
-                                          rawDataErrorText: "State: '" + state + "'",
-                                          reportVisibility: EventReportVisibility.All, empInfo: null, exception: null);
+            TheirCompanyLogger.For().LogFullEvent(null, "StateLookup.GetState", "SickLeaveTracker", null,
+                                          EventInitiators.User, "Overall error when attempting to parse state string into StateEnum.",
+                                          "State: '" + state + "'",
+                                          EventReportVisibility.All, null, null);
             throw new Exception("Not Available");
         }
 

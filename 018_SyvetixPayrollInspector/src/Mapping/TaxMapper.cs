@@ -8,7 +8,7 @@ using Syvetix.GSUtils;
 using GSClientSecurityCommon.GeocodeSecureService;
 using Syvetix.PayrollInspector.Mapping;
 using Syvetix.PayrollInspector.Trackers;
-using Syvetix.GSUtils.GreatPlains;
+using static Syvetix.GSUtils.GreatPlains;
 using Syvetix.PayrollInspector.PayrollInspectorPackageStuffs;
 
 namespace Syvetix.PayrollInspector.Mapping

@@ -1,8 +1,6 @@
 using System;
-using SyveTix.Resources;
 using Syvetix.PayrollInspector;
 using Syvetix.PayrollInspector.PayrollInspectorPackageStuffs;
-using Syvetix.YearEndInspector;
 
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendCodes

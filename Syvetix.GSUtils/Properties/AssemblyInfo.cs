@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("GSUtils.Tests")]
+[assembly: InternalsVisibleTo("GSUpdate.Tests")]
