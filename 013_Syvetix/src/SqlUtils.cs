@@ -62,12 +62,12 @@ namespace Syvetix
         }
 
         /// <summary>
-        /// Runs a script batch by batch (batches end at GO lines); the first failing batch throws.
+        /// Runs a script batch by batch (batches end at GO lines); a failing batch is logged and
+        /// the rest still run.
         /// </summary>
         public static void ExecuteSqlFile(string filePath, SqlConnection con)
         {
-            foreach (string batch in ScriptBatches(filePath))
-                RunBatch(batch, con);
+            ExecuteDPISqlFile(filePath, con);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Syvetix
         public static bool ExecuteDPISqlFile(string filePath, SqlConnection con)
         {
             bool allSucceeded = true;
-            foreach (string batch in ScriptBatches(filePath))
+            foreach (string batch in ScriptBatches(filePath, con))
             {
                 try
                 {
@@ -220,9 +220,13 @@ namespace Syvetix
                 con.Open();
         }
 
-        private static string[] ScriptBatches(string filePath)
+        /// <summary>
+        /// The script's batches, with its database placeholders naming the connection's database.
+        /// </summary>
+        private static string[] ScriptBatches(string filePath, SqlConnection con)
         {
-            return goLine.Split(File.ReadAllText(filePath)).Where(b => b.Trim().Length > 0).ToArray();
+            string script = File.ReadAllText(filePath).Replace("<COMPANY_DB>", "[" + con.Database + "]").Replace("<SYSTEM_DB>", "[" + con.Database + "]");
+            return goLine.Split(script).Where(b => b.Trim().Length > 0).ToArray();
         }
 
         private static void RunBatch(string batch, SqlConnection con)
