@@ -23,7 +23,7 @@ namespace Syvetix.AffordableCareAct
         public delegate void SetupStatusChanged(object sender, EventArgs args);
         public event SetupStatusChanged SetupStatusChangedEvent;
 
-        private IDpiDataSource _dataSource;
+        private Syvetix.PayrollInspector.IDpiDataSource _dataSource;
         private DynamicsAcaAggregateGroup _aggregateGroup;
         private DynamicsAcaMeasurementGroup _measurementGroup;
         private bool formHasInitialized = false;
@@ -36,7 +36,7 @@ namespace Syvetix.AffordableCareAct
             InitializeComponent();
         }
 
-        public AcaMeasurementGroupSetupPanel1(IDpiDataSource dataSource, DynamicsAcaMeasurementGroup measurementGroup, DynamicsAcaAggregateGroup aggGroup = null) : this()
+        public AcaMeasurementGroupSetupPanel1(Syvetix.PayrollInspector.IDpiDataSource dataSource, DynamicsAcaMeasurementGroup measurementGroup, DynamicsAcaAggregateGroup aggGroup = null) : this()
         {
             if (dataSource == null)
             {

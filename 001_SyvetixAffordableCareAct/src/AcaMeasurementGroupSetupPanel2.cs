@@ -20,7 +20,7 @@ namespace Syvetix.AffordableCareAct
 			InitializeComponent();
 		}
 
-		public AcaMeasurementGroupSetupPanel2(IDpiDataSource dataSource, DynamicsAcaMeasurementGroup measurementGroup, DynamicsAcaAggregateGroup aggGroup)
+		public AcaMeasurementGroupSetupPanel2(Syvetix.PayrollInspector.IDpiDataSource dataSource, DynamicsAcaMeasurementGroup measurementGroup, DynamicsAcaAggregateGroup aggGroup)
 		{
 			InitializeComponent();
 			_measurementGroup = measurementGroup;

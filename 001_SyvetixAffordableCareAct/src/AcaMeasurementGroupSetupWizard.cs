@@ -33,7 +33,7 @@ namespace Syvetix.AffordableCareAct
 
     public partial class AcaMeasurementGroupSetupWizard : Form
     {
-        private IDpiDataSource _dataSource;
+        private Syvetix.PayrollInspector.IDpiDataSource _dataSource;
         private DynamicsAcaAggregateGroup _aggGroup;
         private AcaMeasurementGroupSetupPanel1 setupPage1;
         private AcaMeasurementGroupSetupPanel2 setupPage2;
@@ -51,7 +51,7 @@ namespace Syvetix.AffordableCareAct
 		/// Both pages get the same group and aggregate group. A non-null aggGroup later sends the
 		/// save through the aggregate call.
 		/// </summary>
-		public AcaMeasurementGroupSetupWizard(IDpiDataSource dataSource, DynamicsAcaMeasurementGroup measurementGroup = null, DynamicsAcaAggregateGroup aggGroup = null) : this()
+		public AcaMeasurementGroupSetupWizard(Syvetix.PayrollInspector.IDpiDataSource dataSource, DynamicsAcaMeasurementGroup measurementGroup = null, DynamicsAcaAggregateGroup aggGroup = null) : this()
         {
 			_dataSource = dataSource;
 			_aggGroup = aggGroup;

@@ -57,7 +57,7 @@ namespace Syvetix.AffordableCareAct
                    || (!basedOnCountOnly && info.Category == CoverageCategory.EmployeeOnly);
         }
 
-        public void AddCoverageInfoToActiveCoverages(CoverageInformation coverageToAdd, bool fromDatabase = false)
+        public void AddCoverageInfoToActiveCoverages(CoverageInformation coverageToAdd, bool loadingFromDB = false)
         {
             // Only the count check applies here, so an employee-only plan can still be added while
             // its code has fewer than three entries.
@@ -80,7 +80,7 @@ namespace Syvetix.AffordableCareAct
                 //add to list
                 this.activeCoverageInformations.Add(toAdd);
             }
-            else if (!this.activeCoverageInformations.Any(c => c.CoverageInfo.Code == coverageToAdd.Code) && !fromDatabase)
+            else if (!this.activeCoverageInformations.Any(c => c.CoverageInfo.Code == coverageToAdd.Code) && !loadingFromDB)
             {
                 //default category all the time
                 coverageToAdd.Category = CoverageCategory.EmployeeOnly;
@@ -142,7 +142,7 @@ namespace Syvetix.AffordableCareAct
 
                 // User-added tiers inherit the employee-only link of the first entry with the same
                 // code; loaded ones keep their stored link.
-                if (!fromDatabase)
+                if (!loadingFromDB)
                 {
                     eeGroupCode =
                         this.activeCoverageInformations.Where(c => c.CoverageInfo.Code == coverageToAdd.Code)
@@ -155,7 +155,7 @@ namespace Syvetix.AffordableCareAct
                 {
                     // Loaded data keeps its category; otherwise the first free tier in declared
                     // order is picked, for example spouse before child.
-                    coverageToAdd.Category = fromDatabase ? coverageToAdd.Category : possibleCategories[0];
+                    coverageToAdd.Category = loadingFromDB ? coverageToAdd.Category : possibleCategories[0];
                     possibleCategories.Remove(coverageToAdd.Category);
 
                     var avCat = new List<CoverageCategory>();

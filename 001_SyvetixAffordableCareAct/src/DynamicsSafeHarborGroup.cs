@@ -22,7 +22,8 @@ namespace Syvetix.AffordableCareAct
             EmployeeType = 1,
             EmployeeClass = 2,
             Position = 3,
-            WorkLocation = 4
+            WorkLocation = 4,
+            Location = WorkLocation
         }
 
         private static Syvetix.PayrollInspector.IDpiDataSource dataSource;

@@ -1,7 +1,7 @@
 using IDpiDataSource.Models;
 using IDpiDataSource;
 using Syvetix.AffordableCareAct;
-using Syvetix.AffordableCareAct.AcaEngine;
+using static Syvetix.AffordableCareAct.AcaEngine;
 using Syvetix.GSUtils;
 using Syvetix.PayrollInspector;
 using Syvetix.PayrollInspector.AcaTrackerData;

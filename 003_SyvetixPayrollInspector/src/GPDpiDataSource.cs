@@ -16,8 +16,8 @@ namespace Syvetix.PayrollInspector
 {
     // this is NOT static as we need to be able to change the database connection at runtime for the host site
     // DO NOT DO STATIC CONNECTIONS!!!
-    public class GPDpiDataSource : IDpiDataSource.IDpiDataSource, IDpiDataSource.IDpiRecommendedCodesTrackerDataSource, IDpiBatching,
-        IDpiAcaFullTimeStatusDataSource, IDpiDataSource.IDpiAcaTrackerDataSource, IDpiDataSource.IDpiAcaCoverageDataSource
+    public class GPDpiDataSource : IDpiDataSource, IDpiRecommendedCodesTrackerDataSource, IDpiBatching,
+        IDpiAcaFullTimeStatusDataSource, IDpiAcaTrackerDataSource, IDpiAcaCoverageDataSource
     {
         /// <summary>
         /// Replaced by ChangeCompany, so every method builds its connection from the current value
@@ -32,7 +32,7 @@ namespace Syvetix.PayrollInspector
 
                 // Reads the field name through a fresh connection on every access; nothing is
                 // cached here.
-                return IDpiDataSource.RecommendCodesData.GetEmployeePSDField(new SqlConnection(_connectionString));
+                return RecommendCodesData.GetEmployeePSDField(new SqlConnection(_connectionString));
             }
         }
         public Dictionary<int,List<GSTaxCodeAndType>> GetEmployeeTaxCodeInformation(string trackerID)
@@ -40,7 +40,7 @@ namespace Syvetix.PayrollInspector
             using (var scon = new SqlConnection(_connectionString))
             {
                 scon.Open();
-                return IDpiDataSource.RecommendCodesData.GetEmployeeTaxCodeInformation(trackerID, scon);
+                return RecommendCodesData.GetEmployeeTaxCodeInformation(trackerID, scon);
             }
         }
         public GPDpiDataSource(string gpConnectionString)
@@ -104,7 +104,7 @@ namespace Syvetix.PayrollInspector
             using (var scon = new SqlConnection(_connectionString))
             {
                 scon.Open();
-                return IDpiDataSource.RecommendCodesData.GetGSTaxCodeInfoWithDataSourceMasterTaxInfo(scon);
+                return RecommendCodesData.GetGSTaxCodeInfoWithDataSourceMasterTaxInfo(scon);
             }
         }
 
@@ -209,7 +209,7 @@ namespace Syvetix.PayrollInspector
                 using (var scon = new SqlConnection(_connectionString))
                 {
                     scon.Open();
-                    return IDpiDataSource.GenericData.GetCountForInspection(trackerID, scon);
+                    return GenericData.GetCountForInspection(trackerID, scon);
                 }
             }
             else throw new NotImplementedException();
@@ -238,7 +238,7 @@ namespace Syvetix.PayrollInspector
                 {
                     case "RecommendTaxCodesBasicTracker":
                     case "RecommendTaxCodesEnterpriseTracker":
-                        return IDpiDataSource.RecommendCodesData.InitializeEmployeeInspection(trackerID, scon, additionalParams);
+                        return RecommendCodesData.InitializeEmployeeInspection(trackerID, scon, additionalParams);
                     case "EligibilityStatusTracker":
                         return eligibilityData.InitializeEmployeeInspection(trackerID, scon, additionalParams);
                     case "AcaEmployeeCoverageTracker":
@@ -270,7 +270,7 @@ namespace Syvetix.PayrollInspector
                 {
                     case "RecommendTaxCodesBasicTracker":
                     case "RecommendTaxCodesEnterpriseTracker":
-                        IDpiDataSource.RecommendCodesData.PerformResetTrackerAction(trackerID, resetCachedResults, resetIgnoredResults, scon);
+                        RecommendCodesData.PerformResetTrackerAction(trackerID, resetCachedResults, resetIgnoredResults, scon);
                         break;
                     case "EligibilityStatusTracker":
                         eligibilityData.PerformResetTrackerAction(trackerID, resetCachedResults, resetIgnoredResults, scon);
@@ -345,7 +345,7 @@ namespace Syvetix.PayrollInspector
                 {
                     case "RecommendTaxCodesBasicTracker":
                     case "RecommendTaxCodesEnterpriseTracker":
-                        IDpiDataSource.RecommendCodesData.StoreResultsBatch(scon, trackerID, results);
+                        RecommendCodesData.StoreResultsBatch(scon, trackerID, results);
                         break;
                     case "EligibilityStatusTracker":
                         eligibilityData.StoreResultsBatch(scon, trackerID, results, cancellationToken);
@@ -399,7 +399,7 @@ namespace Syvetix.PayrollInspector
                 if (trackerID == "RecommendTaxCodesBasicTracker" || trackerID == "RecommendTaxCodesEnterpriseTracker")
                 {
                     scon.Open();
-                    return IDpiDataSource.RecommendCodesData.GetResultStatistics(scon, trackerID);
+                    return RecommendCodesData.GetResultStatistics(scon, trackerID);
                 } 
                 else
                     throw new NotImplementedException();
@@ -603,7 +603,7 @@ namespace Syvetix.PayrollInspector
         /// The clone gets the current connection string but none of the tracker data objects, so
         /// call InitializeDataSource on it before use.
         /// </summary>
-        public IDpiDataSource.IDpiDataSource Clone()
+        public IDpiDataSource Clone()
         {
             return new GPDpiDataSource(this._connectionString);
         }
@@ -613,7 +613,7 @@ namespace Syvetix.PayrollInspector
         /// and the coverage data's back-reference, now targets companyID. Returns this for
         /// chaining.
         /// </summary>
-        public IDpiDataSource.IDpiDataSource ChangeCompany(string companyID, bool runInitializeScripts=true)
+        public IDpiDataSource ChangeCompany(string companyID, bool runInitializeScripts=true)
         {
             // Only the catalog changes; server and credentials are kept.
             var sqlStringBuilder = new SqlConnectionStringBuilder(_connectionString);

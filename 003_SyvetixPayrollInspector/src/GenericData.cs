@@ -30,7 +30,7 @@ namespace Syvetix.PayrollInspector
             , string PrimaryID
             , string SecondaryID
             , int newChecksum
-            , IDpiDataSource.DpiEnums.ReasonsToUpdateChecksums reasonForChange)
+            , Utils.ReasonsToUpdateChecksums reasonForChange)
         {
             // Opened here only when not already open; the connection is never closed, so the
             // caller keeps ownership.

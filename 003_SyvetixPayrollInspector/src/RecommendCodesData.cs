@@ -1005,13 +1005,13 @@ select " + sTopMissing + @" DISTINCT e.EMPLOYID as EmployeeID, ltrim(rtrim(FRSTN
                 if (comparisons.Where(row => row.EmployeeID == employeeID).All(row => row.ConflictType == GeoTaxCodeConflictType.WeBeCool))
                 {
                     PayrollInspectorPackageStuffs.GeoTaxCodeComparison resultsToWriteInformationFrom = comparisons.FirstOrDefault(x => x.EmployeeID == employeeID);
-                    GenericData.UpdateGSDPIChecksum(con, trackerID, resultsToWriteInformationFrom.EmployeeFacts.NativeID, string.Empty, resultsToWriteInformationFrom.EmployeeFacts.CurrentTaxCodesChecksum, DpiEnums.ReasonsToUpdateChecksums.TaxCodes);
+                    GenericData.UpdateGSDPIChecksum(con, trackerID, resultsToWriteInformationFrom.EmployeeFacts.NativeID, string.Empty, resultsToWriteInformationFrom.EmployeeFacts.CurrentTaxCodesChecksum, Utils.ReasonsToUpdateChecksums.TaxCodes);
                 }
             }
 
             foreach (var pair in cachedChecksumsThatSupposedlyErrored)
             {
-                GenericData.UpdateGSDPIChecksum(con, trackerID, pair.Item1, string.Empty, pair.Item2, DpiEnums.ReasonsToUpdateChecksums.Preserve);
+                GenericData.UpdateGSDPIChecksum(con, trackerID, pair.Item1, string.Empty, pair.Item2, Utils.ReasonsToUpdateChecksums.Preserve);
             }
         }
 

@@ -99,7 +99,7 @@ namespace Syvetix.PayrollInspector
             this.toolStripMenuItemOpen = new System.Windows.Forms.ToolStripMenuItem();
             this.localCodeIdentificationSettingsSingleton = new Syvetix.PayrollInspector.LocalCodeIdentificationSettings();
             this.reportsAuditSingleton = new Syvetix.PayrollInspector.Reports.AuditLogScreen();
-            this.settingsWorkLocationJursSingleton = new Syvetix.PayrollInspector.Geocode.GeoWorkLocationJurs();
+            this.settingsWorkLocationJursSingleton = CreateWorkLocationsScreen();
             this.reportsHomeSingleton = new Syvetix.PayrollInspector.ReportsHome();
             this.mainSettingsControlSingleton = new Syvetix.PayrollInspector.MainSettingsControl();
             this.panContentOldHome.SuspendLayout();
@@ -1203,6 +1203,8 @@ namespace Syvetix.PayrollInspector
             // 
             // settingsWorkLocationJursSingleton
             // 
+            if (this.settingsWorkLocationJursSingleton != null)
+            {
             this.settingsWorkLocationJursSingleton.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
@@ -1211,6 +1213,7 @@ namespace Syvetix.PayrollInspector
             this.settingsWorkLocationJursSingleton.Name = "settingsWorkLocationJursSingleton";
             this.settingsWorkLocationJursSingleton.Size = new System.Drawing.Size(782, 706);
             this.settingsWorkLocationJursSingleton.TabIndex = 48;
+            }
             // 
             // reportsHomeSingleton
             // 

@@ -17,7 +17,6 @@ using DiagnosticsProcess = System.Diagnostics.Process;
 using DrawingIcon = System.Drawing.Icon;
 using Syvetix.GSLocalTaxUpdater;
 using System.Runtime.InteropServices;
-using Syvetix.PayrollInspector.PayrollInspectorUtilities;
 using System.Text;
 using Syvetix.PayrollInspector.SettingsScreensAndControls;
 using Syvetix.PayrollInspector.New;
@@ -25,7 +24,6 @@ using Syvetix.PayrollInspector.Reports;
 using Microsoft.Win32;
 using System.Threading.Tasks;
 using System.Timers;
-using Syvetix.PayrollInspector.Trackers.TrackerReports;
 using Syvetix.PayrollInspector.Geocode;
 using WPFControlsLibrary;
 using Syvetix.PayrollInspector.SystemTrayForms;
@@ -863,7 +861,7 @@ namespace Syvetix.PayrollInspector
                             // to inspect.
                             if (checkNoMatterWhat || tracker.ShouldIInspectNow)
                             {
-                                tracker.TrakerWidget.InspectNow();
+                                (tracker.TrakerWidget as TrackerWidget).InspectNow();
                             }
                         }
                         catch (Exception ex)
@@ -1471,6 +1469,28 @@ namespace Syvetix.PayrollInspector
             {
                 Logger.WriteToLog("Error checking for work locations that changed address", ex);
             }
+        }
+
+        /// <summary>
+        /// The Work Locations screen hosts WPF. Where WPF cannot load, constructing it throws (Mono
+        /// fails the type as the constructor is compiled), and the window opens without the screen.
+        /// </summary>
+        private Geocode.GeoWorkLocationJurs CreateWorkLocationsScreen()
+        {
+            try
+            {
+                return NewWorkLocationsScreen();
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteToLog(ex, "The Work Locations screen could not be loaded.");
+                return null;
+            }
+        }
+
+        private static Geocode.GeoWorkLocationJurs NewWorkLocationsScreen()
+        {
+            return new Geocode.GeoWorkLocationJurs();
         }
 
         private void setLocationsThatNeedJursAlert(int numOfLocations)

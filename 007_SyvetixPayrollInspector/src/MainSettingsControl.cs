@@ -12,10 +12,8 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using GSClientSecurityCommon;
 using GSClientSecurityCommon.GSSecureService;
-using PayrollTracker;
 using Syvetix.GSUtils;
 using Syvetix.PayrollInspector.SettingsScreensAndControls;
-using PayrollInspectorUtilities;
 using Syvetix.PayrollInspector.PayrollInspectorPackageStuffs;
 using Syvetix.PayrollInspector.Trackers;
 

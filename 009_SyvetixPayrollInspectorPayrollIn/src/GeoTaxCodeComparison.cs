@@ -483,7 +483,7 @@ namespace Syvetix.PayrollInspector.PayrollInspectorPackageStuffs
 
         public GSClientSecurityCommon.GeocodeSecureService.GeocodeWorkRecord WorkRecord { get; set; }
         
-        public IDpiDataSource.EmployeeMemorizedFacts EmployeeFacts { get; set; }
+        public global::IDpiDataSource.EmployeeMemorizedFacts EmployeeFacts { get; set; }
         public StateW4Information StateW4InformationToCollectAndSave;
     }
 }

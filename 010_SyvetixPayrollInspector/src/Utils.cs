@@ -43,7 +43,9 @@ namespace Syvetix.PayrollInspector {
             NoReasonOrNoAddress,
             Reset,
             WorkLocationJurisdictionUpdate,
-            UserSuppressed
+            UserSuppressed,
+            TaxCodes,
+            Preserve
         }
         /// <summary>
         /// Opens the connection if needed but never closes it; the caller owns its lifetime.

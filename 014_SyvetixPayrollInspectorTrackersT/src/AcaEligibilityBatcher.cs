@@ -55,5 +55,29 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
         {
             ((IDpiBatching)dataSource).CancelInspection(TrackerID);
         }
+
+        /// <summary>
+        /// Only sequential batching through GetNextInspectionBatch is available here, as in the
+        /// coverage tracker's batcher.
+        /// </summary>
+        public override IEnumerable<object> GetInspectionBatch(IDpiDataSource dataSource, int batchNumber, System.Threading.CancellationToken cancellationToken)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override IEnumerable<object> GetResultsPagingBatch(IDpiDataSource dataSource, int pageNumber, int totalResultsPerBatch)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override void StoreTempResult(IDpiDataSource dataSource, params object[] resultInfo)
+        {
+            throw new NotSupportedException();
+        }
+
+        protected override void InitializeBatching(IDpiDataSource dataSource)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -9,7 +9,7 @@ using Syvetix.AffordableCareAct;
 using System.Diagnostics.CodeAnalysis;
 using Syvetix.GSUtils;
 using IDpiDataSource;
-using Syvetix.AffordableCareAct.AcaEngine;
+using static Syvetix.AffordableCareAct.AcaEngine;
 using System.Data;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus

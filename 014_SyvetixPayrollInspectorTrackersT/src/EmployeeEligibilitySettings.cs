@@ -12,7 +12,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
     using System.Text;
     using System.Windows.Forms;
     using AffordableCareAct;
-    using global::IDpiDataSource.DpiEnums;
+    using static global::IDpiDataSource.DpiEnums;
     using global::IDpiDataSource.Models;
 
     /// <summary>
@@ -594,7 +594,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
         {
             // group is null outside an aggregated group. Reads always go through the main
             // company's store, whichever member is selected.
-            this._measurementGroups = this.mainCompanySettingsStore.GetDynamicsAcaMeasurementGroups(includeEmployeeCount: true, assumeRevocableUi: false, measurementGroupUpdateLocation: null, group: this.ACAAggregateGroup);
+            this._measurementGroups = this.mainCompanySettingsStore.GetDynamicsAcaMeasurementGroups(true, false, null, this.ACAAggregateGroup);
             this.FillCoveredEmployeeCountLabel();
         }
 

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Syvetix.TimeTools;
-using AcaDynamicsControls;
 using Syvetix.AffordableCareAct;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Syvetix.AffordableCareAct;
 using Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.CoverageControls;
 using Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.Properties;
-using IDpiDataSource.Helpers;
 using IDpiDataSource.Models;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage
@@ -28,38 +27,6 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage
         public CoverageManager CovManager;
 
         private IContainer components;
-        private Label labelEmployeeName;
-        private Label labelCoverageStatus;
-        private Label lblDescription;
-        private Button btnCancel;
-        private Button Save;
-        private Panel panMain;
-        private Label labelEmployeeID;
-        private Panel panel1095C;
-        private TabControl tabControl1095C;
-        private TabPage tabPage1095CPartII;
-        private TabPage tabPage1095CPartIII;
-        private Panel panelEmployeeCoverageRequirements;
-        private Panel panelCoverages;
-        private Label labelEmployeeCoverageRequirements;
-        private Label labelEmployeeCoverageRequirementsChartDescription;
-        private TableLayoutPanel tableLayoutEmployeeCoverageRequirements;
-        private TableLayoutPanel tableLayoutPartII;
-        private LinkLabel linkLabelReportingCompany;
-        private LinkLabel linkLabel1095cLine14;
-        private LinkLabel linkLabel1095cLine15;
-        private LinkLabel linkLabel1095cLine16;
-        private Label label1095cPartIIDesc;
-        private LinkLabel linkLabel1;
-        private FlowLayoutPanel flpOfferedPlanGroupDisplay;
-        private Label lblEmployeeOnlyMonthlyCostSidebar;
-        private Label lblEnrolledSidebar;
-        private Label lblOfferedPlanGroupSidebar;
-        private LinkLabel llblAddCoverageOffer;
-        private TableLayoutPanel tableLayout1095cPartIII;
-        private Label label1095cPartIIIEmpName;
-        private LinkLabel linkLabelAddDependent;
-        private ToolTip toolTipCoverageDetails;
 
         public AcaAggregateGroup aggGroup { get; set; }
         public bool IsAggGroup => aggGroup != null;

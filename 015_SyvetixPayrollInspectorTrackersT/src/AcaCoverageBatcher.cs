@@ -1,7 +1,6 @@
 using Dpi = Syvetix.PayrollInspector;
 using System;
 using System.Collections.Generic;
-using Syvetix.GSEnvironment.Utilities;
 using Syvetix.TimeTools;
 using System.Threading;
 

@@ -13,7 +13,7 @@ using Syvetix.Extensions;
 using Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.Dto;
 using Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.WizardPages;
 using IDpiDataSource;
-using IDpiDataSource.DpiEnums;
+using static IDpiDataSource.DpiEnums;
 using IDpiDataSource.Models;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage
@@ -754,7 +754,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage
         public override void SetAlertsFromCache()
         {
             cachedCoverageResults =
-                TrackerDataSource.GetResultsPage(ID, null) as List<AcaCoverageResult>;
+                TrackerDataSource.GetResultsPage(ID, null, 0, 0) as List<AcaCoverageResult>;
             // Only the latest year in the cache counts toward alerts. An empty cache uses the
             // current year, which gives a count of 0.
             int maxYearInCachedCoverageResults =

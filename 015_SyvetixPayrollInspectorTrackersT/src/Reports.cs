@@ -1,7 +1,4 @@
-using AcaEngine.ContractEngine;
-using EngineControllers;
 using Syvetix.AffordableCareAct;
-using Syvetix.Syvetix.AffordableCareAct;
 using System;
 using System.Text;
 

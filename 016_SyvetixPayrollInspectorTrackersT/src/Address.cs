@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Syvetix.PayrollInspector.Utils;
+using static Syvetix.PayrollInspector.Utils;
 using System.Windows.Forms;
 using Syvetix.PayrollInspector.Utilities;
 using System.Data.SqlClient;
@@ -187,7 +187,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
         }
 
 
-        public Address(string employeeName, string employeeNativeID, int employeeDexID, int addressDexID, string addressNativeID, string street1, string street2, string street3, string city, string state, string postalcode, string postalext, string countryFIPSCode, string county, int thisAddressChecksum)
+        public Address(string employeeName, string employeeNativeID, int employeeDexID, int addressDexID, string addressNativeID, string street1, string street2, string street3, string city, string state, string postalcode, string postalext, string countryFIPSCode, string county, int thisAddressChecksum = 0)
         {
             this.EmployeeNativeID = employeeNativeID;
             this.EmployeeDexID = employeeDexID;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Syvetix.PayrollInspector.Utilities;
 using System.Data.SqlClient;
-using Syvetix.PayrollInspector.Utils;
+using static Syvetix.PayrollInspector.Utils;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
 {

@@ -1,4 +1,3 @@
-using Syvetix.PayrollInspector.TrackerSupport;
 using Syvetix.PayrollInspector.Utilities;
 using System;
 using System.Collections.Generic;

@@ -52,6 +52,26 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
                 yield return rowOrBatchInfo;
             }
         }
+
+        // The inspection runs against the verification service, so the batching store of the
+        // base class is not used.
+        protected override void InitializeBatching(IDpiDataSource dataSource)
+        {
+        }
+
+        public override IEnumerable<object> GetInspectionBatch(IDpiDataSource dataSource, int batchNumber, CancellationToken cancellationToken)
+        {
+            return new List<object>();
+        }
+
+        public override void StoreTempResult(IDpiDataSource dataSource, params object[] resultInfo)
+        {
+        }
+
+        public override IEnumerable<object> GetResultsPagingBatch(IDpiDataSource dataSource, int pageNumber, int totalResultsPerBatch)
+        {
+            return new List<object>();
+        }
         #endregion
     }
     #endregion

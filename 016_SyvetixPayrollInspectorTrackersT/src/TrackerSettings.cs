@@ -46,9 +46,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             // gives.
             if (string.IsNullOrWhiteSpace(useAbbreviations) && this.myTracker.ParentCompanyID == 16721)
             {
-                TheirCompanyLogger.For().LogFullEvent(employeeID: null, primaryKeyCode: "Tracker.Settings", keyID: this.myTracker.ID, eventFlag: null,
-                       eventInitiator: EventInitiators.System, shortDesc: "Error Loading Setting", additionalInformation: "We were unable to load value for 'AddressSuggestionsUseAbbreviations' from GSHASH.",
-                       visibility: EventReportVisibility.Developers, primaryKeyCodeFriendlyValue: null, excp: null);
+                TheirCompanyLogger.For().LogFullEvent(null, "Tracker.Settings", this.myTracker.ID, null,
+                       EventInitiators.System, "Error Loading Setting", "We were unable to load value for 'AddressSuggestionsUseAbbreviations' from GSHASH.",
+                       EventReportVisibility.Developers, null, null);
                 // Writing through the indexer stores the default, so a later load reads it instead
                 // of logging again.
                 settingsHash["AddressSuggestionsUseAbbreviations"] = useAbbreviations = "True";
@@ -62,9 +62,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             string upperCasing = settingsHash["AddressSuggestionsUpperCase"];
             if (String.IsNullOrWhiteSpace(upperCasing) && this.myTracker.ParentCompanyID == 16721)
             {
-                TheirCompanyLogger.For().LogFullEvent(employeeID: null, primaryKeyCode: "Tracker.Settings", keyID: this.myTracker.ID, eventFlag: null,
-                       eventInitiator: EventInitiators.System, shortDesc: "Error Loading Setting", additionalInformation: "We were unable to load value for 'AddressSuggestionsUpperCase' from GSHASH.",
-                       visibility: EventReportVisibility.Developers, primaryKeyCodeFriendlyValue: null, excp: null);
+                TheirCompanyLogger.For().LogFullEvent(null, "Tracker.Settings", this.myTracker.ID, null,
+                       EventInitiators.System, "Error Loading Setting", "We were unable to load value for 'AddressSuggestionsUpperCase' from GSHASH.",
+                       EventReportVisibility.Developers, null, null);
                 settingsHash["AddressSuggestionsUpperCase"] = upperCasing = "True";
 
             }
@@ -77,9 +77,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             string updateChecks = settingsHash["AddressSuggestionsMoveUpdates"];
             if (String.IsNullOrWhiteSpace(updateChecks) && this.myTracker.ParentCompanyID == 16721)
             {
-                TheirCompanyLogger.For().LogFullEvent(employeeID: null, primaryKeyCode: "Tracker.Settings", keyID: this.myTracker.ID, eventFlag: null,
-                       eventInitiator: EventInitiators.System, shortDesc: "Error Loading Setting", additionalInformation: "We were unable to load value for 'AddressSuggestionsMoveUpdates' from GSHASH.",
-                       visibility: EventReportVisibility.Developers, primaryKeyCodeFriendlyValue: null, excp: null);
+                TheirCompanyLogger.For().LogFullEvent(null, "Tracker.Settings", this.myTracker.ID, null,
+                       EventInitiators.System, "Error Loading Setting", "We were unable to load value for 'AddressSuggestionsMoveUpdates' from GSHASH.",
+                       EventReportVisibility.Developers, null, null);
                 settingsHash["AddressSuggestionsMoveUpdates"] = updateChecks = "False";
 
             }
@@ -89,9 +89,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             string preferredCityName = settingsHash["AddressSuggestionConvertCityToPreferredName"];
             if (string.IsNullOrWhiteSpace(preferredCityName) && this.myTracker.ParentCompanyID == 16721)
             {
-                TheirCompanyLogger.For().LogFullEvent(employeeID: null, primaryKeyCode: "Tracker.Settings", keyID: this.myTracker.ID, eventFlag: null,
-                       eventInitiator: EventInitiators.System, shortDesc: "Error Loading Setting", additionalInformation: "We were unable to load value for 'AddressSuggestionConvertCityToPreferredName' from GSHASH.",
-                       visibility: EventReportVisibility.Developers, primaryKeyCodeFriendlyValue: null, excp: null);
+                TheirCompanyLogger.For().LogFullEvent(null, "Tracker.Settings", this.myTracker.ID, null,
+                       EventInitiators.System, "Error Loading Setting", "We were unable to load value for 'AddressSuggestionConvertCityToPreferredName' from GSHASH.",
+                       EventReportVisibility.Developers, null, null);
                 settingsHash["AddressSuggestionConvertCityToPreferredName"] = preferredCityName = "False";
             }
             rbYESCovertCityNameToPreferred.Checked = preferredCityName == "True";
@@ -100,9 +100,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             string useStateAbbreviation = settingsHash["AddressSuggestionUseAbbreviationForState"];
             if (string.IsNullOrWhiteSpace(useStateAbbreviation) && this.myTracker.ParentCompanyID == 16721)
             {
-                TheirCompanyLogger.For().LogFullEvent(employeeID: null, primaryKeyCode: "Tracker.Settings", keyID: this.myTracker.ID, eventFlag: null,
-                       eventInitiator: EventInitiators.System, shortDesc: "Error Loading Setting", additionalInformation: "We were unable to load value for 'AddressSuggestionUseAbbreviationForState' from GSHASH.",
-                       visibility: EventReportVisibility.Developers, primaryKeyCodeFriendlyValue: null, excp: null);
+                TheirCompanyLogger.For().LogFullEvent(null, "Tracker.Settings", this.myTracker.ID, null,
+                       EventInitiators.System, "Error Loading Setting", "We were unable to load value for 'AddressSuggestionUseAbbreviationForState' from GSHASH.",
+                       EventReportVisibility.Developers, null, null);
                 settingsHash["AddressSuggestionUseAbbreviationForState"] = useStateAbbreviation = "True";
             }
             // A blank outside the filled case shows the full state name, although the filled
@@ -113,9 +113,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             string useCityAbbreviation = settingsHash["AddressSuggestionUseAbbreviationForCity"];
             if (string.IsNullOrWhiteSpace(useCityAbbreviation) && this.myTracker.ParentCompanyID == 16721)
             {
-                TheirCompanyLogger.For().LogFullEvent(employeeID: null, primaryKeyCode: "Tracker.Settings", keyID: this.myTracker.ID, eventFlag: null,
-                       eventInitiator: EventInitiators.System, shortDesc: "Error Loading Setting", additionalInformation: "We were unable to load value for 'AddressSuggestionUseAbbreviationForCity' from GSHASH.",
-                       visibility: EventReportVisibility.Developers, primaryKeyCodeFriendlyValue: null, excp: null);
+                TheirCompanyLogger.For().LogFullEvent(null, "Tracker.Settings", this.myTracker.ID, null,
+                       EventInitiators.System, "Error Loading Setting", "We were unable to load value for 'AddressSuggestionUseAbbreviationForCity' from GSHASH.",
+                       EventReportVisibility.Developers, null, null);
                 settingsHash["AddressSuggestionUseAbbreviationForCity"] = useCityAbbreviation = "False";
             }
             rbUseCityAbbreviation.Checked = useCityAbbreviation == "True";
@@ -124,9 +124,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             string addZipPlus4 = settingsHash["AddressSuggestionAddZipPlus4"];
             if (String.IsNullOrWhiteSpace(addZipPlus4) && this.myTracker.ParentCompanyID == 16721)
             {
-                TheirCompanyLogger.For().LogFullEvent(employeeID: null, primaryKeyCode: "Tracker.Settings", keyID: this.myTracker.ID, eventFlag: null,
-                       eventInitiator: EventInitiators.System, shortDesc: "Error Loading Setting", additionalInformation: "We were unable to load value for 'AddressSuggestionAddZipPlus4' from GSHASH.",
-                       visibility: EventReportVisibility.Developers, primaryKeyCodeFriendlyValue: null, excp: null);
+                TheirCompanyLogger.For().LogFullEvent(null, "Tracker.Settings", this.myTracker.ID, null,
+                       EventInitiators.System, "Error Loading Setting", "We were unable to load value for 'AddressSuggestionAddZipPlus4' from GSHASH.",
+                       EventReportVisibility.Developers, null, null);
                 settingsHash["AddressSuggestionAddZipPlus4"] = addZipPlus4 = "False";
 
             }
@@ -136,9 +136,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             // only the seven set here. Example: "AddressSuggestionsUpperCase is: True,
             // AddressSuggestionAddZipPlus4 is: False".
             string logAddressSettings = String.Join(", ", settingsHash.Keys.Where(f => f.StartsWith("Address", StringComparison.OrdinalIgnoreCase)).Select(f => f + " is: " + settingsHash[f]));
-            TheirCompanyLogger.For().LogFullEvent(employeeID: null, primaryKeyCode: "Tracker.Settings", keyID: this.myTracker.ID, eventFlag: null,
-                        eventInitiator: EventInitiators.System, shortDesc: "Address Tracker Settings Loaded", additionalInformation: logAddressSettings,
-                        visibility: EventReportVisibility.Developers, primaryKeyCodeFriendlyValue: null, excp: null);
+            TheirCompanyLogger.For().LogFullEvent(null, "Tracker.Settings", this.myTracker.ID, null,
+                        EventInitiators.System, "Address Tracker Settings Loaded", logAddressSettings,
+                        EventReportVisibility.Developers, null, null);
         }
         private void optionChanged(object sender, EventArgs e)
         {
@@ -161,9 +161,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             settingsHash["AddressSuggestionUseAbbreviationForCity"] = rbUseCityAbbreviation.Checked.ToString();
             settingsHash["AddressSuggestionAddZipPlus4"] = rbAddZip.Checked.ToString();
             string logAddressSettings = String.Join(", ", settingsHash.Keys.Where(f => f.StartsWith("Address", StringComparison.OrdinalIgnoreCase)).Select(f => f + " is: " + settingsHash[f]));
-            TheirCompanyLogger.For().LogFullEvent(employeeID: null, primaryKeyCode: "Tracker.Settings", keyID: this.myTracker.ID, eventFlag: null,
-                        eventInitiator: EventInitiators.System, shortDesc: "Address Tracker Settings Changed", additionalInformation: logAddressSettings,
-                        visibility: EventReportVisibility.Developers, primaryKeyCodeFriendlyValue: null, excp: null);
+            TheirCompanyLogger.For().LogFullEvent(null, "Tracker.Settings", this.myTracker.ID, null,
+                        EventInitiators.System, "Address Tracker Settings Changed", logAddressSettings,
+                        EventReportVisibility.Developers, null, null);
             // This runs on every raised event. Pairs where both buttons are wired can raise it
             // twice for one click.
             this.myTracker.MarkTrackerAsWaitingToEnable();

@@ -33,6 +33,30 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendSickLeave
             
         }
 
+        protected override void InitializeBatching(IDpiDataSource dataSource)
+        {
+        }
+
+        /// <summary>
+        /// The data source hands out its batches in order, so the batch number is not sent.
+        /// </summary>
+        public override IEnumerable<Object> GetInspectionBatch(IDpiDataSource dataSource, int batchNumber, CancellationToken cancellationToken)
+        {
+            return dataSource.GetNextInspectionBatch(this.TrackerID, itemsPerInspectionBatch, cancellationToken);
+        }
+
+        /// <summary>
+        /// Results are cached by the tracker itself (GS_SickLeaveResults), not by the batcher.
+        /// </summary>
+        public override void StoreTempResult(IDpiDataSource dataSource, params Object[] resultInfo)
+        {
+        }
+
+        public override IEnumerable<Object> GetResultsPagingBatch(IDpiDataSource dataSource, int pageNumber, int totalResultsPerBatch)
+        {
+            return dataSource.GetResultsPage(this.TrackerID, this.CurrentResultsFilter, pageNumber, totalResultsPerBatch);
+        }
+
         #endregion
 
         #region Properties

@@ -1,6 +1,5 @@
 using System;
 using Syvetix.PayrollInspector;
-using PayrollInspector.Trackers;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
 {

@@ -1,5 +1,4 @@
 using Syvetix.PayrollInspector;
-using PayrollInspector.Trackers;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -29,6 +29,13 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
 
         const string webserviceKey = "YOUR_WEBSERVICE_KEY";
 
+        const string TPIXAuthenticationKey = "YOUR_TPIX_AUTHENTICATION_KEY";
+
+        /// <summary>
+        /// Whether result rows may also be keyed by CommonEmployeeID (GSHASH, like the other SSNV settings).
+        /// </summary>
+        bool IndexByEECommonEmployeeID => localDBSettingsHash["SSNVIndexByEECommonEmployeeID"] == "True";
+
         /// <summary>
         /// The minimum batch id to include
         /// </summary>
@@ -228,7 +235,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
 
                 //finish thinking
                 base.ThinkingProgressCompleteValue();
-                TheirCompanyLogger.For().LogFullEvent(employeeID: null, processLabel: "Tracker.CheckForAlerts", trackerID: ID, eventID: checkForAlertsEventID, EventInitiators.TrackerExecution, notes: "SSNV tracker completed without error");
+                TheirCompanyLogger.For().LogFullEvent(null, "Tracker.CheckForAlerts", ID, checkForAlertsEventID, EventInitiators.TrackerExecution, "SSNV tracker completed without error");
 
             }
             catch (UserFriendlyException ex)
@@ -381,7 +388,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
 
             NewSSNVCheckBatchDTO result = gs.CheckOnSSNVRequest(parentCompanyID, TPIXAuthenticationKey, webserviceKey, batchID);
 
-            TheirCompanyLogger.For().LogFullEvent(employeeID: null, processLabel: "Tracker.CheckForAlerts", trackerID: ID, eventID: batchID.ToString(), EventInitiators.TrackerExecution, notes: "Mapping processed records to EEIDs for batch ID " + batchID);
+            TheirCompanyLogger.For().LogFullEvent(null, "Tracker.CheckForAlerts", ID, batchID.ToString(), EventInitiators.TrackerExecution, "Mapping processed records to EEIDs for batch ID " + batchID);
             // Every employee in eesToCheck gets an entry; one with no matching processed record is
             // mapped as Pending, so an unfinished batch leaves everyone Pending rather than
             // dropping them.
@@ -442,7 +449,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
 
                         }
 
-                        TheirCompanyLogger.For().LogFullEvent(employeeID: employeeID, processLabel: "Tracker.CheckForAlerts", trackerID: ID, eventID: batchID.ToString(), EventInitiators.TrackerExecution, notes: "Employee passed SSNV Verification");
+                        TheirCompanyLogger.For().LogFullEvent(employeeID, "Tracker.CheckForAlerts", ID, batchID.ToString(), EventInitiators.TrackerExecution, "Employee passed SSNV Verification");
 
                         // Insert their Success into our GS_DPIChecksums table, so that we can tell when we need to check them again.
                         using (var chksumcommand = new SqlCommand(@"GSUpdateDPIChecksum", sql))
@@ -475,8 +482,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
 
                     employee.errorString = ConvertSSNVErrorCodeToErrorString(employee.errCode);
 
-                    TheirCompanyLogger.For().LogFullEvent(employee.EmployeeID, processLabel: "Tracker.CheckForAlerts", trackerID: ID, eventID: loggingGroup, EventInitiators.TrackerExecution, notes: "Employee failed SSNV Verification",
-                        valueAdd: employee.errorString);
+                    TheirCompanyLogger.For().LogFullEvent(employee.EmployeeID, "Tracker.CheckForAlerts", ID, loggingGroup, EventInitiators.TrackerExecution, "Employee failed SSNV Verification",
+                        employee.errorString);
 
 
                 }//end foreach
@@ -504,7 +511,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
         {
             Dictionary<string, SSNRecordResultDto> retVal = new Dictionary<string, SSNRecordResultDto>();
 
-            TheirCompanyLogger.For().LogFullEvent(employeeID: null, processLabel: "Tracker.CheckForAlerts", trackerID: ID, notes: $"Employee records count: {records?.ToList().Count()}", valueAdd: string.Empty);
+            TheirCompanyLogger.For().LogFullEvent(null, "Tracker.CheckForAlerts", ID, null, EventInitiators.TrackerExecution, $"Employee records count: {records?.ToList().Count()}", string.Empty);
             foreach (var employee in eesToCheck)
             {
                 SSNRecordResultDto result = null;
@@ -635,7 +642,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
                 break;
             }
 
-            TheirCompanyLogger.For().LogFullEvent(employeeID: null, processLabel: "Tracker.CheckForAlerts", trackerID: ID, eventID: loggingGroup, EventInitiators.TrackerExecution, notes: "Submitted SSNV Batch", valueAdd: $"BatchID #{newBatch.BatchID} submitted with {EEsToCheck.Count} employees");
+            TheirCompanyLogger.For().LogFullEvent(null, "Tracker.CheckForAlerts", ID, loggingGroup, EventInitiators.TrackerExecution, "Submitted SSNV Batch", $"BatchID #{newBatch.BatchID} submitted with {EEsToCheck.Count} employees");
 
 
             // The new batch is polled at once; usually nothing is processed yet, so every

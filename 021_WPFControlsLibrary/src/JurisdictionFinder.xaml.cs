@@ -9,10 +9,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using WPFControlsLibrary.Annotations;
+using JetBrains.Annotations;
 
 namespace WPFControlsLibrary
 {
+    public delegate void JurisdictionChangedEventHandler(JurisdictionFinder sender, String jurisdictionCode, String jurisdictionDescription);
+
     public partial class JurisdictionFinder : UserControl, INotifyPropertyChanged
     {
         #region Constants
@@ -56,6 +58,9 @@ namespace WPFControlsLibrary
 
         public static readonly DependencyProperty LocationIDProperty = DependencyProperty.Register(
             nameof(LocationID), typeof(string), typeof(JurisdictionFinder));
+
+        public static readonly DependencyProperty LabelProperty = DependencyProperty.Register(
+            nameof(Label), typeof(string), typeof(JurisdictionFinder));
 
         #endregion Dependency Properties
 
@@ -240,11 +245,15 @@ namespace WPFControlsLibrary
             get { return (string)GetValue(LocationIDProperty); }
             set { SetValue(LocationIDProperty, value); }
         }
+
+        public string Label
+        {
+            get { return (string)GetValue(LabelProperty); }
+            set { SetValue(LabelProperty, value); }
+        }
         #endregion Properties
 
         #region Events
-
-        public delegate void JurisdictionChangedEventHandler(object sender, String jurisdictionCode, String jurisdictionDescription);
 
         private JurisdictionChangedEventHandler jurisdictionChanged;
 

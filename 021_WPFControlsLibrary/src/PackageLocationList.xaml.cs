@@ -18,7 +18,7 @@ namespace WPFControlsLibrary
         /// Must be assigned before any jurisdiction picker changes, since the save handlers below
         /// call it without a null check.
         /// </summary>
-        public IDpiDataSource IDpiDataSource { get; set; }
+        public Syvetix.PayrollInspector.IDpiDataSource IDpiDataSource { get; set; }
 
         public event EventHandler OnGeocodeSelectedEvents;
         public event EventHandler OnRefreshLocationsEvent;

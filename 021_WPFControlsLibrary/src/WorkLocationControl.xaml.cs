@@ -20,6 +20,7 @@ namespace WPFControlsLibrary
         public static readonly DependencyProperty CityProperty = DependencyProperty.Register(nameof(City), typeof(string), typeof(WorkLocationControl), new PropertyMetadata("Anytown"));
         public static readonly DependencyProperty StateProperty = DependencyProperty.Register(nameof(State), typeof(string), typeof(WorkLocationControl), new PropertyMetadata("FL"));
         public static readonly DependencyProperty ZipCodeProperty = DependencyProperty.Register(nameof(ZipCode), typeof(string), typeof(WorkLocationControl), new PropertyMetadata("00000"));
+        public static readonly DependencyProperty LocationWIDProperty = DependencyProperty.Register(nameof(LocationWID), typeof(string), typeof(WorkLocationControl));
         public static readonly DependencyProperty JurFinderWorkStateLabelProperty = DependencyProperty.Register(nameof(JurFinderWorkStateLabel), typeof(string), typeof(WorkLocationControl), new PropertyMetadata("State Jurisdiction"));
         public static readonly DependencyProperty JurFinderLocalWork1LabelProperty = DependencyProperty.Register(nameof(JurFinderLocalWork1Label), typeof(string), typeof(WorkLocationControl), new PropertyMetadata("Local EIT Taxing Jurisdiction"));
         public static readonly DependencyProperty JurFinderLocalWork2LabelProperty = DependencyProperty.Register(nameof(JurFinderLocalWork2Label), typeof(string), typeof(WorkLocationControl), new PropertyMetadata("LST Taxing Jurisdiction"));
@@ -196,6 +197,12 @@ namespace WPFControlsLibrary
         {
             get => (string)GetValue(ZipCodeProperty);
             set => SetValue(ZipCodeProperty, value);
+        }
+
+        public string LocationWID
+        {
+            get => (string)GetValue(LocationWIDProperty);
+            set => SetValue(LocationWIDProperty, value);
         }
 
         public string JurFinderWorkStateLabel

@@ -1,11 +1,10 @@
 using Syvetix.AffordableCareAct;
-using Syvetix.AffordableCareAct.AcaEngine;
+using static Syvetix.AffordableCareAct.AcaEngine;
 using Syvetix.GSUtils;
 using static Syvetix.GSUtils.GreatPlains;
-using Syvetix.PayrollInspector.AcaTracker.Controls;
 using Syvetix.PayrollInspector.Filtering;
 using static Syvetix.SqlUtils2;
-using IDpiDataSource.DpiEnums;
+using static IDpiDataSource.DpiEnums;
 using IDpiDataSource.Models;
 using System;
 using System.Collections.Generic;

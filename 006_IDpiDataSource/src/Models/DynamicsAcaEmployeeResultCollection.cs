@@ -6,7 +6,7 @@ namespace IDpiDataSource.Models
 {
     public class DynamicsAcaEmployeeResultCollection
     {
-        public enum RadioButtonSelection { UpdateInGP, Ignore, RemindMeLater }
+        public enum RadioButtonSelection { UpdateInGP, UpdateNow = UpdateInGP, Ignore, RemindMeLater, Remind = RemindMeLater }
         public DynamicsAcaEmployee EmployeeInfo;
         public EmployeeCoverageCollection EditedCoverages;
         public EmployeeCoverageCollection OriginalCoverages;

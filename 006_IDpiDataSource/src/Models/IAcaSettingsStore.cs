@@ -1,6 +1,6 @@
 using Syvetix.AffordableCareAct;
-using Syvetix.AffordableCareAct.AcaAggregateGroup;
-using Syvetix.AffordableCareAct.AcaEngine;
+using static Syvetix.AffordableCareAct.AcaAggregateGroup;
+using static Syvetix.AffordableCareAct.AcaEngine;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

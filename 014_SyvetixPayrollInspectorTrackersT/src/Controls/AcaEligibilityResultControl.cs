@@ -8,7 +8,6 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.Controls
     using Syvetix.AffordableCareAct;
     using Syvetix.AffordableCareAct.GenericControls;
     using Syvetix.Controls;
-    using SyvetixControls.Extensions;
     using global::IDpiDataSource.Models;
 
     /// <summary>

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Syvetix.AffordableCareAct;
-using Syvetix.AffordableCareAct.AcaEngine;
+using static Syvetix.AffordableCareAct.AcaEngine;
 using Syvetix.PayrollInspector;
-using IDpiDataSource.DpiEnums;
+using static IDpiDataSource.DpiEnums;
 using IDpiDataSource.Models;
 using Syvetix.PayrollInspector.AcaTrackerData;
 using Syvetix.WizardControl;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using Syvetix.AffordableCareAct.AcaEngine;
+using static Syvetix.AffordableCareAct.AcaEngine;
 using Syvetix.PayrollInspector;
 using IDpiDataSource.Models;
-using IDpiDataSource.DpiEnums;
+using static IDpiDataSource.DpiEnums;
 using Syvetix.WizardControl;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.WizardPages

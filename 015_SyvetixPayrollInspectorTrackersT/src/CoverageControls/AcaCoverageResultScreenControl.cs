@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Syvetix.PayrollInspector;
-using Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.AcaReportManagers;
 using Syvetix.AffordableCareAct;
 using IDpiDataSource.Models;
 using Syvetix.AffordableCareAct.GenericControls;

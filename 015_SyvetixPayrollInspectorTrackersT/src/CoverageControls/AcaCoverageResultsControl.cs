@@ -8,8 +8,6 @@ using Syvetix.PayrollInspector;
 using Syvetix.Controls;
 using Syvetix.AffordableCareAct;
 using Syvetix.AffordableCareAct.GenericControls;
-using Syvetix.PayrollInspector.ConfiguratorControls;
-using Syvetix.AffordableCareAct.Parts;
 using IDpiDataSource.Models;
 using System.Data.SqlClient;
 using Syvetix.Utils;

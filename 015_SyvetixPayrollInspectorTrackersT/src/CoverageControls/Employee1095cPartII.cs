@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.CoverageControls
 {
-    using IDpiDataSource.Models;
+    using global::IDpiDataSource.Models;
     using static System.String;
 
     public partial class Employee1095cPartII : UserControl

@@ -62,14 +62,14 @@ namespace Syvetix.PayrollInspector.Geocode
                 guid,
                 EventInitiators.Client,
                 description: "About to bulk-apply EE Tax Code Changes",
-                jsonFact: conflictsToRepair.Count() + " changes selected to apply");
+                details: conflictsToRepair.Count() + " changes selected to apply");
 
             TheirCompanyLogger.For().LogFullEvent(null,
                 "Tracker.ResolutionWizard", TrackerVariables.MyTrackerID,
                 guid,
                 EventInitiators.Client,
                 description: "About to Ignore EE Tax Code Changes",
-                jsonFact: conflictsToIgnore.Count() + " changes selected to ignore");
+                details: conflictsToIgnore.Count() + " changes selected to ignore");
                 
             // Reset so the error report only holds failures from the latest Apply click.
             sbApplyErrors = new StringBuilder();
@@ -127,8 +127,8 @@ namespace Syvetix.PayrollInspector.Geocode
                                 "Tracker.ResolutionWizard", TrackerVariables.MyTrackerID, guid,
                                     EventInitiators.Client,
                                     "Successfully Ignored EE Tax Code Suggestions",
-                                    jsonFact: comparison.ToString(),
-                                    additionalInfo: "Checksum updatedto " + comparison.EmployeeFacts.CurrentTaxCodesChecksum);
+                                    details: comparison.ToString(),
+                                    technicalDetails: "Checksum updatedto " + comparison.EmployeeFacts.CurrentTaxCodesChecksum);
 
                             codesIgnored.Add("EmployeeID: " + comparison.EmployeeID + " TaxCode: " + comparison.TaxCodeDesired.GSTaxCodeID);
 
@@ -155,7 +155,7 @@ namespace Syvetix.PayrollInspector.Geocode
                                     TrackerVariables.MyTrackerID, guid,
                                     EventInitiators.Client,
                                     comparison.RepairError,
-                                    jsonFact: comparison.ToString());
+                                    details: comparison.ToString());
                         }
                         else 
                             PackageStuffs.RemoveCachedSuggestion(conn, comparison);
@@ -177,7 +177,7 @@ namespace Syvetix.PayrollInspector.Geocode
                                 EventInitiators.Client,
                                 "Failed to Apply EE Tax Code Change from Bulk Screen",
                                 comparison.ToString(),
-                                exception: new Exception(comparison.RepairError));
+                                ex: new Exception(comparison.RepairError));
 
                             // Each failure is written as HTML: the description in bold, then the
                             // error text. The same buffer later becomes the .htm report.
@@ -229,7 +229,7 @@ namespace Syvetix.PayrollInspector.Geocode
                 "Tracker.ResolutionWizard", TrackerVariables.MyTrackerID, guid,
                 EventInitiators.Client,
                 "Overall Unexpected Error Applying Employee Geocode Suggestions in Bulk.",
-                exception: ex);
+                ex: ex);
 
                 // Any exception stops the whole batch. Rows already written or repaired stay in
                 // place and Finish stays disabled.

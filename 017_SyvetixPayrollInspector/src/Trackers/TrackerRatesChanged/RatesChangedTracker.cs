@@ -210,7 +210,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRatesChanged
                                 }
                                 catch(Exception exc)
                                 {
-                                    TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck?.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Error Getting Local Tax Code", "their tax code " + localTaxCodeToCheck + ": error while getting local code from package", error: exc);
+                                    TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck?.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Error Getting Local Tax Code", "their tax code " + localTaxCodeToCheck + ": error while getting local code from package", EventReportVisibility.All, null, exc);
                                     // A failure to load one local code aborts the whole run
                                     // through the outer catch.
                                     throw new Exception("Error constructing GP code for " + reader.GetString("gplocaltax"), exc);
@@ -326,7 +326,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRatesChanged
                                     // here's our error check - if we couldn't find a code, then we're done
                                     if (errorResult != null)
                                     {
-                                        TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Error getting details of GS Tax Code from WS", string.Format(" their gpcode is {0}, our code is {1}", localTaxCodeToCheck.LocalTaxCodeID, reader.GetString("gslocaltax")), parentMethodName: "GetGSLocalTaxCodeRowChangedSince");
+                                        TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Error getting details of GS Tax Code from WS", string.Format(" their gpcode is {0}, our code is {1}", localTaxCodeToCheck.LocalTaxCodeID, reader.GetString("gslocaltax")), EventReportVisibility.All, "GetGSLocalTaxCodeRowChangedSince");
                                         ReportTrackerError("There was an error while downloading current local tax information.", new Exception("No tax code details found from WS for mapped code"));
                                         return;
                                     }
@@ -358,7 +358,7 @@ As of January 1st, 2012, Pennsylvania accounts for resident taxes only in a comb
                                     // match above.
                                     if (gsLocalTaxRow == null)
                                     {
-                                        TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Could not find GS Tax Code from WS", string.Format("their gpcode is {0}, our code is {1}", localTaxCodeToCheck.LocalTaxCodeID, reader.GetString("gslocaltax")), parentMethodName: "GetGSLocalTaxCodeRowChangedSince");
+                                        TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Could not find GS Tax Code from WS", string.Format("their gpcode is {0}, our code is {1}", localTaxCodeToCheck.LocalTaxCodeID, reader.GetString("gslocaltax")), EventReportVisibility.All, "GetGSLocalTaxCodeRowChangedSince");
                                         LocalTaxMapping notFoundMapping = new LocalTaxMapping(localTaxCodeToCheck, null);
                                         notFoundMapping.Differences = @"
 The Dynamics Payroll Inspector was no longer able to find information on this locality. It is likely no longer an active local tax. Please re-identify your " + PackageStuffs.ShortName + " code to an existing local tax in in the application settings and try updating again.";
@@ -374,7 +374,7 @@ The Dynamics Payroll Inspector was no longer able to find information on this lo
                                         }
                                         catch (Exception exc)
                                         {
-                                            TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Error constructing GS Code from WS Return", string.Format("their gpcode is {0}, our code is {1}", localTaxCodeToCheck.LocalTaxCodeID, reader.GetString("gslocaltax")), error: exc);
+                                            TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Error constructing GS Code from WS Return", string.Format("their gpcode is {0}, our code is {1}", localTaxCodeToCheck.LocalTaxCodeID, reader.GetString("gslocaltax")), EventReportVisibility.All, null, exc);
                                             throw new Exception("Error contsructing GS Code for " + reader.GetString("gslocaltax"), exc);
                                         }
                                         gsLocalTaxTableRows = null;
@@ -410,7 +410,7 @@ The Dynamics Payroll Inspector was no longer able to find information on this lo
                                             {
                                                 break;
                                             }
-                                            TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Error getting GS Tax Table from WS Return", string.Format("their gpcode is {0}, our code is {1}", localTaxCodeToCheck.LocalTaxCodeID, reader.GetString("gslocaltax")) + (retries > 2 ? ". Retries exceeded, aborting." : ". Retrying."), parentMethodName: null, error: new Exception(errorResult));
+                                            TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Error getting GS Tax Table from WS Return", string.Format("their gpcode is {0}, our code is {1}", localTaxCodeToCheck.LocalTaxCodeID, reader.GetString("gslocaltax")) + (retries > 2 ? ". Retries exceeded, aborting." : ". Retrying."), EventReportVisibility.All, null, new Exception(errorResult));
                                             if (retries > 2)
                                             {
                                                 ReportTrackerError("There was an error while downloading current local tax information.", new Exception("could not find gs tax table rows. (Max retries exceeded.)" + errorResult));
@@ -446,7 +446,7 @@ The Dynamics Payroll Inspector was no longer able to find information on this lo
                                         }
                                         catch (Exception exc)
                                         {
-                                            TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Overeall Error Comparing GS codes to GP Codes", string.Format("their gpcode is {0}, our code is {1}", localTaxCodeToCheck.LocalTaxCodeID, reader.GetString("gslocaltax")), error: exc);
+                                            TheirCompanyLogger.For(null).LogFullEvent(localTaxCodeToCheck.LocalTaxCodeID, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Overeall Error Comparing GS codes to GP Codes", string.Format("their gpcode is {0}, our code is {1}", localTaxCodeToCheck.LocalTaxCodeID, reader.GetString("gslocaltax")), EventReportVisibility.All, null, exc);
                                             // Comparison failures are kept as a mapping with an
                                             // error message, so one bad code does not stop the
                                             // run.
@@ -517,7 +517,7 @@ The Dynamics Payroll Inspector experienced an unexpected error while checking yo
             {
                 // unexpected errors - report that our tracker can't work - encapsulate all exceptions into this single bad event
                 ReportTrackerError("Syvetix encountered an unexpected error while checking your local codes for updates.", exc);
-                TheirCompanyLogger.For(null).LogFullEvent(null, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Overall error when attempting to check Dynamics local taxes for updates", error: exc);
+                TheirCompanyLogger.For(null).LogFullEvent(null, "Tracker.CheckForAlerts", ID, thinkGuid, EventInitiators.software, "Overall error when attempting to check Dynamics local taxes for updates", null, EventReportVisibility.All, null, exc);
             }
         }
 

@@ -52,5 +52,25 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRatesChanged
                 yield return account;
             }
         }
+
+        // The comparison runs against the web service, so the batching store of the base class
+        // is not used.
+        protected override void InitializeBatching(PayrollInspector.IDpiDataSource dataSource)
+        {
+        }
+
+        public override IEnumerable<object> GetInspectionBatch(PayrollInspector.IDpiDataSource dataSource, int batchNumber, CancellationToken cancellationToken)
+        {
+            return new List<object>();
+        }
+
+        public override void StoreTempResult(PayrollInspector.IDpiDataSource dataSource, params object[] resultInfo)
+        {
+        }
+
+        public override IEnumerable<object> GetResultsPagingBatch(PayrollInspector.IDpiDataSource dataSource, int pageNumber, int totalResultsPerBatch)
+        {
+            return new List<object>();
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 
 using Syvetix.PayrollInspector.PayrollInspectorPackageStuffs;
@@ -56,6 +57,24 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendCodes
 
     }
 
+
+    protected override void InitializeBatching(IDpiDataSource dataSource)
+    {
+      this.Comparisons = new List<GeoTaxCodeComparison>();
+    }
+
+    /// <summary>
+    /// The data source hands out its batches in order, so the batch number is not sent.
+    /// </summary>
+    public override IEnumerable<object> GetInspectionBatch(IDpiDataSource dataSource, int batchNumber, CancellationToken cancellationToken)
+    {
+      return ((IDpiBatching)dataSource).GetNextInspectionBatch(this.TrackerID, itemsPerInspectionBatch, cancellationToken);
+    }
+
+    public override void StoreTempResult(IDpiDataSource dataSource, params object[] resultInfo)
+    {
+      this.Comparisons.AddRange(resultInfo.OfType<GeoTaxCodeComparison>());
+    }
 
     public override IEnumerable<object> GetResultsPagingBatch(IDpiDataSource dataSource, int pageNumber, int totalResultsPerPage)
     {

@@ -1,4 +1,3 @@
-using Syvetix.PayrollInspector.Utilities.Trackers;
 using Syvetix.GSUtils;
 using System;
 using System.Data.SqlClient;

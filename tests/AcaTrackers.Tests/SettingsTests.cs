@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IDpiDataSource.Models;
+using Moq;
+using Syvetix.AffordableCareAct;
+using Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus;
+using Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.WizardPages;
+using Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.Controls;
+using Xunit;
+using static IDpiDataSource.DpiEnums;
+using DataSource = Syvetix.PayrollInspector.IDpiDataSource;
+using CoverageSettingsState = Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.Dto.EmployeeCoverageSettings;
+
+namespace AcaTrackers.Tests
+{
+	public class SettingsTests
+	{
+		private static void Next(Form wizardForm)
+		{
+			var wizard = TestSupport.Find(wizardForm, "WizardControl").Single();
+			var next = (Button)wizard.GetType().GetField("bNext", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
+			next.PerformClick();
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void CompanySettingsWizardCollectsTheAutomaticFullTimeGroupAndPaycodes()
+		{
+			var settings = new CompanySettingsForWizard
+			{
+				BreakInServiceRule = AcaEngine.BreakInServiceRule._13week,
+				AutoFullTimeDeterminationField = AutoFullTimeDeterminationField.None,
+				StoreFullTimeDetLocation = "Do not store",
+				FullTimeEmployeeClasses = new List<Tuple<string, bool>> { Tuple.Create("EXEC", false), Tuple.Create("HOURLY", false) },
+				FullTimeEmployeeDepartments = new List<Tuple<string, bool>> { Tuple.Create("ADMIN", true) },
+				FullTimeEmployeePositions = new List<Tuple<string, bool>>(),
+				FullTimeEmployeeTypes = new List<Tuple<string, bool>>(),
+				Paycodes = new List<EligibilityPaycode> { new EligibilityPaycode { Paycode = "HOUR", IncludeRow = true } },
+				InitialMeasurementPeriodStart = MeasurementPeriodStart.DateOfHire
+			};
+			var state = new CompanySettingsWizState(new Mock<DataSource>().Object, new Mock<IAcaSettingsStore>().Object) { CompanySettings = settings };
+
+			using (var wizard = new EligibilityCompanySettingsWizard(state))
+			{
+				wizard.Show();
+				Application.DoEvents();
+				Next(wizard);
+
+				TestSupport.Named<RadioButton>(wizard, "rbClass").Checked = true;
+				TestSupport.Named<CheckedListBox>(wizard, "clbValues").SetItemChecked(1, true);
+				Next(wizard);
+
+				TestSupport.Named<CheckBox>(wizard, "chkbxPiecework").Checked = true;
+				Next(wizard);
+
+				Assert.Equal(DialogResult.OK, wizard.DialogResult);
+			}
+
+			Assert.Equal(AcaEngine.BreakInServiceRule._13week, settings.BreakInServiceRule);
+			Assert.Equal(AutoFullTimeDeterminationField.Class, settings.AutoFullTimeDeterminationField);
+			Assert.Equal(new[] { false, true }, settings.FullTimeEmployeeClasses.Select(c => c.Item2));
+			Assert.True(settings.FullTimeEmployeeDepartments.Single().Item2);
+			Assert.True(settings.HasPieceworkEmployees);
+		}
+
+		[Fact]
+		public void EnrolledPeriodEditorSavesOnlyAPeriodThatEndsAfterItStarts()
+		{
+			var year = DateTime.Now.Year;
+			var first = new AcaPeriodRange(new DateTime(year, 1, 1), new DateTime(year, 12, 31));
+			var editor = new AcaEnrolledCoverageEditorControl(first, year, true);
+			var saves = new List<SavePeriodEventArg>();
+			editor.OnSavePeriod += (s, e) => saves.Add(e);
+			var start = TestSupport.Named<DateTimePicker>(editor, "dtpStart");
+			var end = TestSupport.Named<DateTimePicker>(editor, "dtpEnd");
+			var save = TestSupport.Named<LinkLabel>(editor, "llSave");
+			Action clickSave = () => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(save, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+
+			start.Value = new DateTime(year, 6, 1);
+			end.Value = new DateTime(year, 5, 31);
+			clickSave();
+			Assert.Empty(saves);
+
+			end.Value = new DateTime(year, 8, 31);
+			clickSave();
+			var saved = Assert.Single(saves);
+			Assert.Same(first, saved.Original);
+			Assert.Equal(new DateTime(year, 6, 1), saved.New.StartDate);
+			Assert.Equal(new DateTime(year, 8, 31), saved.New.EndDate);
+
+			typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(TestSupport.Named<LinkLabel>(editor, "llEdit"), new object[] { new LinkLabelLinkClickedEventArgs(null) });
+			end.Value = new DateTime(year, 9, 30);
+			clickSave();
+			Assert.Same(saved.New, saves[1].Original);
+		}
+
+		private static CoverageInformation Code(string code, CoverageCategory category, CoverageInformation employeeOnly = null)
+		{
+			return new CoverageInformation { Code = code, Category = category, EmployeeOnlyGroupCoverage = employeeOnly, ProvidesMinimumEssentialCoverage = true };
+		}
+
+		[Theory]
+		[InlineData(1, "MED1")]
+		[InlineData(-1, null)]
+		public void SavingAPlanGroupReplacesOnlyItsOwnCoverageCodes(int planGroupID, string employeeOnlyCode)
+		{
+			var med1 = Code("MED1", CoverageCategory.EmployeeOnly);
+			var active = new List<CoverageInformation> { med1, Code("MED1F", CoverageCategory.Family, med1), Code("DEN1", CoverageCategory.EmployeeOnly) };
+			var planGroups = new List<PlanGroup> { new PlanGroup(1) { Name = "Medical", mappedEmpOnlyCode = "MED1" }, new PlanGroup(2) { Name = "Dental", mappedEmpOnlyCode = "DEN1" } };
+			var planGroup = planGroups.FirstOrDefault(p => p.PlanGroupID == planGroupID) ?? new PlanGroup(planGroupID) { mappedEmpOnlyCode = employeeOnlyCode };
+			var store = new Mock<IAcaSettingsStore>();
+			store.Setup(s => s.GetCoverageCodeInformation()).Returns(new EmployeeCoverageCodeInformation());
+			store.Setup(s => s.SavePlanGroupInformation(It.IsAny<List<PlanGroup>>()))
+				.Callback<List<PlanGroup>>(groups => groups.Where(g => g.PlanGroupID == -1).ToList().ForEach(g => g.PlanGroupID = 7));
+			List<CoverageInformation> saved = null;
+			store.Setup(s => s.SaveCoverageCodesToDB(It.IsAny<List<CoverageInformation>>())).Callback<List<CoverageInformation>>(codes => saved = codes);
+
+			var state = new CoverageSettingsState(store.Object, planGroups, planGroup, active);
+			Assert.Equal(planGroupID == 1 ? 2 : 0, state.GroupCoverages.Count);
+			planGroup.Name = "Medical Plus";
+			planGroup.mappedEmpOnlyCode = "MED2";
+			state.GroupCoverages = new List<CoverageInformation> { Code("MED2", CoverageCategory.EmployeeOnly) };
+			state.Save();
+
+			Assert.Contains(planGroup, planGroups);
+			store.Verify(s => s.SavePlanGroupAutoOfferOptions(planGroup));
+			Assert.Equal(planGroupID == 1 ? new[] { "DEN1", "MED2" } : new[] { "DEN1", "MED1", "MED1F", "MED2" }, saved.Select(c => c.Code));
+			Assert.Equal(planGroupID == 1 ? "1" : "7", saved.Single(c => c.Code == "MED2").PlanGroupID);
+		}
+	}
+}

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Syvetix;
+using Syvetix.PayrollInspector;
+using Syvetix.PayrollInspector.Trackers;
+
+namespace AcaTrackers.Tests
+{
+	internal static class TestSupport
+	{
+		/// <summary>
+		/// The trackers of every *tracker*.dll beside the tests, loaded and constructed the way the
+		/// program loads its trackers (PayrollTracker.dll skipped).
+		/// </summary>
+		public static Tracker LoadTracker(string id)
+		{
+			string dir = Path.GetDirectoryName(typeof(TestSupport).Assembly.Location);
+			foreach (var p in Directory.GetFiles(dir, "*.dll"))
+			{
+				string name = Path.GetFileName(p);
+				if (name.IndexOf("tracker", StringComparison.OrdinalIgnoreCase) < 0 || name == "PayrollTracker.dll" || name == "AcaTrackers.Tests.dll")
+					continue;
+				var assembly = Assembly.LoadFile(p);
+				foreach (var t in assembly.GetTypes().Where(row => typeof(Tracker).IsAssignableFrom(row)))
+				{
+					var tracker = (Tracker)Activator.CreateInstance(t, true);
+					if (tracker.ID == id)
+						return tracker;
+				}
+			}
+			throw new InvalidOperationException("No tracker " + id + " beside the tests.");
+		}
+
+		public static List<Control> Find(Control root, string typeName)
+		{
+			var found = new List<Control>();
+			foreach (Control child in root.Controls)
+			{
+				if (child.GetType().Name == typeName)
+					found.Add(child);
+				found.AddRange(Find(child, typeName));
+			}
+			return found;
+		}
+
+		public static T Named<T>(Control root, string name) where T : Control
+		{
+			return (T)root.Controls.Find(name, true).Single();
+		}
+
+		public static void Click(Control control)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+			Application.DoEvents();
+		}
+	}
+
+	/// <summary>
+	/// The sample company TWO served by the SQL Server stand-in (stubs/SqlServer, built beforehand) on
+	/// a free port, with the program's objects installed by its install script, and the logger and
+	/// the local settings the trackers use pointed at it.
+	/// </summary>
+	public sealed class SqlStandIn : IDisposable
+	{
+		private readonly Process process;
+		private readonly string data = Path.Combine(Path.GetTempPath(), "acatrackers-" + Guid.NewGuid().ToString("N"));
+
+		public SqlStandIn()
+		{
+			string root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(SqlStandIn).Assembly.Location), "..", "..", ".."));
+			string dll = Path.Combine(root, "stubs", "SqlServer", "bin", "Debug", "net10.0", "SqlServerStandIn.dll");
+			if (!File.Exists(dll))
+				throw new InvalidOperationException("The SQL Server stand-in is not built: dotnet build stubs/SqlServer");
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+
+			process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --port {port} --data \"{data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			string line;
+			while ((line = process.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
+			process.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
+			ConnectionString = $"Data Source=127.0.0.1,{port};Initial Catalog=TWO;User ID=sa;Password=GPstandin#1";
+
+			string script = Path.GetTempFileName();
+			File.WriteAllText(script, SqlScriptManager.CompanyInstallSql);
+			using (var con = new SqlConnection(ConnectionString))
+			{
+				con.Open();
+				SqlUtils.ExecuteDPISqlFile(script, con);
+			}
+			File.Delete(script);
+			// One logger serves the whole test process, whichever tests start it.
+			if (TheirCompanyLogger.LoggerCount == 0)
+				TheirCompanyLogger.InitLogFor(1, "TWO", ConnectionString, LogTargets.LocalDB);
+			LocalDBSettingsStore.InitForConnection(ConnectionString, LocalDBSettingsStore.CacheMode.Cached);
+		}
+
+		public string ConnectionString { get; }
+
+		public void Dispose()
+		{
+			SqlConnection.ClearAllPools();
+			try { process.Kill(); } catch (InvalidOperationException) { }
+			process.WaitForExit(5000);
+			try { Directory.Delete(data, true); } catch (IOException) { }
+		}
+	}
+}
