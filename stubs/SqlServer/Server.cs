@@ -23,6 +23,9 @@ public class Server
 	{
 		var c = new SqliteConnection("Data Source=:memory:");
 		c.Open();
+		// A double-quoted name that matches no column is an error, as in SQL Server, not a string literal.
+		SQLitePCL.raw.sqlite3_db_config(c.Handle, 1013 /* SQLITE_DBCONFIG_DQS_DML */, 0, out _);
+		SQLitePCL.raw.sqlite3_db_config(c.Handle, 1014 /* SQLITE_DBCONFIG_DQS_DDL */, 0, out _);
 		using var cmd = c.CreateCommand();
 		foreach (var db in Databases)
 		{

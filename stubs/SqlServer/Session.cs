@@ -467,10 +467,10 @@ public class Session : IDisposable
 		if (ex is SqlError se) return se;
 		if (ex.InnerException is SqlError ie) return ie;
 		string m = ex is SqliteException sq ? sq.Message : ex.Message;
-		var mm = System.Text.RegularExpressions.Regex.Match(m, "no such table: (?:[^.]+\\.)?(\\S+)");
-		if (mm.Success) return new SqlError(208, $"Invalid object name '{mm.Groups[1].Value.Trim('\'')}'.");
-		mm = System.Text.RegularExpressions.Regex.Match(m, "no such column: (?:[^.]+\\.)?(\\S+)");
-		if (mm.Success) return new SqlError(207, $"Invalid column name '{mm.Groups[1].Value.Trim('\'')}'.");
+		var mm = System.Text.RegularExpressions.Regex.Match(m, "no such table: (?:[^\\s.]+\\.)*\"?([^\\s\"'.]+)");
+		if (mm.Success) return new SqlError(208, $"Invalid object name '{mm.Groups[1].Value}'.");
+		mm = System.Text.RegularExpressions.Regex.Match(m, "no such column: (?:[^\\s.]+\\.)*\"?([^\\s\"'.]+)");
+		if (mm.Success) return new SqlError(207, $"Invalid column name '{mm.Groups[1].Value}'.");
 		if (m.Contains("UNIQUE constraint failed")) return new SqlError(2627, "Violation of PRIMARY KEY constraint. Cannot insert duplicate key. " + m, 14);
 		if (m.Contains("NOT NULL constraint failed")) return new SqlError(515, "Cannot insert the value NULL into column. " + m);
 		if (m.Contains("ambiguous column name")) return new SqlError(209, "Ambiguous column name. " + m);

@@ -544,8 +544,9 @@ public class TdsReader
 				}
 			case 0x23: case 0x63: case 0x22:
 				{
-					I32(); if (t != 0x22) Take(5); int tp = U8(); if (tp != 0) Take(tp + 8); int n = I32();
-					if (tp == 0) return (new SqlType(TK.NVarChar), null);
+					// text/ntext/image: max length, collation (not for image), then a 4-byte length (-1 is NULL) and the data
+					I32(); if (t != 0x22) Take(5); int n = I32();
+					if (n == -1) return (new SqlType(t == 0x22 ? TK.Binary : TK.NVarChar), null);
 					var b = Take(n);
 					return (new SqlType(t == 0x22 ? TK.Binary : TK.NVarChar), t == 0x63 ? Encoding.Unicode.GetString(b) : t == 0x23 ? Encoding.Latin1.GetString(b) : b);
 				}

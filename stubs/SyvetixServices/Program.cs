@@ -18,7 +18,7 @@ public static class Program
         var data = new Data(Path.Combine(AppContext.BaseDirectory, "data"));
         var operations = new GsService(data).Operations()
             .Concat(new GeocodeService(data).Operations())
-            .Concat(new UpdateFeed(Path.Combine(AppContext.BaseDirectory, "data", "updates")).Operations())
+            .Concat(new UpdateFeed(Path.Combine(AppContext.BaseDirectory, "data", "updates"), Path.Combine(AppContext.BaseDirectory, "data", "sqlupdates")).Operations())
             .ToDictionary(kv => kv.Key, kv => kv.Value);
 
         var builder = WebApplication.CreateSlimBuilder();

@@ -1,7 +1,8 @@
 // Stand-in for the vendor's update feed (GS service operations GetFileInfos3 and GetUpdatedFile):
 // it serves the files under data/updates/<update mode>/<update key>/, e.g.
 // data/updates/Standard/PayrollInspector/Literals/. A key without such a folder has no files, so
-// nothing needs updating.
+// nothing needs updating. GetSqlUpdates serves a product's database updates from
+// data/sqlupdates/<product>/<update ID>.sql (none are shipped, so every database is up to date).
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 
@@ -16,7 +17,14 @@ public class SerFileInfo
     public bool Transparent { get; set; }
 }
 
-public class UpdateFeed(string root)
+[XmlType(Namespace = Ns.Gs)]
+public class SqlUpdate
+{
+    public int UpdateID { get; set; }
+    public string Script { get; set; }
+}
+
+public class UpdateFeed(string root, string sqlRoot)
 {
     public Dictionary<string, Operation> Operations() => new Dictionary<string, Operation>
     {
@@ -44,6 +52,21 @@ public class UpdateFeed(string root)
             if (name.Length == 0 || !File.Exists(file))
                 throw new SoapException($"The update feed has no file {name} under {key}.");
             return c.Result(File.ReadAllBytes(file));
+        },
+        ["GetSqlUpdates"] = c =>
+        {
+            var product = c.Arg<string>("product") ?? "";
+            if (product.Length == 0 || product.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || product.StartsWith('.'))
+                throw new SoapException("Invalid product " + product + ".");
+            var folder = Path.Combine(sqlRoot, product);
+            var last = c.Arg<int>("lastUpdateID");
+            var updates = Directory.Exists(folder)
+                ? Directory.GetFiles(folder, "*.sql")
+                    .Select(f => (File: f, ID: int.TryParse(Path.GetFileNameWithoutExtension(f), out var id) ? id : 0))
+                    .Where(u => u.ID > last).OrderBy(u => u.ID)
+                    .Select(u => new SqlUpdate { UpdateID = u.ID, Script = File.ReadAllText(u.File) }).ToArray()
+                : [];
+            return c.Result(updates);
         },
     }.ToDictionary(kv => Ns.Gs + kv.Key, kv => kv.Value);
 

@@ -822,7 +822,7 @@ IF OBJECT_ID(N'[dbo].[SY00100]', N'U') IS NOT NULL
 	SELECT TOP 1 @SystemDB = RTRIM(DBNAME) FROM SY00100
 IF ISNULL(@SystemDB, '') = ''
 	SET @SystemDB = 'DYNAMICS'
-EXEC('CREATE VIEW [dbo].[GSCompanyView] AS SELECT CMPANYID, INTERID, CMPNYNAM, LOCATNID, STATE FROM [' + @SystemDB + ']..SY01500 WHERE INTERID = DB_NAME()')
+EXEC('CREATE VIEW [dbo].[GSCompanyView] AS SELECT CMPANYID, INTERID, CMPNYNAM, LOCATNID, CITY, STATE FROM [' + @SystemDB + ']..SY01500 WHERE INTERID = DB_NAME()')
 GO
 
 /* Employees' work locations joined with their pay history, for the sick leave tracker */

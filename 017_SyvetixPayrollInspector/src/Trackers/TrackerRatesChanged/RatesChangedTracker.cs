@@ -532,7 +532,7 @@ The Dynamics Payroll Inspector experienced an unexpected error while checking yo
             using (SqlConnection sqlConn = new SqlConnection(sqlConnectionString))
             {
                 sqlConn.Open();
-                using (SqlCommand cmd = new SqlCommand(@"SELECT tr.*
+                using (SqlCommand cmd = new SqlCommand(@"SELECT tr.*, tt.*
 FROM GS_TrackerTaxRatesResults tr
 JOIN UPR41400 t ON t.LOCALTAX = tr.GPLocalTaxCodeID
 LEFT JOIN GS_TrackerTaxRateResultsTaxTable tt ON tt.TrackerTaxRatesResultsID = tr.TrackerTaxRatesResultsID

@@ -87,7 +87,11 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendCodes
         
         private Label lblEmployeeAddresses;
         private Label lblDescription;
-        private System.Windows.Forms.Integration.ElementHost elementHost;
-        private WPFControlsLibrary.EmployeeAddressOverrideList employeeAddressOverrideList;
+        // The WPF parts are held as plain types so that this form's type loads where WPF cannot
+        // (Mono), which lets the tracker types of this assembly be found; only opening it needs WPF.
+        private Control elementHostControl;
+        private object employeeAddressOverrideListElement;
+        private System.Windows.Forms.Integration.ElementHost elementHost { get { return (System.Windows.Forms.Integration.ElementHost)elementHostControl; } set { elementHostControl = value; } }
+        private WPFControlsLibrary.EmployeeAddressOverrideList employeeAddressOverrideList { get { return (WPFControlsLibrary.EmployeeAddressOverrideList)employeeAddressOverrideListElement; } set { employeeAddressOverrideListElement = value; } }
     }
 }
