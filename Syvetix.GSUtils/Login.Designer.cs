@@ -153,8 +153,6 @@ namespace SyvetixUtilities
 			// Login
 			// 
 			this.AcceptButton = this.bOK;
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.bCan;
 			this.ClientSize = new System.Drawing.Size(284, 180);
 			this.Controls.Add(this.bCan);
