@@ -89,10 +89,11 @@ namespace Syvetix.PayrollInspector {
         }
 
         /// <summary>
-        /// A second call with the same ID throws from Dictionary.Add.
+        /// A second call with the same ID throws from Dictionary.Add. Events go to the web service
+        /// (where the audit log is read) unless another target is given.
         /// </summary>
         public static void InitLogFor(int parentCompanyId, string theirCompanyId, string sqlConnectionString, 
-            LogTargets logTarget = LogTargets.LocalDB) {
+            LogTargets logTarget = LogTargets.WebService) {
             loggers.Add(theirCompanyId, new TheirCompanyLogger(parentCompanyId, theirCompanyId, 
                 sqlConnectionString, logTarget));
         }

@@ -1,0 +1,33 @@
+#!/usr/bin/env bash
+# Starts Payroll Inspector against the stand-ins: the SQL Server stand-in on a fresh copy of its seed
+# (127.0.0.1,14330; login sa / GPstandin#1; databases DYNAMICS, TWO, THREE) and the Syvetix
+# web-services stand-in (127.0.0.1:18080, the address of bin/PayrollInspector.exe.config), then the
+# program under Mono (under xvfb-run when there is no display). The stand-ins stop with the program.
+# Arguments go to the program, e.g. the GP launch form: ./run-inspector.sh 127.0.0.1,14330 TWO sa 'GPstandin#1'
+set -euo pipefail
+cd "$(dirname "$0")"
+sql_port=14330
+services_port=18080
+
+dotnet build PayrollInspector.sln -nologo -v q -clp:ErrorsOnly >/dev/null
+dotnet build stubs/SqlServer -nologo -v q -clp:ErrorsOnly >/dev/null
+dotnet build stubs/SyvetixServices -nologo -v q -clp:ErrorsOnly >/dev/null
+
+work=$(mktemp -d)
+dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll --port $sql_port --data "$work/data" >"$work/sql.log" 2>&1 &
+sql_pid=$!
+dotnet stubs/SyvetixServices/bin/Debug/net10.0/SyvetixServices.dll $services_port >"$work/services.log" 2>&1 &
+services_pid=$!
+trap 'kill $sql_pid $services_pid 2>/dev/null; rm -rf "$work"' EXIT
+
+for i in $(seq 1 60); do
+  grep -q listening "$work/sql.log" && curl -s -o /dev/null "http://127.0.0.1:$services_port/" && break
+  sleep 1
+done
+
+export MONO_IOMAP=all
+if [ -n "${DISPLAY:-}" ]; then
+  mono bin/PayrollInspector.exe "$@"
+else
+  xvfb-run -a mono bin/PayrollInspector.exe "$@"
+fi
