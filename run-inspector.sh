@@ -2,9 +2,11 @@
 # Starts Payroll Inspector against the stand-ins: the SQL Server stand-in on a fresh copy of its seed
 # (127.0.0.1,14330; login sa / GPstandin#1; databases DYNAMICS, TWO, THREE) and the Syvetix
 # web-services stand-in (127.0.0.1:18080, the address of bin/PayrollInspector.exe.config), then the
-# program under Mono (under xvfb-run when there is no display). The stand-ins stop with the program.
+# program under Mono (under xvfb-run when there is no display). The stand-ins stop with the program,
+# after the instances it restarts itself (change of connection or company) have ended too.
 # Arguments go to the program, e.g. the GP launch form: ./run-inspector.sh 127.0.0.1,14330 TWO sa 'GPstandin#1'
 set -euo pipefail
+[ -n "${DISPLAY:-}" ] || exec xvfb-run -a "$0" "$@"
 cd "$(dirname "$0")"
 sql_port=14330
 services_port=18080
@@ -26,8 +28,6 @@ for i in $(seq 1 60); do
 done
 
 export MONO_IOMAP=all
-if [ -n "${DISPLAY:-}" ]; then
-  mono bin/PayrollInspector.exe "$@"
-else
-  xvfb-run -a mono bin/PayrollInspector.exe "$@"
-fi
+mono bin/PayrollInspector.exe "$@" || true
+# Application.Restart starts a new instance in this process group and ends the old one
+while pgrep -g "$(ps -o pgid= $$ | tr -d ' ')" -f 'mono .*PayrollInspector\.exe' >/dev/null; do sleep 1; done

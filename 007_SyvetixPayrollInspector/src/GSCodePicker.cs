@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using System.ServiceModel;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GSClientSecurityCommon.GSSecureService;
@@ -38,21 +37,11 @@ namespace Syvetix.PayrollInspector
             {
                 if (MainForm.gsLocalCodeLibrary == null)
                 {
-                    var gs = MainForm.GSServiceSingleton;
-                    var factory = new ChannelFactory<ILocalCodeLibrary>(gs.Endpoint.Binding, gs.Endpoint.Address);
-                    factory.Credentials.ClientCertificate.Certificate = gs.ClientCredentials.ClientCertificate.Certificate;
-                    try
-                    {
-                        string error;
-                        var codes = factory.CreateChannel().GetAllBriefLocalCodes4(out error, MainForm.webkey);
-                        if (error != null)
-                            throw new Exception("The local tax code library could not be loaded: " + error);
-                        MainForm.gsLocalCodeLibrary = (codes ?? new BriefLocalCode4[0]).ToList();
-                    }
-                    finally
-                    {
-                        factory.Abort();
-                    }
+                    string error;
+                    var codes = ((GSSecureServiceSoapClient)MainForm.GSServiceSingleton).GetAllBriefLocalCodes4(out error, MainForm.webkey);
+                    if (error != null)
+                        throw new Exception("The local tax code library could not be loaded: " + error);
+                    MainForm.gsLocalCodeLibrary = (codes ?? new BriefLocalCode4[0]).ToList();
                 }
                 return MainForm.gsLocalCodeLibrary;
             }
@@ -196,14 +185,6 @@ namespace Syvetix.PayrollInspector
                 if (i != e.Index)
                     clbCodes.SetItemChecked(i, false);
             }
-        }
-
-        [ServiceContract(Namespace = "http://www.syvetix.com/webservices/gsservice/")]
-        public interface ILocalCodeLibrary
-        {
-            [OperationContract(Action = "http://www.syvetix.com/webservices/gsservice/GetAllBriefLocalCodes4", ReplyAction = "*")]
-            [XmlSerializerFormat(SupportFaults = true)]
-            BriefLocalCode4[] GetAllBriefLocalCodes4(out string error, string webkey);
         }
     }
 }

@@ -1479,6 +1479,11 @@ namespace Syvetix.PayrollInspector
         {
             try
             {
+                // Without the WPF host (Mono) the screen's type is not touched: a type of this
+                // assembly that failed to load makes Mono's WCF configuration, which reflects over
+                // every loaded assembly to find a contract, fail the next client created.
+                if (Type.GetType("System.Windows.Forms.Integration.ElementHost, WindowsFormsIntegration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35") == null)
+                    throw new FileNotFoundException("WindowsFormsIntegration, the WPF host, is not available.");
                 return NewWorkLocationsScreen();
             }
             catch (Exception ex)
@@ -2419,10 +2424,10 @@ namespace Syvetix.PayrollInspector
                     }
                 }
 
-                // With at most one company button there is nothing to switch to, so the arrow and
-                // the toggle handler are removed. The lost-focus hooks are only attached when the
-                // dropdown can open.
-                if (buttons.Count <= 1)
+                // The buttons are the other companies; with none there is nothing to switch to, so
+                // the arrow and the toggle handler are removed. The lost-focus hooks are only
+                // attached when the dropdown can open.
+                if (buttons.Count == 0)
                 {
                     bCompany.Image = null;
                     bCompany.Click -= bCompany_Click;
@@ -2460,7 +2465,7 @@ namespace Syvetix.PayrollInspector
         /// </summary>
         public async void bSubCompany_Clicked(object sender, EventArgs e)
         {
-            if (activeTrackers.Any(t => t.TrackerState == TrackerStates.CheckInProgress))
+            if (ActiveTrackers.Any(t => t.TrackerState == TrackerStates.CheckInProgress))
             {
                 if (MessageBox.Show("Are you sure you would like to change companies?\r\nThe widget(s) you currently have inspecting will be cancelled.", "Confirm Dynamics Payroll Inspector Company Change", MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                 {

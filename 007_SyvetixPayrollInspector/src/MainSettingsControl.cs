@@ -348,7 +348,7 @@ namespace Syvetix.PayrollInspector
             else
             {
                 //if any tracker is currently active (canceling), throw a waring
-                if ((this.ParentForm as MainForm).activeTrackers.Any(t => t.TrackerState == TrackerStates.Active))
+                if ((this.ParentForm as MainForm).ActiveTrackers.Any(t => t.TrackerState == TrackerStates.Active))
                 {
                     // Asks only when some tracker is active. All inspections are cancelled and
                     // awaited before the login dialog opens.

@@ -21,6 +21,8 @@ namespace GSClientSecurityCommon.GSSecureService
             var cert = CertManager.Instance.SelectedCert;
             if (cert != null)
                 ClientCredentials.ClientCertificate.Certificate = cert.TheCert;
+            // Opened here, as Mono's first-call open fails when several threads call at once.
+            Open();
         }
     }
 }

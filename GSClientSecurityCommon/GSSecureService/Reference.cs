@@ -24,6 +24,10 @@ namespace GSClientSecurityCommon.GSSecureService
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         GSClientSecurityCommon.GSSecureService.WSDataRow[] GetGSLocalTaxTableRows(out string error, string webkey, string gslocaltax);
 
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.syvetix.com/webservices/gsservice/GetAllBriefLocalCodes4", ReplyAction="*")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        GSClientSecurityCommon.GSSecureService.BriefLocalCode4[] GetAllBriefLocalCodes4(out string error, string webkey);
+
         [System.ServiceModel.OperationContractAttribute(Action="http://www.syvetix.com/webservices/gsservice/RequestPermissionLocalUpdateCheck", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         bool RequestPermissionLocalUpdateCheck(out string publicReason, out string privateReason, string webkey, int companyid, string theirid, string[] gscodes, string[] gpcodes);
@@ -98,6 +102,10 @@ namespace GSClientSecurityCommon.GSSecureService
 
         public GSClientSecurityCommon.GSSecureService.WSDataRow[] GetGSLocalTaxTableRows(out string error, string webkey, string gslocaltax) {
             return base.Channel.GetGSLocalTaxTableRows(out error, webkey, gslocaltax);
+        }
+
+        public GSClientSecurityCommon.GSSecureService.BriefLocalCode4[] GetAllBriefLocalCodes4(out string error, string webkey) {
+            return base.Channel.GetAllBriefLocalCodes4(out error, webkey);
         }
 
         public bool RequestPermissionLocalUpdateCheck(out string publicReason, out string privateReason, string webkey, int companyid, string theirid, string[] gscodes, string[] gpcodes) {

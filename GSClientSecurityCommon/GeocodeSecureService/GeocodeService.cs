@@ -13,6 +13,8 @@ namespace GSClientSecurityCommon.GeocodeSecureService
             var cert = CertManager.Instance.SelectedCert;
             if (cert != null)
                 ClientCredentials.ClientCertificate.Certificate = cert.TheCert;
+            // Opened here, as Mono's first-call open fails when several threads call at once.
+            Open();
         }
     }
 

@@ -264,8 +264,11 @@ namespace GSClientSecurityCommon.GeocodeSecureService
             this.InvokeVoidAsync(() => base.Channel.LogFixPCIDsForMe(key, parentCompanyID, theirCompanyID, machineName), e => this.LogFixPCIDsForMeCompleted?.Invoke(this, e), userState);
         }
 
+        // Mono's client runtime is not safe for concurrent calls of one operation (its formatters cache serializers in a plain Dictionary), so these calls go out one at a time.
+        private readonly object asyncCallLock = new object();
+
         private void InvokeVoidAsync(System.Action call, System.Action<System.ComponentModel.AsyncCompletedEventArgs> completed, object userState) {
-            System.Threading.Tasks.Task.Run(call).ContinueWith(t => completed(new System.ComponentModel.AsyncCompletedEventArgs(t.Exception?.InnerException, false, userState)));
+            System.Threading.Tasks.Task.Run(() => { lock (asyncCallLock) call(); }).ContinueWith(t => completed(new System.ComponentModel.AsyncCompletedEventArgs(t.Exception?.InnerException, false, userState)));
         }
     }
 

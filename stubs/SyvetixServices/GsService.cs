@@ -1,6 +1,7 @@
 // Stand-in for the vendor's GS web service: registration (always refused), the local tax code
-// library with its rate history, SSN verification batches, usage reports.
+// library with its rate history, SSN verification batches, usage reports, table uploads.
 using System.Collections.Concurrent;
+using System.IO.Compression;
 
 namespace SyvetixServices;
 
@@ -10,6 +11,8 @@ public class GsService(Data data)
     private static readonly TimeSpan SsnvProcessingTime = TimeSpan.FromSeconds(10);
     private readonly ConcurrentDictionary<int, (DateTime Submitted, WSBriefTypicaEmployee[] Employees)> ssnvBatches = new();
     private int lastSsnvBatch = 1000;
+    private readonly ConcurrentDictionary<int, ConcurrentBag<(string File, long Bytes)>> uploadBatches = new();
+    private int lastUploadBatch = 500;
 
     public Dictionary<string, Operation> Operations() => new Dictionary<string, Operation>
     {
@@ -40,6 +43,12 @@ public class GsService(Data data)
             var since = Utc(c.Arg<DateTime>("sinceTimeUTC"));
             return c.Result(data.LocalTaxes.Where(t => t.History.Any(h => h.Changed > since && h.Changed <= DateTime.UtcNow)).Select(t => t.Code).ToArray());
         },
+        ["GetAllBriefLocalCodes4"] = c => c.Result(data.LocalTaxes.Select(t => new BriefLocalCode4
+        {
+            LocalTax = t.Code,
+            FullFriendlyName = t.State + " " + t.Description,
+            PSDCode = data.Jurisdictions.Locals.FirstOrDefault(l => l.ResidentCodes.Contains(t.Code) || l.WorkCodes.Contains(t.Code))?.PSD,
+        }).ToArray()),
         ["GetGSLocalTaxCodeRow"] = c =>
         {
             var tax = Find(c.Arg<string>("gslocaltax"));
@@ -84,6 +93,38 @@ public class GsService(Data data)
                     VerificationResult = (int)Verify(e),
                 }).ToArray(),
             });
+        },
+        ["StartUploadBatch"] = c =>
+        {
+            int id = Interlocked.Increment(ref lastUploadBatch);
+            uploadBatches[id] = new();
+            Console.WriteLine($"  upload batch {id}: {c.Arg<string>("companydir")}/{c.Arg<string>("postdatefolder")}");
+            return c.Result(id);
+        },
+        ["UploadOneFileForBatch"] = c =>
+        {
+            if (!int.TryParse(c.Arg<string>("qtrdir"), out var id) || !uploadBatches.TryGetValue(id, out var files))
+                throw new SoapException("Unknown upload batch " + c.Arg<string>("qtrdir") + ".");
+            var file = c.Arg<byte[]>("file") ?? [];
+            long bytes = file.Length;
+            if (c.Arg<bool>("zipped"))
+            {
+                using var zip = new ZipArchive(new MemoryStream(file), ZipArchiveMode.Read);
+                bytes = zip.Entries.Sum(e => e.Length);
+            }
+            files.Add((c.Arg<string>("fname"), bytes));
+            Console.WriteLine($"  upload batch {id}: {c.Arg<string>("fname")} from {c.Arg<string>("comp")}, {bytes} bytes");
+            return c.Result($"Received {c.Arg<string>("fname")} ({bytes} bytes)");
+        },
+        ["MarkUploadAsCompleted"] = c =>
+        {
+            int id = c.Arg<int>("UploadBatchID");
+            if (!uploadBatches.TryGetValue(id, out var files))
+                throw new SoapException("Unknown upload batch " + id + ".");
+            if (files.Count != c.Arg<int>("numberOfFiles"))
+                throw new SoapException($"Upload batch {id} holds {files.Count} files, not {c.Arg<int>("numberOfFiles")}.");
+            Console.WriteLine($"  upload batch {id} completed in {c.Arg<int>("uploadDurationInSeconds")} s: {c.Arg<string>("content")}");
+            return c.Void();
         },
     }.ToDictionary(kv => Ns.Gs + kv.Key, kv => kv.Value);
 

@@ -36,6 +36,14 @@ public class WSDPIRegistrationInfo
 }
 
 [XmlType(Namespace = Ns.Gs)]
+public class BriefLocalCode4
+{
+    public string LocalTax { get; set; }
+    public string FullFriendlyName { get; set; }
+    public string PSDCode { get; set; }
+}
+
+[XmlType(Namespace = Ns.Gs)]
 public class MegaVoyeurInformation
 {
     public string Product { get; set; }

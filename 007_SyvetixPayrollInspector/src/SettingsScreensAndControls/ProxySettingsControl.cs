@@ -50,13 +50,24 @@ namespace Syvetix.PayrollInspector.SettingsScreensAndControls
         {
             base.OnLoad(e);
             if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) return;
-            LoadProxy();
+            ShowSavedSettings();
+        }
+
+        /// <summary>
+        /// Shows the saved settings, then tests the connection through them and reports the result
+        /// on the main window's status bar. Runs on a worker thread while the settings load.
+        /// </summary>
+        public void LoadProxy()
+        {
+            ShowSavedSettings();
+            bool connected = InternetUtils.LoadAndTestProxy();
+            Invoke((MethodInvoker)(() => (ParentForm as MainForm)?.ReportInternetTestResult(connected)));
         }
 
         /// <summary>
         /// Shows the saved settings. May run on a worker thread.
         /// </summary>
-        public void LoadProxy()
+        private void ShowSavedSettings()
         {
             var saved = GeneralProperties.ProxySettings;
             lastSavedSettings = new ProxySettings { UseProxy = saved.UseProxy, Address = saved.Address, Port = saved.Port, UserName = saved.UserName, Password = saved.Password };
@@ -79,7 +90,7 @@ namespace Syvetix.PayrollInspector.SettingsScreensAndControls
             }
             GeneralProperties.ProxySettings.ResetProxySettings();
             if (!IsDisposed)
-                LoadProxy();
+                ShowSavedSettings();
         }
 
         private void ShowSettings(ProxySettings settings)
@@ -161,7 +172,7 @@ namespace Syvetix.PayrollInspector.SettingsScreensAndControls
             }
 
             unvalidatedChangesSaved = false;
-            LoadProxy();
+            ShowSavedSettings();
             if (IsEmbedded)
             {
                 ShowResult(true, "Connection established. The settings have been saved.");

@@ -1,0 +1,133 @@
+using System;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using Syvetix;
+using Syvetix.PayrollInspector;
+using Syvetix.PayrollInspector.Trackers;
+using Xunit;
+
+namespace Trackers.Tests
+{
+	/// <summary>
+	/// The sample GP company TWO served by the SQL Server stand-in (stubs/SqlServer, built beforehand),
+	/// with the program's own objects installed by its install scripts, as at the program's start.
+	/// </summary>
+	public class GpDatabase : IDisposable
+	{
+		public const int ParentCompanyID = 4711;
+		public const int ChildCompanyID = 1;
+		public const string EIN = "12-3456789";
+
+		private readonly Process server;
+		private readonly string dataFolder;
+
+		public string ConnectionString { get; }
+
+		public GpDatabase()
+		{
+			string root = RepositoryRoot(Path.GetDirectoryName(typeof(GpDatabase).Assembly.Location));
+			string standIn = Path.Combine(root ?? "", "stubs", "SqlServer", "bin", "Debug", "net10.0", "SqlServerStandIn.dll");
+			if (!File.Exists(standIn))
+				throw new InvalidOperationException("The SQL Server stand-in is not built: dotnet build stubs/SqlServer");
+
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+
+			dataFolder = Path.Combine(Path.GetTempPath(), "trackers-tests-" + Guid.NewGuid().ToString("N"));
+			server = Process.Start(new ProcessStartInfo("dotnet", $"\"{standIn}\" --port {port} --data \"{dataFolder}\"")
+			{
+				UseShellExecute = false,
+				RedirectStandardOutput = true,
+			});
+			string line;
+			while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
+			if (line == null)
+				throw new InvalidOperationException("The SQL Server stand-in did not start");
+			server.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
+
+			ConnectionString = new SqlConnectionStringBuilder
+			{
+				DataSource = "127.0.0.1," + port,
+				InitialCatalog = "TWO",
+				UserID = "sa",
+				Password = "GPstandin#1",
+			}.ConnectionString;
+
+			// The company install script, as SqlScriptManager runs it on the program's company database.
+			string script = Path.GetTempFileName();
+			File.WriteAllText(script, SqlScriptManager.CompanyInstallSql);
+			using (var scon = new SqlConnection(ConnectionString))
+			{
+				scon.Open();
+				SqlUtils.ExecuteDPISqlFile(script, scon);
+			}
+			File.Delete(script);
+			TheirCompanyLogger.InitLogFor(ParentCompanyID, "TWO", ConnectionString, LogTargets.LocalDB);
+			LocalDBSettingsStore.InitForConnection(ConnectionString, LocalDBSettingsStore.CacheMode.Cached);
+			TrackerVariables.sqlConnectionString = ConnectionString;
+			TrackerVariables.RegisteredParentCompanyID = ParentCompanyID;
+			TrackerVariables.RegisteredChildCompanyID = ChildCompanyID;
+			TrackerVariables.TheirCompanyID = "TWO";
+		}
+
+		private static string RepositoryRoot(string folder)
+		{
+			while (folder != null && !Directory.Exists(Path.Combine(folder, "stubs", "SqlServer")))
+				folder = Path.GetDirectoryName(folder);
+			return folder;
+		}
+
+		/// <summary>
+		/// Loads a tracker the way the program does: from its DLL beside the caller, by reflection, then InitTracker.
+		/// </summary>
+		public Tracker LoadTracker(string dllName)
+		{
+			string path = Path.Combine(Path.GetDirectoryName(typeof(GpDatabase).Assembly.Location), dllName);
+			Assembly assembly = Assembly.LoadFile(path);
+			Type type = assembly.GetTypes().Single(row => typeof(Tracker).IsAssignableFrom(row) && !row.IsAbstract);
+			var tracker = (Tracker)Activator.CreateInstance(type, true);
+			var source = new GPDpiDataSource(ConnectionString);
+			source.InitializeDataSource(false);
+			tracker.InitTracker(source, true, LocalDBSettingsStore.MySettings, ParentCompanyID, ChildCompanyID, "TWO", EIN);
+			Assert.True(tracker.Initialized);
+			return tracker;
+		}
+
+		public int Execute(string sql)
+		{
+			using (var scon = new SqlConnection(ConnectionString))
+			{
+				scon.Open();
+				return new SqlCommand(sql, scon).ExecuteNonQuery();
+			}
+		}
+
+		public object Scalar(string sql)
+		{
+			using (var scon = new SqlConnection(ConnectionString))
+			{
+				scon.Open();
+				return new SqlCommand(sql, scon).ExecuteScalar();
+			}
+		}
+
+		public void Dispose()
+		{
+			SqlConnection.ClearAllPools();
+			if (!server.HasExited)
+				server.Kill();
+			server.WaitForExit(5000);
+			try { Directory.Delete(dataFolder, true); } catch (IOException) { }
+		}
+	}
+
+	[CollectionDefinition("GP database")]
+	public class GpDatabaseCollection : ICollectionFixture<GpDatabase> { }
+}
