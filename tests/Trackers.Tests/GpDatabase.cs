@@ -60,16 +60,11 @@ namespace Trackers.Tests
 				Password = "GPstandin#1",
 			}.ConnectionString;
 
-			// The company install script, as SqlScriptManager runs it on the program's company database.
-			string script = Path.GetTempFileName();
-			File.WriteAllText(script, SqlScriptManager.CompanyInstallSql);
-			using (var scon = new SqlConnection(ConnectionString))
-			{
-				scon.Open();
-				SqlUtils.ExecuteDPISqlFile(script, scon);
-			}
-			File.Delete(script);
-			TheirCompanyLogger.InitLogFor(ParentCompanyID, "TWO", ConnectionString, LogTargets.LocalDB);
+			// The program's own objects, installed as at the program's start: the system script on
+			// DYNAMICS and the company script on every company.
+			TheirCompanyLogger.InitLogFor(-1, "TWO", ConnectionString);
+			if (!SqlScriptManager.LoadAndRunSQL(new SqlConnection(ConnectionString), "TWO", false))
+				throw new InvalidOperationException("The install scripts did not run");
 			LocalDBSettingsStore.InitForConnection(ConnectionString, LocalDBSettingsStore.CacheMode.Cached);
 			TrackerVariables.sqlConnectionString = ConnectionString;
 			TrackerVariables.RegisteredParentCompanyID = ParentCompanyID;

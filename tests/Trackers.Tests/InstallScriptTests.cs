@@ -1,0 +1,33 @@
+using System.Data.SqlClient;
+using Syvetix.PayrollInspector;
+using Xunit;
+
+namespace Trackers.Tests
+{
+	[Collection("GP database")]
+	public class InstallScriptTests
+	{
+		private readonly GpDatabase db;
+
+		public InstallScriptTests(GpDatabase db)
+		{
+			this.db = db;
+		}
+
+		[Fact]
+		public void TheCompanyIsUpToDateAndTheChecksumObjectsWork()
+		{
+			using (var con = new SqlConnection(db.ConnectionString))
+			{
+				con.Open();
+				Assert.True(SqlScriptManager.IsCompanySqlUpToDate(con));
+				Assert.Equal(1, db.Scalar("SELECT COUNT(*) FROM DYNAMICS.INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'GS_AcaAggGroups'"));
+
+				GenericData.UpdateGSDPIChecksum(con, "InstallCheck", "BARR0001", "", 42, Utils.ReasonsToUpdateChecksums.SucceededVerification);
+				Assert.Equal(1, db.Scalar("SELECT COUNT(*) FROM GSDPIChecksums WHERE ChecksumKey = 'InstallCheck'"));
+				GenericData.ClearGSDPIChecksums(con, "InstallCheck");
+				Assert.Equal(0, db.Scalar("SELECT COUNT(*) FROM GSDPIChecksums WHERE ChecksumKey = 'InstallCheck'"));
+			}
+		}
+	}
+}
