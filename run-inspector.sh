@@ -2,8 +2,9 @@
 # Starts Payroll Inspector against the stand-ins: the SQL Server stand-in on a fresh copy of its seed
 # (127.0.0.1,14330; login sa / GPstandin#1; databases DYNAMICS, TWO, THREE) and the Syvetix
 # web-services stand-in (127.0.0.1:18080, the address of bin/PayrollInspector.exe.config), then the
-# program under Mono (under xvfb-run when there is no display). The stand-ins stop with the program,
-# after the instances it restarts itself (change of connection or company) have ended too.
+# program under Mono (under xvfb-run when there is no display). The stand-ins stop when the program,
+# the instances it restarts itself (change of connection or company) and the updater it starts
+# (launch argument "updateonly") have ended.
 # Arguments go to the program, e.g. the GP launch form: ./run-inspector.sh 127.0.0.1,14330 TWO sa 'GPstandin#1'
 set -euo pipefail
 [ -n "${DISPLAY:-}" ] || exec xvfb-run -a "$0" "$@"
@@ -29,5 +30,5 @@ done
 
 export MONO_IOMAP=all
 mono bin/PayrollInspector.exe "$@" || true
-# Application.Restart starts a new instance in this process group and ends the old one
-while pgrep -g "$(ps -o pgid= $$ | tr -d ' ')" -f 'mono .*PayrollInspector\.exe' >/dev/null; do sleep 1; done
+# the instances Application.Restart starts and the updater the program starts run on in this process group
+while pgrep -g "$(ps -o pgid= $$ | tr -d ' ')" -f 'mono.*/(PayrollInspector|GSUpdate)\.exe' >/dev/null; do sleep 1; done

@@ -153,7 +153,7 @@ public class GeocodeService(Data data)
         },
         ["LogFullEvent"] = c =>
         {
-            Console.WriteLine($"  event: company {c.Arg<int>("parentCompanyID")}/{c.Arg<string>("theirCompanyID")} {c.Arg<string>("productArea")} {c.Arg<string>("title")}");
+            Console.WriteLine($"  event: company {c.Arg<int>("parentCompanyID")}/{c.Arg<string>("theirCompanyID")} {c.Arg<string>("productArea")} {c.Arg<string>("title")}{(c.Arg<string>("details") is string d ? ": " + d : "")}");
             return c.Void();
         },
         ["LogFixPCIDsForMe"] = c =>
