@@ -16,6 +16,7 @@ public class GeocodeService(Data data)
         public string Status = "New";
         public string Error;
         public DateTime? ReadyAt;
+        public int Delivered;
         public readonly List<GeocodeWorkRecord> Records = new();
         public readonly List<(string Location, string Type, string Jurisdiction)> Explicit = new();
     }
@@ -83,8 +84,15 @@ public class GeocodeService(Data data)
         ["GetRecordResults2"] = c => c.Result(Processed(c.Arg<int>("batchID")).Records.Select(LocationResult).ToArray()),
         ["GetRecordResults4"] = c =>
         {
+            // Hands out the next inspectionBatchSize results; none once all were handed out.
             var b = Processed(c.Arg<int>("batchID"));
-            return c.Result(b.Records.Select(r => EmployeeResult(b, r)).ToArray());
+            List<GeocodeWorkRecord> next;
+            lock (b)
+            {
+                next = b.Records.Skip(b.Delivered).Take(Math.Max(1, c.Arg<int>("inspectionBatchSize"))).ToList();
+                b.Delivered += next.Count;
+            }
+            return c.Result(next.Select(r => EmployeeResult(b, r)).ToArray());
         },
         ["GetAllSpecialStateTaxCodes"] = c => c.Result(data.TaxCodes.Where(t => t.Special).Select(t => new StateTaxCodeInfo { GSTaxCode = t.Code }).ToArray()),
         ["GetLocalTaxCodeInfoTildad"] = c => c.Result(CodeInfo(c.Arg<string>("tildeSeparatedCodes"), t => t.JurisdictionType == "Local")),
@@ -317,12 +325,12 @@ public class GeocodeService(Data data)
         var homeState = home.Place.State;
         var reciprocity = data.Reciprocities.FirstOrDefault(x => x.Resident == homeState && x.Worksite == workState);
         if (homeState != workState && reciprocity != null && r.EligibleForStateReciprocity)
-            AddIfKnown(codes, Code(homeState, "Withholding"), true, $"Lives in {homeState} and works in {workState}; the reciprocity agreement ({reciprocity.Form}) applies, so only {homeState} is withheld.");
+            AddIfKnown(codes, Code("SIT" + homeState, "Withholding"), true, $"Lives in {homeState} and works in {workState}; the reciprocity agreement ({reciprocity.Form}) applies, so only {homeState} is withheld.");
         else
         {
-            AddIfKnown(codes, Code(workState, "Withholding"), true, $"Works in {workState}.");
+            AddIfKnown(codes, Code("SIT" + workState, "Withholding"), true, $"Works in {workState}.");
             if (homeState != workState)
-                AddIfKnown(codes, Code(homeState, "Withholding"), true, $"Lives in {homeState}.");
+                AddIfKnown(codes, Code("SIT" + homeState, "Withholding"), true, $"Lives in {homeState}.");
         }
         foreach (var t in data.TaxCodes.Where(t => t.JurisdictionType == "State" && t.Jurisdiction == "US-" + workState && t.TaxType != "Withholding"))
             codes.Add(Recommend(t, true, $"Works in {workState}."));

@@ -58,6 +58,8 @@ namespace Trackers.Tests
 				InitialCatalog = "TWO",
 				UserID = "sa",
 				Password = "GPstandin#1",
+				// As the program's own connections: it builds further connections from ConnectionString.
+				PersistSecurityInfo = true,
 			}.ConnectionString;
 
 			// The program's own objects, installed as at the program's start: the system script on
@@ -65,6 +67,7 @@ namespace Trackers.Tests
 			TheirCompanyLogger.InitLogFor(-1, "TWO", ConnectionString);
 			if (!SqlScriptManager.LoadAndRunSQL(new SqlConnection(ConnectionString), "TWO", false))
 				throw new InvalidOperationException("The install scripts did not run");
+			LogTo(LogTargets.LocalDB);
 			LocalDBSettingsStore.InitForConnection(ConnectionString, LocalDBSettingsStore.CacheMode.Cached);
 			TrackerVariables.sqlConnectionString = ConnectionString;
 			TrackerVariables.RegisteredParentCompanyID = ParentCompanyID;
@@ -77,6 +80,17 @@ namespace Trackers.Tests
 			while (folder != null && !Directory.Exists(Path.Combine(folder, "stubs", "SqlServer")))
 				folder = Path.GetDirectoryName(folder);
 			return folder;
+		}
+
+		/// <summary>
+		/// Restarts the company's logger with another target. The tests log to the company's event
+		/// table: Mono's WCF client keeps one web request per client, so the event log's asynchronous
+		/// sends beside a tracker's calls on the same client at times lose a reply.
+		/// </summary>
+		public void LogTo(LogTargets target)
+		{
+			((System.Collections.IDictionary)typeof(TheirCompanyLogger).GetField("loggers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove("TWO");
+			TheirCompanyLogger.InitLogFor(-1, "TWO", ConnectionString, target);
 		}
 
 		/// <summary>

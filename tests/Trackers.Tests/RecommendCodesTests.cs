@@ -150,6 +150,9 @@ namespace Trackers.Tests
 		private readonly Process server;
 		private readonly string config;
 
+		/// <summary>The stand-in's data files, e.g. data/sqlupdates for the update feed.</summary>
+		public string DataFolder { get; }
+
 		public VendorServices()
 		{
 			string root = Path.GetDirectoryName(typeof(VendorServices).Assembly.Location);
@@ -164,6 +167,7 @@ namespace Trackers.Tests
 			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();
 
+			DataFolder = Path.Combine(Path.GetDirectoryName(standIn), "data");
 			server = Process.Start(new ProcessStartInfo("dotnet", $"\"{standIn}\" {port}") { UseShellExecute = false, RedirectStandardOutput = true });
 			string line;
 			while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
@@ -174,7 +178,8 @@ namespace Trackers.Tests
 			// The program reads its endpoints from its .config; the test process gets one of its own.
 			config = Path.Combine(Path.GetTempPath(), "trackers-tests-services-" + port + ".config");
 			File.WriteAllText(config,
-				"<?xml version=\"1.0\"?><configuration><system.serviceModel><bindings><basicHttpBinding><binding name=\"big\" maxReceivedMessageSize=\"2147483647\" /></basicHttpBinding></bindings><client>" +
+				"<?xml version=\"1.0\"?><configuration>" +
+				$"<appSettings><add key=\"UpdateServiceUrl\" value=\"http://127.0.0.1:{port}/gsservice.asmx\" /></appSettings><system.serviceModel><bindings><basicHttpBinding><binding name=\"big\" maxReceivedMessageSize=\"2147483647\" /></basicHttpBinding></bindings><client>" +
 				$"<endpoint address=\"http://127.0.0.1:{port}/gsservice.asmx\" binding=\"basicHttpBinding\" bindingConfiguration=\"big\" contract=\"GSSecureService.GSSecureServiceSoap\" name=\"GSSecureServiceSoap\" />" +
 				$"<endpoint address=\"http://127.0.0.1:{port}/geocodeservice.asmx\" binding=\"basicHttpBinding\" bindingConfiguration=\"big\" contract=\"GeocodeSecureService.GeocodeServiceSoap\" name=\"GeocodeServiceSoap\" />" +
 				"</client></system.serviceModel></configuration>");
@@ -189,6 +194,7 @@ namespace Trackers.Tests
 			// The program keeps one client per service; earlier ones point at an earlier stand-in.
 			typeof(Utils).GetField("_geoWSDontUseDirectly", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			typeof(Utils).GetField("_gsDontUseDirectly", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			typeof(Syvetix.GSUtils.Transmit).GetField("serviceUrl", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		}
 
 		public void Dispose()
@@ -264,16 +270,12 @@ namespace Trackers.Tests
 			Assert.Equal(TrackerStates.waitingToEnable, tracker.TrackerState);
 		}
 
-		[Fact]
-		public void ResolutionWizardAddsTheMissingLocalCodeInDynamics()
+		// A geocoding result as the inspection stores it: Hannah Ives works in Pittsburgh and lacks
+		// the city's earned income tax.
+		private static GeoTaxCodeComparison HannahIvesLacksPittsburghEit()
 		{
-			var source = new GPDpiDataSource(db.ConnectionString);
-			source.InitializeDataSource(false);
-			Tracker tracker = Load("RecommendTaxCodesBasicTracker", source);
-			// A geocoding result as the inspection stores it: Hannah Ives works in Pittsburgh and
-			// lacks the city's earned income tax.
 			var work = new GeocodeWorkRecord { ForeignKey1 = 9, HomeAddressOne = "3 Elm Ct", HomeCity = "Wexford", HomeState = "PA", HomeZip = "15090", WorkCity = "Pittsburgh", WorkState = "PA", WorkLocationWithPresetExplicitJurisdictions = "PITTSBURGH" };
-			var missing = new GeoTaxCodeComparison
+			return new GeoTaxCodeComparison
 			{
 				EmployeeFacts = new Facts(9, "IVES0001", 0, "Hannah Ives", false, work),
 				EmployeeDexRowID = 9,
@@ -282,6 +284,32 @@ namespace Trackers.Tests
 				TaxCodeDesired = new TaxCodeInfo { GSTaxCodeID = "PITEIT", GSTaxCodeDescriptionReadable = "Pittsburgh EIT", TheirTaxCodeID = "PITEIT", TheirTaxCodeDescriptionReadable = "Pittsburgh EIT", JurisdictionType = "Local" },
 				EmployeeJurisdictions = new List<GeocodeResultJurisdiction> { new GeocodeResultJurisdiction { Segment = "Work", JurisdictionType = "Local", Jurisdiction = "US-PA-PITTSBURGH", JurisdictionName = "Pittsburgh", IsCertain = true } }
 			};
+		}
+
+		[Fact]
+		public void ExplainingASuggestionMapsTheWorkLocationWithTheServicesJurisdictionNames()
+		{
+			db.Execute("DELETE FROM GSACT32HASH WHERE [Name] = 'WORKLOCLOCALJUR1:PITTSBURGH'");
+			db.Execute("INSERT INTO GSACT32HASH ([Name], [Value]) VALUES ('WORKLOCLOCALJUR1:PITTSBURGH', 'US-PA-Pittsburgh')");
+			GeoTaxCodeComparison missing = HannahIvesLacksPittsburghEit();
+
+			using (var dialog = new GeoSuggestionExplanationDialog(new[] { missing }, missing.EmployeeJurisdictions.ToArray()))
+			{
+				dialog.Show();
+				Application.DoEvents();
+			}
+
+			var names = (Dictionary<string, string>)typeof(Syvetix.PayrollInspector.Mapping.TaxMapper).GetField("allJurs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			Assert.Equal("Pittsburgh City", names["US-PA-Pittsburgh"]);
+		}
+
+		[Fact]
+		public void ResolutionWizardAddsTheMissingLocalCodeInDynamics()
+		{
+			var source = new GPDpiDataSource(db.ConnectionString);
+			source.InitializeDataSource(false);
+			Tracker tracker = Load("RecommendTaxCodesBasicTracker", source);
+			GeoTaxCodeComparison missing = HannahIvesLacksPittsburghEit();
 			source.InitializeBatchInspection(tracker.ID, System.Threading.CancellationToken.None, GpDatabase.ParentCompanyID);
 			source.StoreInspectionResults(tracker.ID, new List<GeoTaxCodeComparison> { missing }, System.Threading.CancellationToken.None);
 			source.FinalizeInspection(tracker.ID);
@@ -311,6 +339,44 @@ namespace Trackers.Tests
 			}
 
 			Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM UPR00800 WHERE EMPLOYID = 'IVES0001' AND LOCALTAX = 'PITEIT'")));
+		}
+
+		[Fact]
+		public void InspectionGeocodesTheEmployeesAndStoresTheCodesTheirAddressesCallFor()
+		{
+			// Marco Diaz moves to an address in Pittsburgh; the work location has the city as its
+			// explicit jurisdiction, as the work locations screen saves it.
+			db.Execute("UPDATE UPR00102 SET ADDRESS1 = '1000 Liberty Ave', ZIPCODE = '15222' WHERE EMPLOYID = 'DIAZ0001' AND ADRSCODE = 'PRIMARY'");
+			db.Execute("DELETE FROM GSACT32HASH WHERE [Name] LIKE 'WORKLOC%:PITTSBURGH'");
+			db.Execute("INSERT INTO GSACT32HASH ([Name], [Value]) VALUES ('WORKLOCSTATEJUR1:PITTSBURGH', 'US-PA'), ('WORKLOCLOCALJUR1:PITTSBURGH', 'US-PA-Pittsburgh')");
+			db.Execute("DELETE FROM GSHASH WHERE [KEY] = 'AlertLocalTax'");
+			db.Execute("DELETE FROM gslmapping WHERE gplocaltax = 'PITEIT'");
+			db.Execute("INSERT INTO gslmapping (gplocaltax, gslocaltax) VALUES ('PITEIT', 'E700102')");
+			Tracker tracker = Load("RecommendTaxCodesBasicTracker");
+
+			typeof(Tracker).GetMethod("CheckForAlertsInternalThreaded", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tracker, new object[] { System.Threading.CancellationToken.None });
+
+			Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
+			Func<string, string> suggested = type => (string)db.Scalar("SELECT SuggestedGSTaxCodeID FROM GS_EEGeocodeTrackerResultSuggestions WHERE EmployeeID = 'DIAZ0001' AND TaxType = '" + type + "'");
+			// His earned income tax is identified already, and the geocoder knows the code.
+			Assert.Equal("E700102", suggested("EIT"));
+			Assert.Equal("WeBeCool", db.Scalar("SELECT ConflictType FROM GS_EEGeocodeTrackerResultSuggestions WHERE EmployeeID = 'DIAZ0001' AND TaxType = 'EIT'"));
+			Assert.Equal("L700102", suggested("Total LST"));
+			Assert.Equal("SITPA", suggested("Withholding"));
+			Assert.Equal("Errored", db.Scalar("SELECT ConflictType FROM GS_EEGeocodeTrackerResultSuggestions WHERE EmployeeID = 'KING0001'"));
+		}
+
+		[Fact]
+		public void CancellingWhileTheGeocodeBatchStartsCancelsItAtTheService()
+		{
+			string loggingBatch = null;
+			var cancelled = new System.Threading.CancellationTokenSource();
+			cancelled.Cancel();
+
+			Assert.Equal(0, GeocodeMethods.InitializeGeocodeBatch(null, ref loggingBatch, 0, cancelled.Token));
+
+			int batch = int.Parse(loggingBatch.Substring(loggingBatch.IndexOf('#') + 1));
+			Assert.Equal("Cancelled", Utils.GeoWs.RequestGeocodeStatus(TrackerVariables.GeocoderKey, batch).Status);
 		}
 
 		[Fact]

@@ -1,12 +1,18 @@
+using System;
+using System.Collections;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
+using GSClientSecurityCommon.GSSecureService;
+using Syvetix.PayrollInspector.PayrollInspectorPackageStuffs;
 using Syvetix.PayrollInspector.Trackers;
+using Syvetix.PayrollInspector.Trackers.TrackerSSNV;
 using Xunit;
 
 namespace Trackers.Tests
 {
 	/// <summary>
-	/// An inspection of the tax-rate and SSN trackers against the vendor services stand-in,
+	/// An inspection of the tax-rate, address and SSN trackers against the vendor services stand-in,
 	/// run the way a widget's "inspect now" runs it (Tracker.CheckForAlertsOnNewThread's worker).
 	/// </summary>
 	[Collection("GP database")]
@@ -19,10 +25,14 @@ namespace Trackers.Tests
 			this.db = db;
 		}
 
+		// On a thread of its own, as CheckForAlertsOnNewThread runs it: the test thread carries the
+		// WinForms synchronization context, which a blocking service call must not wait on.
 		private static void Inspect(Tracker tracker)
 		{
-			typeof(Tracker).GetMethod("CheckForAlertsInternalThreaded", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(tracker, new object[] { CancellationToken.None });
+			var worker = new Thread(() => typeof(Tracker).GetMethod("CheckForAlertsInternalThreaded", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(tracker, new object[] { CancellationToken.None }));
+			worker.Start();
+			worker.Join();
 		}
 
 		[Fact]
@@ -48,6 +58,48 @@ namespace Trackers.Tests
 
 			Assert.Equal(TrackerStates.Errored, tracker.TrackerState);
 			Assert.StartsWith("SSN Verification is not available", tracker.ErrorPublicMessage);
+		}
+
+		[Fact]
+		public void AddressInspectionSuggestsTheStandardizedStreet()
+		{
+			db.Execute("UPDATE UPR00102 SET ADDRESS1 = '245 North High Street', ZIPCODE = '43215' WHERE EMPLOYID = 'CHEN0001' AND ADRSCODE = 'PRIMARY'");
+			Tracker tracker = db.LoadTracker("TrackerEEAddresses.dll");
+
+			Inspect(tracker);
+
+			Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
+			string Suggested(string column) => (string)db.Scalar("SELECT s." + column + " FROM GS_EEAddressTrackerResults r JOIN GS_EEAddressTrackerResultSuggestions s ON s.AddressTrackerResults_ID = r.AddressTrackerResults_ID WHERE r.EmployeeID = 'CHEN0001'");
+			Assert.Equal("245 N HIGH ST", Suggested("SuggestedAddress1").ToUpperInvariant());
+			Assert.Equal("InvalidAddress", db.Scalar("SELECT Result FROM GS_EEAddressTrackerResults WHERE EmployeeID = 'KING0001'"));
+		}
+
+		[Fact]
+		public void SSNVBatchIsSubmittedAndItsVerifiedResultsRecorded()
+		{
+			// Behind the entitlement gate: the batch steps of the inspection, with a record the
+			// Social Security stand-in holds.
+			db.Execute("DELETE FROM GS_SSNVTrackerResults");
+			db.Execute("UPDATE UPR00100 SET SOCSCNUM = '123-45-6789', FRSTNAME = 'John', LASTNAME = 'Smith', BRTHDATE = '1980-05-01' WHERE EMPLOYID = 'KING0001'");
+			Tracker tracker = db.LoadTracker("TrackerSSNV.dll");
+			var gs = new GSService(Guid.NewGuid().ToString());
+			var employees = PackageStuffs.GetEmployeesWithChangedSSNOrNames(db.ConnectionString, tracker.FilteredEmployeesViewName, CancellationToken.None, false, false);
+			Func<string, object[], object> call = (name, args) => typeof(SSNVTracker).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tracker, args);
+
+			call("SubmitBatch", new object[] { employees, gs, "pass", "test", CancellationToken.None });
+			Assert.Equal("Pending", db.Scalar("SELECT ErrorCode FROM GS_SSNVTrackerResults WHERE EmployeeID = 'KING0001'"));
+
+			DateTime until = DateTime.Now.AddSeconds(40);
+			while ((string)db.Scalar("SELECT ErrorCode FROM GS_SSNVTrackerResults WHERE EmployeeID = 'KING0001'") == "Pending" && DateTime.Now < until)
+			{
+				Thread.Sleep(2000);
+				foreach (DictionaryEntry batch in (IDictionary)call("GetPendingEmployeesByBatch", new object[0]))
+					call("UpdateEmployeeStatusesFromBatch", new object[] { gs, batch.Key, "test", CancellationToken.None, batch.Value });
+			}
+
+			Assert.Equal("Valid", db.Scalar("SELECT ErrorCode FROM GS_SSNVTrackerResults WHERE EmployeeID = 'KING0001'"));
+			Assert.Equal("NoRecord", db.Scalar("SELECT ErrorCode FROM GS_SSNVTrackerResults WHERE EmployeeID = 'CHEN0001'"));
+			Assert.Equal("SucceededVerification", db.Scalar("SELECT LastChangedReason FROM GSDPIChecksums WHERE PrimaryID = 'KING0001' AND ChecksumKey = 'SSNVTracker'"));
 		}
 	}
 }

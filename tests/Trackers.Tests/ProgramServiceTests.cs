@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GSClientSecurityCommon.GSSecureService;
+using Syvetix.PayrollInspector;
+using Syvetix.PayrollInspector.Geocode;
+using Syvetix.PayrollInspector.New;
+using Syvetix.PayrollInspector.PayrollInspectorPackageStuffs;
+using Syvetix.WizardControl;
+using Xunit;
+
+namespace Trackers.Tests
+{
+	/// <summary>
+	/// The program's own screens and steps that reach the vendor services, behind the registration
+	/// gate: each test starts from an authorized registration it sets up itself.
+	/// </summary>
+	[Collection("GP database")]
+	public class ProgramServiceTests : IClassFixture<VendorServices>, IDisposable
+	{
+		private readonly GpDatabase db;
+		private readonly VendorServices services;
+
+		public ProgramServiceTests(GpDatabase db, VendorServices services)
+		{
+			this.db = db;
+			this.services = services;
+			var login = new SqlConnectionStringBuilder(db.ConnectionString);
+			MainForm.serverName = login.DataSource;
+			MainForm.databaseName = login.InitialCatalog;
+			MainForm.userName = login.UserID;
+			MainForm.password = login.Password;
+			MainForm.HideOnStartup = true;
+			// The GS client of an earlier class points at an earlier stand-in.
+			typeof(MainForm).GetField("GSServiceInternal", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			if (MainForm.s == null)
+				MainForm.s = new MainSettingsControl();
+			typeof(MainSettingsControl).GetField("registration", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null,
+				new WSDPIRegistrationInfo { IsAuthorized = true, ParentCompanyID = GpDatabase.ParentCompanyID, ChildCompanyID = GpDatabase.ChildCompanyID, TheirCompanyID = "TWO" });
+		}
+
+		private static void PumpUntil(Func<bool> done, int seconds = 60)
+		{
+			DateTime until = DateTime.Now.AddSeconds(seconds);
+			while (!done() && DateTime.Now < until)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			Assert.True(done());
+		}
+
+		public void Dispose()
+		{
+			db.LogTo(LogTargets.LocalDB);
+		}
+
+		// As at the program's start: MainForm's constructor starts the company's logger (the
+		// fixture's stands aside for it) before the settings control exists.
+		private MainForm StartedMainForm()
+		{
+			((IDictionary<string, TheirCompanyLogger>)typeof(TheirCompanyLogger).GetField("loggers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove("TWO");
+			MainSettingsControl settings = MainForm.s;
+			MainForm.s = null;
+			var form = new MainForm();
+			MainForm.s = settings;
+			return form;
+		}
+
+		[Fact]
+		public void WorkLocationsAreGeocodedIntoTheirTaxingJurisdictions()
+		{
+			List<Syvetix.GSUtils.GreatPlains.PackageLocation> locations;
+			using (var scon = new SqlConnection(db.ConnectionString))
+				locations = PackageStuffs.PackageLocations(scon);
+
+			using (var dialog = new GeoWorkDialog(locations))
+			{
+				dialog.Show();
+				PumpUntil(() => dialog.DialogResult != DialogResult.None);
+
+				Assert.Equal(DialogResult.OK, dialog.DialogResult);
+				var columbus = dialog.ResultsForLocations[locations.FindIndex(l => l.LocationID == "COLUMBUS")];
+				Assert.Contains(columbus.Jurisdictions, j => j.JurisdictionType == "Local" && j.Jurisdiction == "US-OH-Columbus");
+				Assert.Equal("Errored", dialog.ResultsForLocations[locations.FindIndex(l => l.LocationID == "PITTSBURGH")].GeocodeStatus);
+			}
+		}
+
+		[Fact]
+		public void AddingLocalCodesStopsWhenTheServiceRefusesPermission()
+		{
+			var page = new AddNew();
+			typeof(WizardPage).GetProperty("State").SetValue(page, new NewCodeState { ToAdd = new List<LocalCodeDescriptionString> { new LocalCodeDescriptionString("E700102", "Pittsburgh EIT") } });
+
+			page.WizPerformPageAction(NavigationDirection.Forward);
+
+			Assert.StartsWith("This registration key is not authorized", page.Controls.Find("labRes", true).Single().Text);
+			Assert.Equal(0, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM UPR41400 WHERE LOCALTAX = 'E700102'")));
+		}
+
+		[Fact]
+		public void HomeScreenCountsTheRateChangesSinceTheLastTaxUpdate()
+		{
+			db.Execute("DELETE FROM GSAUDITTRAIL WHERE ACTIONMODULE = 'TAXUPDATE'");
+			db.Execute("INSERT INTO GSAUDITTRAIL (ACTIONMODULE, TIMESTAMPUTC, USERID, DESCRIPTION, GPCODEREFERENCED) VALUES ('TAXUPDATE', '2025-01-15', 'sa', 'Rates updated', 'PITEIT')");
+
+			using (var form = StartedMainForm())
+			{
+				typeof(MainForm).GetMethod("SetHomescreenTrackers", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+
+				// Philadelphia's two wage taxes changed in July 2025.
+				Assert.Equal("2", form.Controls.Find("lblTaxRateChanges", true).Single().Text);
+			}
+		}
+
+		[Fact]
+		public void SqlUpdatesFromTheFeedAreAppliedOnce()
+		{
+			string feed = Path.Combine(services.DataFolder, "sqlupdates", "PR_INSPECTOR");
+			Directory.CreateDirectory(feed);
+			File.WriteAllText(Path.Combine(feed, "7.sql"), "INSERT INTO GSHASH ([KEY], [VALUE]) VALUES ('FeedUpdate7', 'applied')\r\nGO\r\n");
+			try
+			{
+				using (var form = StartedMainForm())
+				{
+					MethodInfo apply = typeof(MainForm).GetMethod("CheckForAndApplySQLUpdates", BindingFlags.NonPublic | BindingFlags.Instance);
+					apply.Invoke(form, null);
+					apply.Invoke(form, null);
+				}
+			}
+			finally
+			{
+				Directory.Delete(feed, true);
+			}
+
+			Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM GSHASH WHERE [KEY] = 'FeedUpdate7'")));
+			Assert.Equal("7", ((string)db.Scalar("SELECT [VALUE] FROM GSHASH WHERE [KEY] = 'LastSqlUpdateID~PR_INSPECTOR~Payroll'")).Trim());
+		}
+
+		[Fact]
+		public void UploadDataSendsTheCompanyTablesInOneBatch()
+		{
+			var tables = new List<string> { "UPR00100", "UPR00102" };
+			using (var form = new Syvetix.TableUploader.GPUploadForm(AppDomain.CurrentDomain.BaseDirectory, db.ConnectionString, tables, GpDatabase.ParentCompanyID, "UPR00100", "EMPLOYID"))
+			{
+				form.Show();
+				((Button)form.Controls.Find("bUpload", true).Single()).PerformClick();
+				Label status = (Label)form.Controls.Find("labStatus", true).Single();
+				PumpUntil(() => status.Text.StartsWith("Upload complete") || status.Text.StartsWith("The upload failed"));
+
+				Assert.Equal("Upload complete: 2 tables of TWO, 12 EMPLOYID in UPR00100", status.Text);
+			}
+		}
+
+		[Fact]
+		public void OnceTheCompanyIsKnownTheEventLogFilesItsEarlierEventsUnderIt()
+		{
+			Exception error = new TimeoutException();
+			Utils.GeoWs.LogFixPCIDsForMeCompleted += (sender, e) => error = e.Error;
+
+			db.LogTo(LogTargets.WebService);
+			// As the registration check does once the service names the company.
+			TheirCompanyLogger.SetParentCompanyID("TWO", GpDatabase.ParentCompanyID);
+			TheirCompanyLogger.For("TWO").LogFullEvent(null, "Settings.Application", null, null, EventInitiators.System, "Registered");
+
+			PumpUntil(() => !(error is TimeoutException));
+			Assert.Null(error);
+		}
+	}
+}
