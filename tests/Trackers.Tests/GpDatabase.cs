@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
@@ -30,27 +31,8 @@ namespace Trackers.Tests
 
 		public GpDatabase()
 		{
-			string root = RepositoryRoot(Path.GetDirectoryName(typeof(GpDatabase).Assembly.Location));
-			string standIn = Path.Combine(root ?? "", "stubs", "SqlServer", "bin", "Debug", "net10.0", "SqlServerStandIn.dll");
-			if (!File.Exists(standIn))
-				throw new InvalidOperationException("The SQL Server stand-in is not built: dotnet build stubs/SqlServer");
-
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-
 			dataFolder = Path.Combine(Path.GetTempPath(), "trackers-tests-" + Guid.NewGuid().ToString("N"));
-			server = Process.Start(new ProcessStartInfo("dotnet", $"\"{standIn}\" --port {port} --data \"{dataFolder}\"")
-			{
-				UseShellExecute = false,
-				RedirectStandardOutput = true,
-			});
-			string line;
-			while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
-			if (line == null)
-				throw new InvalidOperationException("The SQL Server stand-in did not start");
-			server.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
+			server = StartStandIn("SqlServer", "SqlServerStandIn.dll", free => $"--port {free} --data \"{dataFolder}\"", out int port, out _);
 
 			ConnectionString = new SqlConnectionStringBuilder
 			{
@@ -75,11 +57,34 @@ namespace Trackers.Tests
 			TrackerVariables.TheirCompanyID = "TWO";
 		}
 
-		private static string RepositoryRoot(string folder)
+		/// <summary>The program's company loggers, by company.</summary>
+		public static readonly Dictionary<string, TheirCompanyLogger> CompanyLoggers = (Dictionary<string, TheirCompanyLogger>)typeof(TheirCompanyLogger).GetField("loggers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+		/// <summary>
+		/// Starts the stand-in built from stubs/<paramref name="folder"/> on a free port of this
+		/// machine and waits until it listens; its later output is dropped.
+		/// </summary>
+		public static Process StartStandIn(string folder, string dll, Func<int, string> arguments, out int port, out string path)
 		{
-			while (folder != null && !Directory.Exists(Path.Combine(folder, "stubs", "SqlServer")))
-				folder = Path.GetDirectoryName(folder);
-			return folder;
+			string root = Path.GetDirectoryName(typeof(GpDatabase).Assembly.Location);
+			while (root != null && !Directory.Exists(Path.Combine(root, "stubs", folder)))
+				root = Path.GetDirectoryName(root);
+			path = Path.Combine(root ?? "", "stubs", folder, "bin", "Debug", "net10.0", dll);
+			if (!File.Exists(path))
+				throw new InvalidOperationException("The stand-in is not built: dotnet build stubs/" + folder);
+
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+
+			Process process = Process.Start(new ProcessStartInfo("dotnet", $"\"{path}\" " + arguments(port)) { UseShellExecute = false, RedirectStandardOutput = true });
+			string line;
+			while ((line = process.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
+			if (line == null)
+				throw new InvalidOperationException("The stand-in in stubs/" + folder + " did not start");
+			process.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
+			return process;
 		}
 
 		/// <summary>
@@ -89,7 +94,7 @@ namespace Trackers.Tests
 		/// </summary>
 		public void LogTo(LogTargets target)
 		{
-			((System.Collections.IDictionary)typeof(TheirCompanyLogger).GetField("loggers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove("TWO");
+			CompanyLoggers.Remove("TWO");
 			TheirCompanyLogger.InitLogFor(-1, "TWO", ConnectionString, target);
 		}
 

@@ -64,7 +64,7 @@ namespace Trackers.Tests
 		// fixture's stands aside for it) before the settings control exists.
 		private MainForm StartedMainForm()
 		{
-			((IDictionary<string, TheirCompanyLogger>)typeof(TheirCompanyLogger).GetField("loggers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove("TWO");
+			GpDatabase.CompanyLoggers.Remove("TWO");
 			MainSettingsControl settings = MainForm.s;
 			MainForm.s = null;
 			var form = new MainForm();

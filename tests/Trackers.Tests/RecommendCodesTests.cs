@@ -5,8 +5,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using GSClientSecurityCommon.GeocodeSecureService;
@@ -155,25 +153,8 @@ namespace Trackers.Tests
 
 		public VendorServices()
 		{
-			string root = Path.GetDirectoryName(typeof(VendorServices).Assembly.Location);
-			while (root != null && !Directory.Exists(Path.Combine(root, "stubs", "SyvetixServices")))
-				root = Path.GetDirectoryName(root);
-			string standIn = Path.Combine(root ?? "", "stubs", "SyvetixServices", "bin", "Debug", "net10.0", "SyvetixServices.dll");
-			if (!File.Exists(standIn))
-				throw new InvalidOperationException("The web services stand-in is not built: dotnet build stubs/SyvetixServices");
-
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-
+			server = GpDatabase.StartStandIn("SyvetixServices", "SyvetixServices.dll", free => free.ToString(), out int port, out string standIn);
 			DataFolder = Path.Combine(Path.GetDirectoryName(standIn), "data");
-			server = Process.Start(new ProcessStartInfo("dotnet", $"\"{standIn}\" {port}") { UseShellExecute = false, RedirectStandardOutput = true });
-			string line;
-			while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
-			if (line == null)
-				throw new InvalidOperationException("The web services stand-in did not start");
-			server.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
 
 			// The program reads its endpoints from its .config; the test process gets one of its own.
 			config = Path.Combine(Path.GetTempPath(), "trackers-tests-services-" + port + ".config");

@@ -21,7 +21,7 @@ namespace Trackers.Tests
 	/// </summary>
 	public sealed class CompanyLogWithoutDatabase : IDisposable
 	{
-		private readonly Dictionary<string, TheirCompanyLogger> loggers = (Dictionary<string, TheirCompanyLogger>)typeof(TheirCompanyLogger).GetField("loggers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		private readonly Dictionary<string, TheirCompanyLogger> loggers = GpDatabase.CompanyLoggers;
 		private readonly List<KeyValuePair<string, TheirCompanyLogger>> saved;
 
 		public CompanyLogWithoutDatabase()
