@@ -1709,7 +1709,7 @@ namespace Syvetix.PayrollInspector
                     {
                         if (trackerState == TrackerStates.ActiveAndAlerting || trackerState == TrackerStates.ActiveAndResolved)
                         {                            
-                            menuActionItems.Add(new MenuActionItem(trackerState == TrackerStates.ActiveAndAlerting, rTracker.GetLiteralForStatus(trackerState).SystemTrayNotification, trackerAlertMenuItem_Click, null));
+                            menuActionItems.Add(new MenuActionItem(trackerState == TrackerStates.ActiveAndAlerting, rTracker.GetLiteralForStatus(trackerState).SystemTrayNotification, trackerAlertMenuItem_Click, rTracker));
                         }
                     }
                 }
@@ -1953,7 +1953,7 @@ namespace Syvetix.PayrollInspector
 
                 string executingAssemblyPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
 
-                var availTrackerDLLs = Directory.GetFiles(executingAssemblyPath, "*tracker*.dll");
+                var availTrackerDLLs = Directory.GetFiles(executingAssemblyPath, "*.dll").Where(f => System.IO.Path.GetFileName(f).IndexOf("tracker", StringComparison.OrdinalIgnoreCase) >= 0);
 
                 foreach (var p in availTrackerDLLs)
                 {

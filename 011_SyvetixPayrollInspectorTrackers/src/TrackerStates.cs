@@ -1,8 +1,8 @@
 namespace Syvetix.PayrollInspector.Trackers
 {
     /// <summary>
-    /// A tracker's state. Disabled is the default; two naming families (OK/Alert/Thinking and
-    /// Active*/CheckInProgress) are both in use.
+    /// A tracker's state. Disabled is the default; the trackers set the OK/Alert/Thinking family,
+    /// and the Active*/CheckInProgress names that the main window reads are the same states.
     /// </summary>
     public enum TrackerStates
     {
@@ -14,15 +14,15 @@ namespace Syvetix.PayrollInspector.Trackers
         FatalError,
         Cancelling,
         waitingToEnable,
-        RecentlyEnabled,
         TrackerMustBeRerun,
         Stale,
-        None,
         Normal,
-        Active,
-        ActiveAndAlerting,
-        ActiveAndResolved,
-        AlertsOutstanding,
-        CheckInProgress
+        ActiveAndResolved = OK,
+        ActiveAndAlerting = Alert,
+        AlertsOutstanding = Alert,
+        Active = Thinking,
+        CheckInProgress = Thinking,
+        RecentlyEnabled = waitingToEnable,
+        None = TrackerMustBeRerun
     }
 }

@@ -11,6 +11,7 @@ using Syvetix.PayrollInspector;
 using Syvetix.PayrollInspector.Geocode;
 using Syvetix.PayrollInspector.New;
 using Syvetix.PayrollInspector.PayrollInspectorPackageStuffs;
+using Syvetix.PayrollInspector.Trackers;
 using Syvetix.WizardControl;
 using Xunit;
 
@@ -70,6 +71,85 @@ namespace Trackers.Tests
 			var form = new MainForm();
 			MainForm.s = settings;
 			return form;
+		}
+
+		[Fact]
+		public void TrackersLoadFromBesideTheExeAndAreSwitchedOnFromTheirSettingsPage()
+		{
+			MainForm.Registration.RegistrationLevel = "UniqueGSDPICompany";
+			MainForm.Registration.AuthorizedProducts = new[] { 803 };
+			File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Syvetix", "Payroll Inspector", "SickLeaveTrackerAppTrackerSettings.xml"));
+			var settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Syvetix.PayrollInspector.Properties.Settings").GetProperty("Default").GetValue(null);
+			settings["ActivatedTrackers"] = "";
+			using (var form = StartedAndAuthorized())
+			{
+				try
+				{
+					// the sick leave tracker of this level, with the texts of its literal file
+					TrackerWidget widget = form.Controls.Find("flowWidgets", true).Single().Controls.OfType<TrackerWidget>().Single();
+					Tracker tracker = widget.Tracker;
+					Assert.Equal("SickLeaveTracker", tracker.ID);
+					Assert.Equal(TrackerStates.Disabled, tracker.TrackerState);
+					Assert.Equal("Sick Leave", tracker.LiteralWidgetStandardHeader);
+
+					// settings, "Tracker is Active?", Close: on, saved, and inspected as never inspected
+					Click(widget.Controls.Find("pbxSettings", true).Single());
+					((CheckBox)form.Controls.Find("ckEnableTracker", true).Single()).Checked = true;
+					Click(form.Controls.Find("bCloseWidgetSettings", true).Single());
+					Assert.Contains("~SickLeaveTracker", (string)settings["ActivatedTrackers"]);
+					PumpUntil(() => tracker.AppSettings.LastInspected != DateTime.MinValue && tracker.ReadyToSearchForAlerts);
+					Assert.Equal(TrackerStates.OK, tracker.TrackerState);
+
+					// the timer's pass inspects an enabled idle tracker that is due
+					tracker.AppSettings.LastInspected = DateTime.MinValue;
+					Click(form.Controls.Find("pbSecureStatus", true).Single());
+					PumpUntil(() => tracker.AppSettings.LastInspected != DateTime.MinValue && tracker.ReadyToSearchForAlerts);
+					Assert.Equal(TrackerStates.OK, tracker.TrackerState);
+				}
+				finally
+				{
+					Exit(form);
+				}
+			}
+
+			// still on after a restart
+			using (var form = StartedAndAuthorized())
+			{
+				bool enabled = form.Controls.Find("flowWidgets", true).Single().Controls.OfType<TrackerWidget>().Single().Tracker.TrackerIsEnabled;
+				Exit(form);
+				Assert.True(enabled);
+			}
+		}
+
+		// The program's start up to its registration gate (refused by the service), then the
+		// registration authorized in memory and the trackers loaded as the start goes on past it.
+		private MainForm StartedAndAuthorized()
+		{
+			WSDPIRegistrationInfo registration = MainForm.Registration;
+			MainForm form = StartedMainForm();
+			form.Show();
+			Control home = form.Controls.Find("panContentHome", true).Single();
+			PumpUntil(() => home.Enabled);
+			Assert.False(MainForm.Registration.IsAuthorized);
+			typeof(MainSettingsControl).GetField("registration", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, registration);
+			db.LogTo(LogTargets.LocalDB);
+			form.InitializeAvailableTrackers();
+			return form;
+		}
+
+		// As the tray's Exit closes the program: the tray icon goes (Mono's does not go with the
+		// form's components), and the check timer stops.
+		private static void Exit(MainForm form)
+		{
+			((System.Timers.Timer)typeof(MainForm).GetField("trackerCheckTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form))?.Stop();
+			form.ShouldReallyClose = true;
+			form.Close();
+		}
+
+		private static void Click(Control control)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+			Application.DoEvents();
 		}
 
 		[Fact]
