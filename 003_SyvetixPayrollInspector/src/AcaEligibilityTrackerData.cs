@@ -1514,7 +1514,7 @@ where GroupID = @GroupID;";
                               $"	   trx.TRXENDDT,\n" +
                               $"	   trx.UNTSTOPY,\n" +
                               $"	   {customizedSql}\n" +
-	                          $"	   [pay].[Name] AS [PAYTYPE],\n" +
+	                          $"	   [prc].[PAYTYPE],\n" +
                               $"	   [pay].[IsPiecework],\n" +
                               $"	   [pay].[PiecesPerHour],\n" +
                               $"		[bt].[BatchRecordID]\n" +   
@@ -1525,6 +1525,7 @@ where GroupID = @GroupID;";
                               // If an overpayment is attached, it will not have a check number in the pay register (so our sum could be 0).
                               $"LEFT JOIN [dbo].[UPR30100] AS [checks] (NOLOCK) ON [checks].[CHEKNMBR] = [trx].[CHEKNMBR] AND [checks].[PYADNMBR] = [trx].[PYADNMBR] AND [checks].[VOIDED] = 0\n" +
                               $"JOIN [GS_AcaEligibilityPaycodes] AS [pay] WITH (NOLOCK) ON [pay].[Name] = [trx].[PAYROLCD]\n" +
+                              $"JOIN [UPR40600] AS [prc] WITH (NOLOCK) ON [prc].[PAYRCORD] = [trx].[PAYROLCD]\n" +
                               $"LEFT JOIN SY00600 sy (NOLOCK) ON sy.LOCATNID = ee.LOCATNID AND sy.CMPANYID = gs.CMPANYID\n" +
                               $"{customizedSqlJoin}\n" +
                               $"WHERE trx.PYRLRTYP = 1 and trx.TRXBEGDT >= @startdate and [pay].Name = trx.PAYROLCD and [pay].IsSelected = 1";

@@ -7,13 +7,15 @@ namespace Syvetix
 {
     /// <summary>
     /// The typed, null-tolerant reader of the older code, built on GSSqlDataReader2. Unlike it,
-    /// columns are found without regard to case and may be written qualified ("r.[Checksum]",
+    /// columns are found as SqlDataReader.GetOrdinal finds them (the first exact match, else the
+    /// first match ignoring case) and may be written qualified ("r.[Checksum]",
     /// "gts.TaxType", "[PAYTYPE]"); values are converted to the asked type rather than unboxed;
     /// and the indexers give DBNull.Value for NULL, as SqlDataReader does.
     /// </summary>
     public class GSSqlDataReader : SqlUtils2.GSSqlDataReader2
     {
         private Dictionary<string, int> ordinals;
+        private Dictionary<string, int> exactOrdinals;
 
         public GSSqlDataReader(SqlDataReader sqlDataReader) : base(sqlDataReader)
         {
@@ -26,7 +28,7 @@ namespace Syvetix
 
         public new bool NextResult()
         {
-            ordinals = null;
+            ordinals = exactOrdinals = null;
             return base.NextResult();
         }
 
@@ -129,15 +131,19 @@ namespace Syvetix
             if (ordinals == null)
             {
                 ordinals = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+                exactOrdinals = new Dictionary<string, int>(StringComparer.Ordinal);
                 for (int i = 0; i < FieldCount; i++)
                 {
                     if (!ordinals.ContainsKey(GetName(i)))
                         ordinals.Add(GetName(i), i);
+                    if (!exactOrdinals.ContainsKey(GetName(i)))
+                        exactOrdinals.Add(GetName(i), i);
                 }
             }
 
             int ordinal;
-            if (ordinals.TryGetValue(name, out ordinal) || ordinals.TryGetValue(BareName(name), out ordinal))
+            if (exactOrdinals.TryGetValue(name, out ordinal) || ordinals.TryGetValue(name, out ordinal)
+                || exactOrdinals.TryGetValue(BareName(name), out ordinal) || ordinals.TryGetValue(BareName(name), out ordinal))
                 return ordinal;
             throw new Exception(string.Format("The column '{0}' does not exist in the GSSqlDataReader.", name));
         }

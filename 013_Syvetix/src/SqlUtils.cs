@@ -149,7 +149,8 @@ namespace Syvetix
         /// <summary>
         /// Writes the table as an Excel XML spreadsheet (title, description lines, a header row,
         /// then the rows) and opens it with the desktop's handler. A bare file name goes to the
-        /// temp folder; ".xls" is added when missing. The progress bar ends full.
+        /// temp folder; ".xls" is added unless it ends in ".xls" or ".xlsx". The progress bar ends
+        /// full.
         /// </summary>
         public static void WriteTableToExcel(DataTable table, string fileName, string title, string description, string description2, ProgressBar progress)
         {
@@ -159,7 +160,7 @@ namespace Syvetix
                     fileName = fileName.Replace(c, '-');
                 fileName = Path.Combine(Path.GetTempPath(), fileName);
             }
-            if (!fileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase))
+            if (!fileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) && !fileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase))
                 fileName += ".xls";
 
             SetProgress(progress, Math.Max(1, table.Rows.Count), 0);

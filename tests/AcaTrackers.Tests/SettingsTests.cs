@@ -16,8 +16,15 @@ using CoverageSettingsState = Syvetix.PayrollInspector.Trackers.TrackerAcaEmploy
 
 namespace AcaTrackers.Tests
 {
-	public class SettingsTests
+	public class SettingsTests : IClassFixture<SqlStandIn>
 	{
+		private readonly SqlStandIn sql;
+
+		public SettingsTests(SqlStandIn sql)
+		{
+			this.sql = sql;
+		}
+
 		private static void Next(Form wizardForm)
 		{
 			var wizard = TestSupport.Find(wizardForm, "WizardControl").Single();
@@ -64,6 +71,37 @@ namespace AcaTrackers.Tests
 			Assert.Equal(new[] { false, true }, settings.FullTimeEmployeeClasses.Select(c => c.Item2));
 			Assert.True(settings.FullTimeEmployeeDepartments.Single().Item2);
 			Assert.True(settings.HasPieceworkEmployees);
+		}
+
+		[Fact]
+		public void MeasurementGroupIsCreatedEditedAndRemovedOnTheFullTimeStatusSettingsPage()
+		{
+			var page = TestSupport.LoadTracker("EligibilityStatusTracker", sql.ConnectionString).SetupControl;
+			using (var host = new Form())
+			{
+				host.Controls.Add(page);
+				host.Show();
+				var grid = TestSupport.Named<DataGridView>(page, "dgvMeasurementGroups");
+				Action<string> clickLink = column => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, 0) });
+
+				TestSupport.CreateMeasurementGroup(page, "Hourly staff");
+				Assert.Equal("Hourly staff", sql.Scalar("SELECT Name FROM GS_AcaMeasurementGroups"));
+				Assert.Equal(12, sql.Scalar("SELECT PeriodLength FROM GS_AcaMeasurementGroups"));
+				Assert.Equal(10, sql.Scalar("SELECT COUNT(*) FROM GS_AcaMeasurementGroupValues"));
+
+				TestSupport.WithDialog(() => clickLink("EditLink"), f => f is AcaMeasurementGroupSetupWizard, wizard =>
+				{
+					TestSupport.Named<Button>(wizard, "btnFirstFromRight").PerformClick();
+					TestSupport.Named<ComboBox>(wizard, "cbMeasurementPeriodLength").SelectedIndex = 3;
+					TestSupport.Named<Button>(wizard, "btnFirstFromRight").PerformClick();
+				});
+				Assert.Equal(6, sql.Scalar("SELECT PeriodLength FROM GS_AcaMeasurementGroups"));
+
+				TestSupport.WithDialog(() => clickLink("RemoveLink"), f => f.GetType().Name == "MessageBoxForm", box => box.DialogResult = DialogResult.OK);
+				Assert.Equal(0, sql.Scalar("SELECT COUNT(*) FROM GS_AcaMeasurementGroups"));
+				Assert.Equal(0, grid.Rows.Count);
+			}
 		}
 
 		[Fact]
