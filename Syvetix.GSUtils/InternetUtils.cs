@@ -14,8 +14,8 @@ namespace Syvetix.GSUtils
 		{
 			GeneralProperties.ProxySettings = null;
 			IWebProxy proxy = GeneralProperties.ProxySettings.CreateProxy();
-			if (applyToProcess && proxy != null)
-				WebRequest.DefaultWebProxy = proxy;
+			if (applyToProcess)
+				WebRequest.DefaultWebProxy = proxy ?? WebRequest.GetSystemWebProxy();
 		}
 
 		/// <summary>

@@ -158,6 +158,34 @@ namespace Trackers.Tests
 		}
 
 		[Fact]
+		public void AProxyThatDoesNotAnswerCanBeSwitchedBackToADirectConnection()
+		{
+			// Requests to this machine bypass any proxy; the vendor's servers are elsewhere.
+			var vendor = new Uri("http://192.0.2.1/");
+			var dead = new Uri("http://127.0.0.1:1/");
+			using (var form = new Form())
+			{
+				var proxy = new Syvetix.PayrollInspector.SettingsScreensAndControls.ProxySettingsControl { IsEmbedded = true };
+				form.Controls.Add(proxy);
+				form.Show();
+				var useProxy = (CheckBox)proxy.Controls.Find("chkUseProxy", true).Single();
+				Button test = (Button)proxy.Controls.Find("bTest", true).Single();
+				useProxy.Checked = true;
+				proxy.Controls.Find("txtAddress", true).Single().Text = "127.0.0.1";
+				proxy.Controls.Find("txtPort", true).Single().Text = "1";
+				test.PerformClick();
+				Assert.Equal(dead, System.Net.WebRequest.DefaultWebProxy.GetProxy(vendor));
+
+				useProxy.Checked = false;
+				test.PerformClick();
+				Assert.True(proxy.SettingsSuccessfullyValidated);
+			}
+			// The login loop of Program.Main goes on with the saved settings, no longer through the dead proxy.
+			Assert.True(Syvetix.GSUtils.InternetUtils.LoadAndTestProxy());
+			Assert.NotEqual(dead, System.Net.WebRequest.DefaultWebProxy.GetProxy(vendor));
+		}
+
+		[Fact]
 		public void OnceTheCompanyIsKnownTheEventLogFilesItsEarlierEventsUnderIt()
 		{
 			Exception error = new TimeoutException();

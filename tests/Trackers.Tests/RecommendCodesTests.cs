@@ -160,7 +160,7 @@ namespace Trackers.Tests
 			config = Path.Combine(Path.GetTempPath(), "trackers-tests-services-" + port + ".config");
 			File.WriteAllText(config,
 				"<?xml version=\"1.0\"?><configuration>" +
-				$"<appSettings><add key=\"UpdateServiceUrl\" value=\"http://127.0.0.1:{port}/gsservice.asmx\" /></appSettings><system.serviceModel><bindings><basicHttpBinding><binding name=\"big\" maxReceivedMessageSize=\"2147483647\" /></basicHttpBinding></bindings><client>" +
+				$"<appSettings><add key=\"UpdateServiceUrl\" value=\"http://127.0.0.1:{port}/gsservice.asmx\" /><add key=\"ProxyTestUrl\" value=\"http://127.0.0.1:{port}/\" /></appSettings><system.serviceModel><bindings><basicHttpBinding><binding name=\"big\" maxReceivedMessageSize=\"2147483647\" /></basicHttpBinding></bindings><client>" +
 				$"<endpoint address=\"http://127.0.0.1:{port}/gsservice.asmx\" binding=\"basicHttpBinding\" bindingConfiguration=\"big\" contract=\"GSSecureService.GSSecureServiceSoap\" name=\"GSSecureServiceSoap\" />" +
 				$"<endpoint address=\"http://127.0.0.1:{port}/geocodeservice.asmx\" binding=\"basicHttpBinding\" bindingConfiguration=\"big\" contract=\"GeocodeSecureService.GeocodeServiceSoap\" name=\"GeocodeServiceSoap\" />" +
 				"</client></system.serviceModel></configuration>");
