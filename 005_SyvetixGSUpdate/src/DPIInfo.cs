@@ -54,7 +54,7 @@ namespace Syvetix.GSUpdate
 			reqs.AddFileRequest(dirs[0], "PayrollInspector");
 			reqs.AddFileRequest(dirs[1], "PayrollInspector\\Resources");
 			reqs.AddFileRequest(dirs[2], "PayrollInspector\\Literals");
-			return Transmit.GetNeededUpdates2(reqs, dbname);
+			return Transmit.GetNeededUpdates3(reqs, dbname, MainClass.ParentCompanyID, MainClass.UpdateMode);
 		}
 
 		public UpdateHistoryCollection.TimeInterval TimeIntervalForSilentUpdateChecks

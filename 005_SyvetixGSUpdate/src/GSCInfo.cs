@@ -176,7 +176,7 @@ namespace Syvetix.GSUpdate
 					}
 			}
 			
-			// This is the only product that passes the parsed PCID and UpdateMode to the service.
+			// Passes the parsed PCID and UpdateMode to the service, as DPIInfo does.
 			return Transmit.GetNeededUpdates3(reqs, dbname, MainClass.ParentCompanyID, MainClass.UpdateMode);
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Syvetix.GSUpdate;
 using Syvetix.GSUtils;
 using Xunit;
@@ -39,6 +40,29 @@ namespace GSUpdate.Tests
 
             File.Delete(UpdateHistoryCollection.HistoryFile);
             UpdateHistoryCollection.HistoryFile = null;
+        }
+
+        [Fact]
+        public void TheProgramsUpdateModeAndCompanyPickTheFeedOfItsCheck()
+        {
+            // as MainClass stores "UpdateMode:Internal" and "PCID:42" from the program's launch
+            MainClass.UpdateMode = "Internal";
+            MainClass.ParentCompanyID = 42;
+            using (var feed = new GSUtils.Tests.UpdateFeed())
+            using (var form = new Syvetix.GSUpdate.GSUpdate(new DPIInfo(), "Enabled", "127.0.0.1,1433", "TWO"))
+            {
+                feed.Add("PayrollInspector\\Literals", "InternalOnly.xml", "internal");
+                Transmit.ServiceUrl = feed.Url;
+                form.CheckForUpdates();
+
+                Assert.Equal("InternalOnly.xml", form.neededUpdates.Updates.Single().FileName);
+                var ask = feed.Requests.Single();
+                Assert.Equal("Internal", ask.Elements().Single(e => e.Name.LocalName == "updateMode").Value);
+                Assert.Equal("42", ask.Elements().Single(e => e.Name.LocalName == "parentCompanyID").Value);
+            }
+            MainClass.UpdateMode = "Standard";
+            MainClass.ParentCompanyID = 0;
+            Transmit.ServiceUrl = null;
         }
     }
 }
