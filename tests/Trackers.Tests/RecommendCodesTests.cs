@@ -361,6 +361,27 @@ namespace Trackers.Tests
 		}
 
 		[Fact]
+		public void AddressOverrideListHasEveryEmployeeWithTheHomeAddressAndTheStoredOverride()
+		{
+			List<IDpiDataSource.EmployeeAddressOverride> stored;
+			using (var scon = new SqlConnection(db.ConnectionString))
+			{
+				RecommendCodesData.CreateEmployeeAddressOverrides(scon, new[] { new IDpiDataSource.EmployeeAddressOverride { EmployeeID = "BARR0001", HomeAddressOne = "9 Pine Ave", City = "Carmel", State = "IN", Zip = "46032", ChangeBy = "sa" } });
+				stored = RecommendCodesData.GetEmployeeAddressOverrides(scon).ToList();
+				RecommendCodesData.DeleteEmployeeAddressOverrides(scon, new[] { "BARR0001" });
+			}
+
+			// As EmployeeGeocodeAddressOverride hands the rows to its list (an ID of 0: no override).
+			var list = new WPFControlsLibrary.ViewModels.EmployeeAddressOverrideListViewModel(stored.Select(i =>
+				new WPFControlsLibrary.Models.EmployeeAddressOverrideWrapper(i.EmployeeID, i.EmployeeAddress, i.HomeAddressOne, i.City, i.State, i.Zip, i.HomeAddressOverrideID > 0)).ToList());
+
+			Assert.Equal(Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM UPR00100")), list.EmployeeAddresses.Count);
+			Assert.Equal("1420 N Lake Shore Dr, Chicago, IL 60610", list.EmployeeAddresses.Single(r => r.EmployeeID == "ACKE0001").EmployeeAddress);
+			var overridden = list.EmployeeAddresses.Single(r => r.Override);
+			Assert.Equal("BARR0001 Carmel", overridden.EmployeeID + " " + overridden.OverrideAddressCity);
+		}
+
+		[Fact]
 		public void ReportQueriesRunAgainstTheCompany()
 		{
 			Tracker tracker = Load("RecommendTaxCodesBasicTracker");

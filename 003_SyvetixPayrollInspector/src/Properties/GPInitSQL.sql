@@ -1017,17 +1017,20 @@ BEGIN
 END
 GO
 
-/* Home address overrides the user entered for the tax code recommendations */
+/* Every employee with the home address and the override the user entered for the tax code recommendations, if any */
 IF OBJECT_ID(N'[dbo].[GS_GetEmployeeAddressOverrides]', N'P') IS NOT NULL DROP PROCEDURE [dbo].[GS_GetEmployeeAddressOverrides]
 GO
 CREATE PROCEDURE [dbo].[GS_GetEmployeeAddressOverrides]
 AS
 BEGIN
 	SET NOCOUNT ON
-	SELECT o.HomeAddressOverrideID, o.EmployeeID, RTRIM(e.FRSTNAME) + ' ' + RTRIM(e.LASTNAME) AS EmployeeAddress, o.HomeAddressOne, o.City, o.State, o.Zip, o.ChangeDate, o.ChangeBy
-	FROM GS_EmployeeAddressOverrides o
-	LEFT JOIN UPR00100 e ON e.EMPLOYID = o.EmployeeID
-	ORDER BY o.EmployeeID
+	SELECT ISNULL(o.HomeAddressOverrideID, 0) AS HomeAddressOverrideID, RTRIM(e.EMPLOYID) AS EmployeeID,
+		RTRIM(a.ADDRESS1) + ', ' + RTRIM(a.CITY) + ', ' + RTRIM(a.STATE) + ' ' + RTRIM(a.ZIPCODE) AS EmployeeAddress,
+		o.HomeAddressOne, o.City, o.State, o.Zip, o.ChangeDate, o.ChangeBy
+	FROM UPR00100 e
+	LEFT JOIN UPR00102 a ON a.EMPLOYID = e.EMPLOYID AND a.ADRSCODE = e.ADRSCODE
+	LEFT JOIN GS_EmployeeAddressOverrides o ON o.EmployeeID = e.EMPLOYID
+	ORDER BY e.EMPLOYID
 END
 GO
 
