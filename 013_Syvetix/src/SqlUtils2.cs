@@ -306,9 +306,8 @@ namespace Syvetix
             if (obj == null || obj == System.DBNull.Value)
                 return null;
 
-            // SqlClient returns char and nchar columns as string, so this unboxing succeeds only
-            // if the provider yields a boxed char.
-            return (char)obj;
+            // SqlClient returns char and nchar columns as string: the value is its first character.
+            return ((string)obj)[0];
         }
         #endregion ExecuteScalar<Char> Functions
 
@@ -1117,12 +1116,11 @@ END
                 object obj = Get(name);
                 if (obj == null)
                 {
-                    // NULL gives a space. A string from a char(1) column does not unbox to char
-                    // and throws InvalidCastException.
+                    // NULL gives a space.
                     return (char)DefaultParameterValues[typeof(char)];
                 }
 
-                return (char)obj;
+                return ((string)obj)[0];
             }
 
             public char GetChar(int index)
@@ -1133,7 +1131,7 @@ END
                     return (char)DefaultParameterValues[typeof(char)];
                 }
 
-                return (char)obj;
+                return ((string)obj)[0];
             }
 
             public char? GetCharNullable(string name)
