@@ -160,7 +160,7 @@ namespace Trackers.Tests
 			config = Path.Combine(Path.GetTempPath(), "trackers-tests-services-" + port + ".config");
 			File.WriteAllText(config,
 				"<?xml version=\"1.0\"?><configuration>" +
-				$"<appSettings><add key=\"UpdateServiceUrl\" value=\"http://127.0.0.1:{port}/gsservice.asmx\" /></appSettings><system.serviceModel><bindings><basicHttpBinding><binding name=\"big\" maxReceivedMessageSize=\"2147483647\" /></basicHttpBinding></bindings><client>" +
+				$"<appSettings><add key=\"UpdateServiceUrl\" value=\"http://127.0.0.1:{port}/gsservice.asmx\" /><add key=\"ProxyTestUrl\" value=\"http://127.0.0.1:{port}/\" /></appSettings><system.serviceModel><bindings><basicHttpBinding><binding name=\"big\" maxReceivedMessageSize=\"2147483647\" /></basicHttpBinding></bindings><client>" +
 				$"<endpoint address=\"http://127.0.0.1:{port}/gsservice.asmx\" binding=\"basicHttpBinding\" bindingConfiguration=\"big\" contract=\"GSSecureService.GSSecureServiceSoap\" name=\"GSSecureServiceSoap\" />" +
 				$"<endpoint address=\"http://127.0.0.1:{port}/geocodeservice.asmx\" binding=\"basicHttpBinding\" bindingConfiguration=\"big\" contract=\"GeocodeSecureService.GeocodeServiceSoap\" name=\"GeocodeServiceSoap\" />" +
 				"</client></system.serviceModel></configuration>");
@@ -358,6 +358,27 @@ namespace Trackers.Tests
 
 			int batch = int.Parse(loggingBatch.Substring(loggingBatch.IndexOf('#') + 1));
 			Assert.Equal("Cancelled", Utils.GeoWs.RequestGeocodeStatus(TrackerVariables.GeocoderKey, batch).Status);
+		}
+
+		[Fact]
+		public void AddressOverrideListHasEveryEmployeeWithTheHomeAddressAndTheStoredOverride()
+		{
+			List<IDpiDataSource.EmployeeAddressOverride> stored;
+			using (var scon = new SqlConnection(db.ConnectionString))
+			{
+				RecommendCodesData.CreateEmployeeAddressOverrides(scon, new[] { new IDpiDataSource.EmployeeAddressOverride { EmployeeID = "BARR0001", HomeAddressOne = "9 Pine Ave", City = "Carmel", State = "IN", Zip = "46032", ChangeBy = "sa" } });
+				stored = RecommendCodesData.GetEmployeeAddressOverrides(scon).ToList();
+				RecommendCodesData.DeleteEmployeeAddressOverrides(scon, new[] { "BARR0001" });
+			}
+
+			// As EmployeeGeocodeAddressOverride hands the rows to its list (an ID of 0: no override).
+			var list = new WPFControlsLibrary.ViewModels.EmployeeAddressOverrideListViewModel(stored.Select(i =>
+				new WPFControlsLibrary.Models.EmployeeAddressOverrideWrapper(i.EmployeeID, i.EmployeeAddress, i.HomeAddressOne, i.City, i.State, i.Zip, i.HomeAddressOverrideID > 0)).ToList());
+
+			Assert.Equal(Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM UPR00100")), list.EmployeeAddresses.Count);
+			Assert.Equal("1420 N Lake Shore Dr, Chicago, IL 60610", list.EmployeeAddresses.Single(r => r.EmployeeID == "ACKE0001").EmployeeAddress);
+			var overridden = list.EmployeeAddresses.Single(r => r.Override);
+			Assert.Equal("BARR0001 Carmel", overridden.EmployeeID + " " + overridden.OverrideAddressCity);
 		}
 
 		[Fact]
