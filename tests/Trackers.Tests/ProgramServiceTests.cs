@@ -132,7 +132,6 @@ namespace Trackers.Tests
 			PumpUntil(() => home.Enabled);
 			Assert.False(MainForm.Registration.IsAuthorized);
 			typeof(MainSettingsControl).GetField("registration", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, registration);
-			db.LogTo(LogTargets.LocalDB);
 			form.InitializeAvailableTrackers();
 			return form;
 		}
