@@ -226,11 +226,15 @@ namespace Trackers.Tests
 			}
 
 			// Run the inspection the way the widget does, then open the resolution form.
-			tracker.CheckForAlertsOnNewThread(System.Threading.CancellationToken.None);
-			DateTime until = DateTime.Now.AddMinutes(3);
-			do
-				System.Threading.Thread.Sleep(200);
-			while ((tracker.TrackerState == TrackerStates.Thinking || tracker.TrackerState == TrackerStates.CheckInProgress) && DateTime.Now < until);
+			void Inspect()
+			{
+				tracker.CheckForAlertsOnNewThread(System.Threading.CancellationToken.None);
+				DateTime until = DateTime.Now.AddMinutes(3);
+				do
+					System.Threading.Thread.Sleep(200);
+				while ((tracker.TrackerState == TrackerStates.Thinking || tracker.TrackerState == TrackerStates.CheckInProgress) && DateTime.Now < until);
+			}
+			Inspect();
 			Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
 			Assert.True(tracker.AlertCount > 0);
 			int withSuggestions = tracker.AlertCount;
@@ -256,13 +260,20 @@ namespace Trackers.Tests
 				var employee = resolution.Controls.Find("flowReviewRuleSuggestions", true).Single().Controls.OfType<EligibleEmployeeControl>().First();
 				((RadioButton)employee.Controls.Find("rbUpdateDynamics", true).Single()).Checked = true;
 				SickLeaveRuleResult chosen = employee.EESickLeaveResult.SickLeaveRuleResults.Single();
+				string sikTimAv = "SELECT SIKTIMAV FROM UPR00100 WHERE EMPLOYID = '" + employee.EESickLeaveResult.EmpSickLeaveInfo.EmployeeID + "'";
+				// The balance shown and raised is the one GP holds for the law's time off code.
+				Assert.Equal(Convert.ToDecimal(db.Scalar(sikTimAv)) / 100, chosen.CurrentSickLeaveInfo.CurrentBalance);
 				Assert.Equal("Apply", nextFinish.Text);
 				nextFinish.PerformClick();
 				Application.DoEvents();
 
 				Assert.True(chosen.RecommendationApplied);
-				Assert.Equal((int)Math.Round(chosen.RecommendedBalance * 100), Convert.ToInt32(db.Scalar("SELECT SIKTIMAV FROM UPR00100 WHERE EMPLOYID = '" + employee.EESickLeaveResult.EmpSickLeaveInfo.EmployeeID + "'")));
+				Assert.Equal((int)Math.Round(chosen.RecommendedBalance * 100), Convert.ToInt32(db.Scalar(sikTimAv)));
 			}
+
+			// The applied balance sticks: inspected again, the employee is no longer raised.
+			Inspect();
+			Assert.Equal(withSuggestions - 1, tracker.AlertCount);
 		}
 
 		[Fact]

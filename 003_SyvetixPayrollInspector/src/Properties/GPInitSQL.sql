@@ -874,7 +874,7 @@ RETURN (
 )
 GO
 
-/* Sick leave hours and balances per employee and rule for a payroll year (balances and accruals in hundredths of an hour) */
+/* Sick leave hours and balances per employee and rule for a payroll year (balances and accruals in hundredths of an hour); when GP holds the balance of the rule's time off code (payroll sick or vacation), that balance is the ending balance and counts as accrued */
 IF OBJECT_ID(N'[dbo].[GS_EmployeeSickLeaveInfo]', N'IF') IS NOT NULL DROP FUNCTION [dbo].[GS_EmployeeSickLeaveInfo]
 GO
 CREATE FUNCTION [dbo].[GS_EmployeeSickLeaveInfo] (@Year int)
@@ -884,10 +884,10 @@ RETURN (
 	SELECT @Year AS YEAR1, r.EmployeeID, r.RuleName,
 		CAST(ISNULL((SELECT SUM(bb.BeginningBalance) FROM GS_SickLeaveBeginningBalances bb JOIN GS_SickLeaveRuleAccrualCodes ac ON ac.RuleName = r.RuleName AND ac.TimeCode = bb.TimeOffCode
 			WHERE bb.EmployeeID = r.EmployeeID AND bb.[YEAR] = @Year), 0) AS decimal(19, 5)) AS BeginningBalance,
-		CAST(ISNULL((SELECT SUM(bb.BeginningBalance) FROM GS_SickLeaveBeginningBalances bb JOIN GS_SickLeaveRuleAccrualCodes ac ON ac.RuleName = r.RuleName AND ac.TimeCode = bb.TimeOffCode
+		CAST(ISNULL(CASE s.SickLeaveCode WHEN 'PR_SICK' THEN e.SIKTIMAV WHEN 'PR_VACATION' THEN e.VACAVLBL END, ISNULL((SELECT SUM(bb.BeginningBalance) FROM GS_SickLeaveBeginningBalances bb JOIN GS_SickLeaveRuleAccrualCodes ac ON ac.RuleName = r.RuleName AND ac.TimeCode = bb.TimeOffCode
 			WHERE bb.EmployeeID = r.EmployeeID AND bb.[YEAR] = @Year), 0)
 			+ ISNULL((SELECT SUM(h.UNTSTOPY) * 100 FROM UPR30300 h JOIN GS_SickLeaveRuleAccrualCodes ac ON ac.RuleName = r.RuleName AND ac.TimeCode = h.PAYROLCD
-			WHERE h.EMPLOYID = r.EmployeeID AND h.YEAR1 = @Year AND h.PYRLRTYP = 1), 0) AS decimal(19, 5)) AS EndingBalance,
+			WHERE h.EMPLOYID = r.EmployeeID AND h.YEAR1 = @Year AND h.PYRLRTYP = 1), 0)) AS decimal(19, 5)) AS EndingBalance,
 		CAST(ISNULL((SELECT SUM(bb.BeginningBalance) FROM GS_SickLeaveBeginningBalances bb JOIN GS_SickLeaveRuleAccrualCodes ac ON ac.RuleName = r.RuleName AND ac.TimeCode = bb.TimeOffCode AND ac.IsMainSickLeaveCode = 1
 			WHERE bb.EmployeeID = r.EmployeeID AND bb.[YEAR] = @Year), 0) AS decimal(19, 5)) AS MainCodeBeginningBalance,
 		CAST(ISNULL((SELECT SUM(bb.BeginningBalance) FROM GS_SickLeaveBeginningBalances bb JOIN GS_SickLeaveRuleAccrualCodes ac ON ac.RuleName = r.RuleName AND ac.TimeCode = bb.TimeOffCode AND ac.IsMainSickLeaveCode = 1
@@ -896,7 +896,7 @@ RETURN (
 			WHERE h.EMPLOYID = r.EmployeeID AND h.YEAR1 = @Year AND h.PYRLRTYP = 1), 0) AS decimal(19, 5)) AS MainCodeEndingBalance,
 		CAST(ISNULL((SELECT SUM(h.UNTSTOPY) * 100 FROM UPR30300 h JOIN GS_SickLeaveRuleAccrualCodes ac ON ac.RuleName = r.RuleName AND ac.TimeCode = h.PAYROLCD AND ac.IsMainSickLeaveCode = 1
 			WHERE h.EMPLOYID = r.EmployeeID AND h.YEAR1 = @Year AND h.PYRLRTYP = 1 AND h.UNTSTOPY > 0), 0) AS decimal(19, 5)) AS YTDMainCodeAccrued,
-		CAST(ISNULL((SELECT SUM(h.UNTSTOPY) * 100 FROM UPR30300 h JOIN GS_SickLeaveRuleAccrualCodes ac ON ac.RuleName = r.RuleName AND ac.TimeCode = h.PAYROLCD
+		CAST(ISNULL(CASE s.SickLeaveCode WHEN 'PR_SICK' THEN e.SIKTIMAV WHEN 'PR_VACATION' THEN e.VACAVLBL END, 0) + ISNULL((SELECT SUM(h.UNTSTOPY) * 100 FROM UPR30300 h JOIN GS_SickLeaveRuleAccrualCodes ac ON ac.RuleName = r.RuleName AND ac.TimeCode = h.PAYROLCD
 			WHERE h.EMPLOYID = r.EmployeeID AND h.YEAR1 = @Year AND h.PYRLRTYP = 1 AND h.UNTSTOPY > 0), 0) AS decimal(19, 5)) AS YTDTotalSickLeaveHoursAccrued,
 		CAST(ISNULL((SELECT SUM(w.Hours) FROM GS_WorkLocationPayHistory w WHERE w.EmployeeID = r.EmployeeID AND w.YEAR1 = @Year AND w.QUARTER1 = 1), 0) AS decimal(19, 5)) AS Quarter1HoursWorked,
 		CAST(ISNULL((SELECT SUM(w.Hours) FROM GS_WorkLocationPayHistory w WHERE w.EmployeeID = r.EmployeeID AND w.YEAR1 = @Year AND w.QUARTER1 = 2), 0) AS decimal(19, 5)) AS Quarter2HoursWorked,
@@ -909,6 +909,7 @@ RETURN (
 		CAST(ISNULL((SELECT SUM(w.Hours) FROM GS_WorkLocationPayHistory w JOIN GS_SickLeaveLocations sl ON sl.RuleName = r.RuleName AND sl.WorkLocationID = w.LOCATNID WHERE w.EmployeeID = r.EmployeeID AND w.TRXENDDT < DATEADD(day, 90, e.STRTDATE)), 0) AS decimal(19, 5)) AS First90DaysRuleHoursWorked
 	FROM GS_EmployeeSickRules r
 	JOIN UPR00100 e ON e.EMPLOYID = r.EmployeeID
+	JOIN GS_SickLeaveRuleSettings s ON s.RuleName = r.RuleName
 )
 GO
 
