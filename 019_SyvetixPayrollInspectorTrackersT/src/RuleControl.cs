@@ -207,8 +207,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendSickLeave
                     // Saved local codes are matched by LocalCode only. Rows are read-only except
                     // the include cell.
                     currentRow.Cells["IncludeRow"].Value = settings.SickLeaveLocalCodes.Select(s => s.LocalCode).ToList().Contains(local.LocalCode);
-                    currentRow.ReadOnly = true;
-                    currentRow.Cells["IncludeRow"].ReadOnly = false;
+                    foreach (DataGridViewCell cell in currentRow.Cells)
+                        cell.ReadOnly = cell.OwningColumn.Name != "IncludeRow";
                 }
 
                 foreach (WorkLocationForCalculatingHoursWorked workLocation in WorkLocations)
@@ -220,10 +220,11 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendSickLeave
                     currentRow.Cells["City"].Value = workLocation.City;
                     currentRow.Cells["State"].Value = workLocation.StateCode;
                     currentRow.Cells["ZipCode"].Value = workLocation.ZipCode;
-                    // Saved work locations are matched by WorkLocationID only.
+                    // Saved work locations are matched by WorkLocationID only. Rows are read-only
+                    // except the include cell, set cell by cell: Mono edits no cell of a read-only row.
                     currentRow.Cells["IncludeRow"].Value = settings.SickLeaveWorkLocations.Select(s => s.WorkLocationID).ToList().Contains(workLocation.WorkLocationID);
-                    currentRow.ReadOnly = true;
-                    currentRow.Cells["IncludeRow"].ReadOnly = false;
+                    foreach (DataGridViewCell cell in currentRow.Cells)
+                        cell.ReadOnly = cell.OwningColumn.Name != "IncludeRow";
                 }
 
                 // Don't allow user to uncheck enforcing maximums if the rule insists on enforcing.

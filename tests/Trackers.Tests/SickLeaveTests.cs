@@ -198,8 +198,14 @@ namespace Trackers.Tests
 				states.SelectedIndex = states.Items.Cast<Syvetix.PayrollInspector.Utilities.State>().ToList().FindIndex(s => s.StateCode == "MD");
 				Application.DoEvents();
 				var locations = (DataGridView)editor.Controls.Find("dGridWorkLocationsToInclude", true).Single();
-				locations.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["WorkLocationID"].Value == "HQ").Cells["IncludeRow"].Value = true;
-				((Button)editor.Controls.Find("btnSave", true).Single()).PerformClick();
+				DataGridViewCell hq = locations.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["WorkLocationID"].Value == "HQ").Cells["IncludeRow"];
+				// Ticked with the mouse, as a user does.
+				var box = locations.GetCellDisplayRectangle(hq.ColumnIndex, hq.RowIndex, false);
+				var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+				foreach (string mouse in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+					typeof(Control).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(locations, new object[] { click });
+				// A tick that is not stored would be refused on save by a message box; cancel instead.
+				((Button)editor.Controls.Find((bool)hq.EditedFormattedValue ? "btnSave" : "btnCancel", true).Single()).PerformClick();
 			};
 			timer.Start();
 			// The settings stay off screen: Mono's ListBox rejects the data binding of the law
