@@ -175,22 +175,24 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendSickLeave
         private void RuleSummaryControl_Load(object sender, EventArgs e)
         {
             groupRule.Text = settingsLoadedIn.Rule.RuleName;
-            lbTimeOffCodes.DataSource = settingsLoadedIn.TimeOffCodesToIncludeInAccrualCalc;
+            lbTimeOffCodes.Items.AddRange(settingsLoadedIn.TimeOffCodesToIncludeInAccrualCalc.ToArray());
             lblUpdateCode.Text = settingsLoadedIn.SickLeaveCode.ToString();
 
             //Display Work Locations or Local codes depending on what is set on whichever was chosen.
             if (settingsLoadedIn.SickLeaveLocalCodes.Count > 0)
             {
                 lblWorkLocationOrLocalCodeHeader.Text = "Local Codes associated to hours worked:";
-                lbLocalCodesOrWorkLocations.DataSource = settingsLoadedIn.SickLeaveLocalCodes;
+                lbLocalCodesOrWorkLocations.Items.AddRange(settingsLoadedIn.SickLeaveLocalCodes.ToArray());
             }
                 
             // When both lists have entries, work locations win because this block runs last. When
-            // both are empty, the header keeps its designer text and the list stays unbound.
+            // both are empty, the header keeps its designer text and the list stays empty. The lists
+            // are filled item by item: Mono's ListBox throws on a DataSource while SelectionMode is None.
             if (settingsLoadedIn.SickLeaveWorkLocations.Count > 0)
             {
                 lblWorkLocationOrLocalCodeHeader.Text = "Work Locations associated to hours worked:";
-                lbLocalCodesOrWorkLocations.DataSource = settingsLoadedIn.SickLeaveWorkLocations;
+                lbLocalCodesOrWorkLocations.Items.Clear();
+                lbLocalCodesOrWorkLocations.Items.AddRange(settingsLoadedIn.SickLeaveWorkLocations.ToArray());
 
             }
 

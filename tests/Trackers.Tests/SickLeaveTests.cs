@@ -208,12 +208,19 @@ namespace Trackers.Tests
 				((Button)editor.Controls.Find((bool)hq.EditedFormattedValue ? "btnSave" : "btnCancel", true).Single()).PerformClick();
 			};
 			timer.Start();
-			// The settings stay off screen: Mono's ListBox rejects the data binding of the law
-			// summary's read-only lists once shown.
-			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings.Controls.Find("btnNewLaw", true).Single(), new object[] { EventArgs.Empty });
-			timer.Dispose();
+			// Shown, as in the main window, where the law summaries fill their lists.
+			using (var window = new Form { Controls = { settings } })
+			{
+				window.Show();
+				typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings.Controls.Find("btnNewLaw", true).Single(), new object[] { EventArgs.Empty });
+				timer.Dispose();
+				Application.DoEvents();
 
-			Assert.Contains(rules.Controls.OfType<RuleSummaryControl>(), r => r.RuleName == law);
+				RuleSummaryControl summary = rules.Controls.OfType<RuleSummaryControl>().Single(r => r.RuleName == law);
+				string Listed(string list) => string.Join(", ", ((ListBox)summary.Controls.Find(list, true).Single()).Items.Cast<object>());
+				Assert.Equal("PR_SICK - Payroll Sick", Listed("lbTimeOffCodes"));
+				Assert.Equal("Chicago Headquarters", Listed("lbLocalCodesOrWorkLocations"));
+			}
 			Assert.Equal("HQ", ((string)db.Scalar("SELECT WorkLocationID FROM GS_SickLeaveLocations WHERE RuleName = '" + law + "'")).Trim());
 		}
 
