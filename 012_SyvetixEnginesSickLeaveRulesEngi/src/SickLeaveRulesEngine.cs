@@ -144,8 +144,8 @@ namespace Syvetix.Engines.SickLeaveRulesEngine
                 }
             }
             // The sort is on string values, so EmployeeIDs sort as text: "10" comes before "9".
-            var dataview = table.AsEnumerable().OrderBy(r => r["State"]).ThenBy(r => r["Rule"]).ThenBy(r => r["EmployeeID"]).AsDataView();
-            table = dataview.ToTable();
+            table.DefaultView.Sort = "State, Rule, EmployeeID";
+            table = table.DefaultView.ToTable();
             if (table.Rows.Count > 0)
                 SqlUtils.WriteTableToExcel(table, (string.IsNullOrEmpty(ruleName) ? "All Sick Leave Results " : ruleName + " Sick Leave Results ") + DateTime.Now.ToShortDateString(), "Dynamics Payroll Inspector Sick Time Leave Results", "Below are the results of that were calculated by applying the sick leave rules that are setup to be tracked within the Dynamics Payroll Inspector");
         }

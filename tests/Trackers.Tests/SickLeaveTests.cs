@@ -127,6 +127,22 @@ namespace Trackers.Tests
 		}
 
 		[Fact]
+		public void ExportWritesTheResultsSortedByEmployee()
+		{
+			var results = Inspect(Tracked(Law()), Employee("B", 300, 4), Employee("A", 300, 4));
+			string pattern = "Test Healthy Families Act Sick Leave Results *.xls";
+			foreach (string old in Directory.GetFiles(Path.GetTempPath(), pattern))
+				File.Delete(old);
+
+			SickLeaveEngine.ExportResultsToExcel(results, "Test Healthy Families Act");
+
+			string file = Directory.GetFiles(Path.GetTempPath(), pattern).Single();
+			string written = File.ReadAllText(file);
+			File.Delete(file);
+			Assert.True(written.IndexOf(">A<") > 0 && written.IndexOf(">A<") < written.IndexOf(">B<"));
+		}
+
+		[Fact]
 		public void ResolutionFormCountsEmployeesWithSuggestions()
 		{
 			var results = Inspect(Tracked(Law()), Employee("A", 300, 4), Employee("B", 300, 12), Employee("C", 600, 1));
