@@ -80,7 +80,7 @@ namespace Trackers.Tests
 			// Behind the entitlement gate: the batch steps of the inspection, with a record the
 			// Social Security stand-in holds.
 			db.Execute("DELETE FROM GS_SSNVTrackerResults");
-			db.Execute("UPDATE UPR00100 SET SOCSCNUM = '123-45-6789', FRSTNAME = 'John', LASTNAME = 'Smith', BRTHDATE = '1980-05-01' WHERE EMPLOYID = 'KING0001'");
+			db.Execute("UPDATE UPR00100 SET SOCSCNUM = '123456789', FRSTNAME = 'John', LASTNAME = 'Smith', BRTHDATE = '1980-05-01' WHERE EMPLOYID = 'KING0001'");
 			Tracker tracker = db.LoadTracker("TrackerSSNV.dll");
 			var gs = new GSService(Guid.NewGuid().ToString());
 			var employees = PackageStuffs.GetEmployeesWithChangedSSNOrNames(db.ConnectionString, tracker.FilteredEmployeesViewName, CancellationToken.None, false, false);
