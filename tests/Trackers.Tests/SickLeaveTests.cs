@@ -127,6 +127,22 @@ namespace Trackers.Tests
 		}
 
 		[Fact]
+		public void ExportWritesTheResultsSortedByEmployee()
+		{
+			var results = Inspect(Tracked(Law()), Employee("B", 300, 4), Employee("A", 300, 4));
+			string pattern = "Test Healthy Families Act Sick Leave Results *.xls";
+			foreach (string old in Directory.GetFiles(Path.GetTempPath(), pattern))
+				File.Delete(old);
+
+			SickLeaveEngine.ExportResultsToExcel(results, "Test Healthy Families Act");
+
+			string file = Directory.GetFiles(Path.GetTempPath(), pattern).Single();
+			string written = File.ReadAllText(file);
+			File.Delete(file);
+			Assert.True(written.IndexOf(">A<") > 0 && written.IndexOf(">A<") < written.IndexOf(">B<"));
+		}
+
+		[Fact]
 		public void ResolutionFormCountsEmployeesWithSuggestions()
 		{
 			var results = Inspect(Tracked(Law()), Employee("A", 300, 4), Employee("B", 300, 12), Employee("C", 600, 1));
@@ -198,16 +214,29 @@ namespace Trackers.Tests
 				states.SelectedIndex = states.Items.Cast<Syvetix.PayrollInspector.Utilities.State>().ToList().FindIndex(s => s.StateCode == "MD");
 				Application.DoEvents();
 				var locations = (DataGridView)editor.Controls.Find("dGridWorkLocationsToInclude", true).Single();
-				locations.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["WorkLocationID"].Value == "HQ").Cells["IncludeRow"].Value = true;
-				((Button)editor.Controls.Find("btnSave", true).Single()).PerformClick();
+				DataGridViewCell hq = locations.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["WorkLocationID"].Value == "HQ").Cells["IncludeRow"];
+				// Ticked with the mouse, as a user does.
+				var box = locations.GetCellDisplayRectangle(hq.ColumnIndex, hq.RowIndex, false);
+				var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+				foreach (string mouse in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+					typeof(Control).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(locations, new object[] { click });
+				// A tick that is not stored would be refused on save by a message box; cancel instead.
+				((Button)editor.Controls.Find((bool)hq.EditedFormattedValue ? "btnSave" : "btnCancel", true).Single()).PerformClick();
 			};
 			timer.Start();
-			// The settings stay off screen: Mono's ListBox rejects the data binding of the law
-			// summary's read-only lists once shown.
-			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings.Controls.Find("btnNewLaw", true).Single(), new object[] { EventArgs.Empty });
-			timer.Dispose();
+			// Shown, as in the main window, where the law summaries fill their lists.
+			using (var window = new Form { Controls = { settings } })
+			{
+				window.Show();
+				typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings.Controls.Find("btnNewLaw", true).Single(), new object[] { EventArgs.Empty });
+				timer.Dispose();
+				Application.DoEvents();
 
-			Assert.Contains(rules.Controls.OfType<RuleSummaryControl>(), r => r.RuleName == law);
+				RuleSummaryControl summary = rules.Controls.OfType<RuleSummaryControl>().Single(r => r.RuleName == law);
+				string Listed(string list) => string.Join(", ", ((ListBox)summary.Controls.Find(list, true).Single()).Items.Cast<object>());
+				Assert.Equal("PR_SICK - Payroll Sick", Listed("lbTimeOffCodes"));
+				Assert.Equal("Chicago Headquarters", Listed("lbLocalCodesOrWorkLocations"));
+			}
 			Assert.Equal("HQ", ((string)db.Scalar("SELECT WorkLocationID FROM GS_SickLeaveLocations WHERE RuleName = '" + law + "'")).Trim());
 		}
 
@@ -226,11 +255,15 @@ namespace Trackers.Tests
 			}
 
 			// Run the inspection the way the widget does, then open the resolution form.
-			tracker.CheckForAlertsOnNewThread(System.Threading.CancellationToken.None);
-			DateTime until = DateTime.Now.AddMinutes(3);
-			do
-				System.Threading.Thread.Sleep(200);
-			while ((tracker.TrackerState == TrackerStates.Thinking || tracker.TrackerState == TrackerStates.CheckInProgress) && DateTime.Now < until);
+			void Inspect()
+			{
+				tracker.CheckForAlertsOnNewThread(System.Threading.CancellationToken.None);
+				DateTime until = DateTime.Now.AddMinutes(3);
+				do
+					System.Threading.Thread.Sleep(200);
+				while ((tracker.TrackerState == TrackerStates.Thinking || tracker.TrackerState == TrackerStates.CheckInProgress) && DateTime.Now < until);
+			}
+			Inspect();
 			Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
 			Assert.True(tracker.AlertCount > 0);
 			int withSuggestions = tracker.AlertCount;
@@ -256,13 +289,20 @@ namespace Trackers.Tests
 				var employee = resolution.Controls.Find("flowReviewRuleSuggestions", true).Single().Controls.OfType<EligibleEmployeeControl>().First();
 				((RadioButton)employee.Controls.Find("rbUpdateDynamics", true).Single()).Checked = true;
 				SickLeaveRuleResult chosen = employee.EESickLeaveResult.SickLeaveRuleResults.Single();
+				string sikTimAv = "SELECT SIKTIMAV FROM UPR00100 WHERE EMPLOYID = '" + employee.EESickLeaveResult.EmpSickLeaveInfo.EmployeeID + "'";
+				// The balance shown and raised is the one GP holds for the law's time off code.
+				Assert.Equal(Convert.ToDecimal(db.Scalar(sikTimAv)) / 100, chosen.CurrentSickLeaveInfo.CurrentBalance);
 				Assert.Equal("Apply", nextFinish.Text);
 				nextFinish.PerformClick();
 				Application.DoEvents();
 
 				Assert.True(chosen.RecommendationApplied);
-				Assert.Equal((int)Math.Round(chosen.RecommendedBalance * 100), Convert.ToInt32(db.Scalar("SELECT SIKTIMAV FROM UPR00100 WHERE EMPLOYID = '" + employee.EESickLeaveResult.EmpSickLeaveInfo.EmployeeID + "'")));
+				Assert.Equal((int)Math.Round(chosen.RecommendedBalance * 100), Convert.ToInt32(db.Scalar(sikTimAv)));
 			}
+
+			// The applied balance sticks: inspected again, the employee is no longer raised.
+			Inspect();
+			Assert.Equal(withSuggestions - 1, tracker.AlertCount);
 		}
 
 		[Fact]
