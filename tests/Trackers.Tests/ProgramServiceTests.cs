@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using GSClientSecurityCommon.GSSecureService;
+using Syvetix.Engines.SickLeaveRulesEngine;
 using Syvetix.PayrollInspector;
 using Syvetix.PayrollInspector.Geocode;
 using Syvetix.PayrollInspector.New;
@@ -81,6 +82,7 @@ namespace Trackers.Tests
 			File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Syvetix", "Payroll Inspector", "SickLeaveTrackerAppTrackerSettings.xml"));
 			var settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Syvetix.PayrollInspector.Properties.Settings").GetProperty("Default").GetValue(null);
 			settings["ActivatedTrackers"] = "";
+			const string law = "Maryland Healthy Working Families Act";
 			using (var form = StartedAndAuthorized())
 			{
 				try
@@ -92,23 +94,60 @@ namespace Trackers.Tests
 					Assert.Equal(TrackerStates.Disabled, tracker.TrackerState);
 					Assert.Equal("Sick Leave", tracker.LiteralWidgetStandardHeader);
 
+					// a law tracked for the headquarters, as the law editor saves it
+					using (var scon = new SqlConnection(db.ConnectionString))
+					{
+						scon.Open();
+						var sick = new TimeOffCode { Code = "PR_SICK", CodeDescription = "Payroll Sick", CodeSource = "Payroll", IsMainSickLeaveCode = true, UsedForAccrualCalc = true };
+						new SickLeaveRuleApplicationSettings(true, false, false, sick, 0, 0, new List<TimeOffCode> { sick }, null,
+							new List<WorkLocationForCalculatingHoursWorked> { new WorkLocationForCalculatingHoursWorked { WorkLocationID = "HQ" } },
+							System.Threading.Tasks.Task.Run(() => SickLeaveEngine.GetAllSickLeaveRules()).Result.Single(r => r.RuleName == law)).SaveToDatabase(scon);
+					}
+
 					// settings, "Tracker is Active?", Close: on, saved, and inspected as never inspected
 					Click(widget.Controls.Find("pbxSettings", true).Single());
 					((CheckBox)form.Controls.Find("ckEnableTracker", true).Single()).Checked = true;
 					Click(form.Controls.Find("bCloseWidgetSettings", true).Single());
 					Assert.Contains("~SickLeaveTracker", (string)settings["ActivatedTrackers"]);
 					PumpUntil(() => tracker.AppSettings.LastInspected != DateTime.MinValue && tracker.ReadyToSearchForAlerts);
-					Assert.Equal(TrackerStates.OK, tracker.TrackerState);
+					Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
+
+					// the tray summary lists the alerting tracker; its item opens the resolution
+					typeof(MainForm).GetMethod("notifyIcon_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+					using (Form summary = Application.OpenForms.Cast<Form>().Single(f => f is Syvetix.PayrollInspector.SystemTrayForms.SysTrayLeftClickMenu))
+					{
+						string opened = null;
+						var timer = new System.Windows.Forms.Timer { Interval = 100 };
+						timer.Tick += (sender, e) =>
+						{
+							Form resolution = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+							if (resolution == null)
+								return;
+							timer.Stop();
+							opened = resolution.GetType().Name;
+							resolution.Close();
+						};
+						timer.Start();
+						var link = (LinkLabel)summary.Controls.Find("llText", true).Single(l => l.Text == tracker.GetLiteralForStatus(TrackerStates.Alert).SystemTrayNotification);
+						typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+						timer.Dispose();
+						Assert.Equal("SickLeaveResolutionForm", opened);
+					}
 
 					// the timer's pass inspects an enabled idle tracker that is due
 					tracker.AppSettings.LastInspected = DateTime.MinValue;
 					Click(form.Controls.Find("pbSecureStatus", true).Single());
 					PumpUntil(() => tracker.AppSettings.LastInspected != DateTime.MinValue && tracker.ReadyToSearchForAlerts);
-					Assert.Equal(TrackerStates.OK, tracker.TrackerState);
+					Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
 				}
 				finally
 				{
 					Exit(form);
+					using (var scon = new SqlConnection(db.ConnectionString))
+					{
+						scon.Open();
+						new SickLeaveRuleApplicationSettings { Rule = new SickLeaveRule { RuleName = law } }.DeleteSettings(scon);
+					}
 				}
 			}
 
