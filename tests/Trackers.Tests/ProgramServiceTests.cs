@@ -94,15 +94,7 @@ namespace Trackers.Tests
 					Assert.Equal(TrackerStates.Disabled, tracker.TrackerState);
 					Assert.Equal("Sick Leave", tracker.LiteralWidgetStandardHeader);
 
-					// a law tracked for the headquarters, as the law editor saves it
-					using (var scon = new SqlConnection(db.ConnectionString))
-					{
-						scon.Open();
-						var sick = new TimeOffCode { Code = "PR_SICK", CodeDescription = "Payroll Sick", CodeSource = "Payroll", IsMainSickLeaveCode = true, UsedForAccrualCalc = true };
-						new SickLeaveRuleApplicationSettings(true, false, false, sick, 0, 0, new List<TimeOffCode> { sick }, null,
-							new List<WorkLocationForCalculatingHoursWorked> { new WorkLocationForCalculatingHoursWorked { WorkLocationID = "HQ" } },
-							System.Threading.Tasks.Task.Run(() => SickLeaveEngine.GetAllSickLeaveRules()).Result.Single(r => r.RuleName == law)).SaveToDatabase(scon);
-					}
+					SickLeaveJobTests.TrackLawForHeadquarters(db.ConnectionString, law);
 
 					// settings, "Tracker is Active?", Close: on, saved, and inspected as never inspected
 					Click(widget.Controls.Find("pbxSettings", true).Single());

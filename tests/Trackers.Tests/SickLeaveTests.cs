@@ -186,6 +186,22 @@ namespace Trackers.Tests
 			return tracker;
 		}
 
+		/// <summary>
+		/// The law tracked for the headquarters, as the law editor saves it. The service's laws are
+		/// read on a worker thread, as the inspection reads them.
+		/// </summary>
+		internal static void TrackLawForHeadquarters(string connectionString, string law)
+		{
+			using (var scon = new SqlConnection(connectionString))
+			{
+				scon.Open();
+				var sick = new TimeOffCode { Code = "PR_SICK", CodeDescription = "Payroll Sick", CodeSource = "Payroll", IsMainSickLeaveCode = true, UsedForAccrualCalc = true };
+				new SickLeaveRuleApplicationSettings(true, false, false, sick, 0, 0, new List<TimeOffCode> { sick }, null,
+					new List<WorkLocationForCalculatingHoursWorked> { new WorkLocationForCalculatingHoursWorked { WorkLocationID = "HQ" } },
+					System.Threading.Tasks.Task.Run(() => SickLeaveEngine.GetAllSickLeaveRules()).Result.Single(r => r.RuleName == law)).SaveToDatabase(scon);
+			}
+		}
+
 		[Fact]
 		public void SettingsAddALawToTrackForAWorkLocation()
 		{
@@ -244,15 +260,7 @@ namespace Trackers.Tests
 		public void InspectionRaisesAlertsThatTheResolutionAppliesToDynamics()
 		{
 			Tracker tracker = Load();
-			// The law tracked for the headquarters, as the law editor saves it.
-			using (var scon = new SqlConnection(db.ConnectionString))
-			{
-				scon.Open();
-				var sick = new TimeOffCode { Code = "PR_SICK", CodeDescription = "Payroll Sick", CodeSource = "Payroll", IsMainSickLeaveCode = true, UsedForAccrualCalc = true };
-				new SickLeaveRuleApplicationSettings(true, false, false, sick, 0, 0, new List<TimeOffCode> { sick }, null,
-					new List<WorkLocationForCalculatingHoursWorked> { new WorkLocationForCalculatingHoursWorked { WorkLocationID = "HQ" } },
-					SickLeaveEngine.GetAllSickLeaveRules().Single(r => r.RuleName == "Maryland Healthy Working Families Act")).SaveToDatabase(scon);
-			}
+			TrackLawForHeadquarters(db.ConnectionString, "Maryland Healthy Working Families Act");
 
 			// Run the inspection the way the widget does, then open the resolution form.
 			void Inspect()
