@@ -24,5 +24,10 @@ namespace GSClientSecurityCommon.GSSecureService
             // Opened here, as Mono's first-call open fails when several threads call at once.
             Open();
         }
+
+        protected override GSSecureServiceSoap CreateChannel()
+        {
+            return ChannelWithoutSynchronizationContext<GSSecureServiceSoap>.Wrap(base.CreateChannel());
+        }
     }
 }

@@ -16,6 +16,11 @@ namespace GSClientSecurityCommon.GeocodeSecureService
             // Opened here, as Mono's first-call open fails when several threads call at once.
             Open();
         }
+
+        protected override GeocodeServiceSoap CreateChannel()
+        {
+            return ChannelWithoutSynchronizationContext<GeocodeServiceSoap>.Wrap(base.CreateChannel());
+        }
     }
 
     // Callers de-duplicate jurisdictions with Contains, Distinct and dictionary keys.

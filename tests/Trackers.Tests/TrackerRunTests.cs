@@ -25,8 +25,7 @@ namespace Trackers.Tests
 			this.db = db;
 		}
 
-		// On a thread of its own, as CheckForAlertsOnNewThread runs it: the test thread carries the
-		// WinForms synchronization context, which a blocking service call must not wait on.
+		// On a thread of its own, as CheckForAlertsOnNewThread runs it.
 		private static void Inspect(Tracker tracker)
 		{
 			var worker = new Thread(() => typeof(Tracker).GetMethod("CheckForAlertsInternalThreaded", BindingFlags.NonPublic | BindingFlags.Instance)
