@@ -130,9 +130,10 @@ namespace Syvetix.AffordableCareAct
                 return;
             }
 
-            // Page 1 values are copied onto the page 2 object just before saving. The codes are
-            // appended, so any codes already on the group stay.
+            // Page 1 values are copied onto the page 2 object just before saving. The codes
+            // replace the group's stored ones, so an edited group holds the codes ticked on page 1.
             measurementGroup.GroupName = setupPage1.MeasurementGroupName;
+			measurementGroup.MeasurementGroupSetupCodes.Clear();
 			measurementGroup.MeasurementGroupSetupCodes.AddRange(setupPage1.EmploymentClassGroupCodes);
             measurementGroup.MeasurementGroupSetupCodes.AddRange(setupPage1.UnionCodesGroupCodes);
 			measurementGroup.MeasurementGroupSetupCodes.AddRange(setupPage1.WorkStateGroupCodes);

@@ -98,8 +98,8 @@ namespace Syvetix.AffordableCareAct
             var table = new DataTable();
             table.Columns.Add("Measurement Period", typeof(string));
             table.Columns.Add("Administrative Period", typeof(string));
-            table.Columns.Add("Full-Time Stability Period", typeof(string));
-            table.Columns.Add("Non-Full-Time Stability Period", typeof(string));
+            table.Columns.Add("Full Time Stability Period", typeof(string));
+            table.Columns.Add("Non-Full Time Stability Period", typeof(string));
 
             var cycle = Clone();
             var start = MostRecentlyCompletedMeasurementPeriod().EndDate.AddDays(1);

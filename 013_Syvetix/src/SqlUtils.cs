@@ -149,8 +149,8 @@ namespace Syvetix
         /// <summary>
         /// Writes the table as an Excel XML spreadsheet (title, description lines, a header row,
         /// then the rows) and opens it with the desktop's handler. A bare file name goes to the
-        /// temp folder; ".xls" is added unless it ends in ".xls" or ".xlsx". The progress bar ends
-        /// full.
+        /// temp folder; the file is written under the ".xls" name of its format (".xlsx" becomes
+        /// ".xls", ".xls" is added to a name without it). The progress bar ends full.
         /// </summary>
         public static void WriteTableToExcel(DataTable table, string fileName, string title, string description, string description2, ProgressBar progress)
         {
@@ -160,7 +160,9 @@ namespace Syvetix
                     fileName = fileName.Replace(c, '-');
                 fileName = Path.Combine(Path.GetTempPath(), fileName);
             }
-            if (!fileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) && !fileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase))
+            if (fileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase))
+                fileName = fileName.Remove(fileName.Length - 1);
+            else if (!fileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase))
                 fileName += ".xls";
 
             SetProgress(progress, Math.Max(1, table.Rows.Count), 0);

@@ -117,6 +117,14 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
                 // NOT AGG GROUP, okay to create
                 this.ThemeSettingsPageForNonAggregateGroups();
             }
+
+            // The grid's rows are filled above. Mono's link cells don't copy the columns'
+            // UseColumnTextForLinkValue, so each row's links get the columns' text here.
+            foreach (DataGridViewRow row in this.dgvMeasurementGroups.Rows)
+            {
+                row.Cells[this.EditLink.Index].Value = this.EditLink.Text;
+                row.Cells[this.RemoveLink.Index].Value = this.RemoveLink.Text;
+            }
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EmployeeStatusExplanationForm));
 			this.labelEmployeeName = new System.Windows.Forms.Label();
 			this.labelEmployeeID = new System.Windows.Forms.Label();
-			this.labelStatusDescription = new System.Windows.Forms.Label();
+			this.labelStatusDescription = new TheArtOfDev.HtmlRenderer.WinForms.HtmlLabel();
 			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
 			this.labelCalculatedHireDate = new System.Windows.Forms.Label();
 			this.labelMeasurementPeriod = new System.Windows.Forms.Label();
@@ -77,6 +77,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
 			// 
 			this.labelStatusDescription.AutoSize = false;
 			this.labelStatusDescription.BackColor = System.Drawing.SystemColors.ControlLightLight;
+			this.labelStatusDescription.BaseStylesheet = "span {\r\nfont-family: \"Microsoft Sans Serif\";\r\nfont-size: 10px;\r\n}";
 			this.tableLayoutPanel1.SetColumnSpan(this.labelStatusDescription, 2);
 			this.labelStatusDescription.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.labelStatusDescription.Location = new System.Drawing.Point(50, 30);
@@ -324,7 +325,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
 		#endregion
 		private System.Windows.Forms.Label labelEmployeeName;
 		private System.Windows.Forms.Label labelEmployeeID;
-		private System.Windows.Forms.Label labelStatusDescription;
+		private TheArtOfDev.HtmlRenderer.WinForms.HtmlLabel labelStatusDescription;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
 		private System.Windows.Forms.Button buttonClose;
 		private System.Windows.Forms.Label labelCalculatedHireDate;

@@ -64,7 +64,7 @@ namespace AcaTrackers.Tests
 				typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(TestSupport.Named<LinkLabel>(form, "llExport"), new object[] { new LinkLabelLinkClickedEventArgs(null) });
 			}
-			Assert.True(File.GetLastWriteTime(Path.Combine(Path.GetTempPath(), "EmployeeFullTimeStatus.xlsx")) >= exported);
+			Assert.True(File.GetLastWriteTime(Path.Combine(Path.GetTempPath(), "EmployeeFullTimeStatus.xls")) >= exported);
 		}
 
 		[Fact]

@@ -82,21 +82,38 @@ namespace AcaTrackers.Tests
 				host.Controls.Add(page);
 				host.Show();
 				var grid = TestSupport.Named<DataGridView>(page, "dgvMeasurementGroups");
-				Action<string> clickLink = column => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, 0) });
+				// A mouse click on the start of the link's text, as the grid takes it from the window.
+				Action<string> clickLink = column =>
+				{
+					var cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, 0, false);
+					var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + cell.Height / 2, 0);
+					foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+						typeof(DataGridView).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
+				};
+				Func<string, object> values = where => sql.Scalar("SELECT COUNT(*) FROM GS_AcaMeasurementGroupValues WHERE ValueCategory = 'EmpClass'" + where);
 
-				TestSupport.CreateMeasurementGroup(page, "Hourly staff");
+				TestSupport.CreateMeasurementGroup(page, "Hourly staff", "FT", "PT");
 				Assert.Equal("Hourly staff", sql.Scalar("SELECT Name FROM GS_AcaMeasurementGroups"));
 				Assert.Equal(12, sql.Scalar("SELECT PeriodLength FROM GS_AcaMeasurementGroups"));
-				Assert.Equal(10, sql.Scalar("SELECT COUNT(*) FROM GS_AcaMeasurementGroupValues"));
+				Assert.Equal(9, sql.Scalar("SELECT COUNT(*) FROM GS_AcaMeasurementGroupValues"));
 
+				string[] preview = null;
 				TestSupport.WithDialog(() => clickLink("EditLink"), f => f is AcaMeasurementGroupSetupWizard, wizard =>
 				{
+					foreach (CheckBox code in TestSupport.Named<FlowLayoutPanel>(wizard, "FLPEmpClass").Controls)
+						code.Checked = code.Text == "FT" || code.Text == "SEASON";
 					TestSupport.Named<Button>(wizard, "btnFirstFromRight").PerformClick();
 					TestSupport.Named<ComboBox>(wizard, "cbMeasurementPeriodLength").SelectedIndex = 3;
+					preview = TestSupport.Named<DataGridView>(wizard, "dgvPeriodSummary").Rows.Cast<DataGridViewRow>()
+						.SelectMany(row => row.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue as string)).ToArray();
 					TestSupport.Named<Button>(wizard, "btnFirstFromRight").PerformClick();
 				});
+				Assert.Equal(12, preview?.Length);
+				Assert.All(preview, period => Assert.False(string.IsNullOrEmpty(period)));
 				Assert.Equal(6, sql.Scalar("SELECT PeriodLength FROM GS_AcaMeasurementGroups"));
+				Assert.Equal(9, sql.Scalar("SELECT COUNT(*) FROM GS_AcaMeasurementGroupValues"));
+				Assert.Equal(2, values(""));
+				Assert.Equal(2, values(" AND Value IN ('FT', 'SEASON')"));
 
 				TestSupport.WithDialog(() => clickLink("RemoveLink"), f => f.GetType().Name == "MessageBoxForm", box => box.DialogResult = DialogResult.OK);
 				Assert.Equal(0, sql.Scalar("SELECT COUNT(*) FROM GS_AcaMeasurementGroups"));

@@ -107,16 +107,18 @@ namespace AcaTrackers.Tests
 		}
 
 		/// <summary>
-		/// Creates a measurement group of every class, union and work state with the wizard of the
-		/// full-time status settings page, on the wizard's own periods.
+		/// Creates a measurement group of every class (or the classes given), union and work state
+		/// with the wizard of the full-time status settings page, on the wizard's own periods.
 		/// </summary>
-		public static void CreateMeasurementGroup(Control settingsPage, string name)
+		public static void CreateMeasurementGroup(Control settingsPage, string name, params string[] classes)
 		{
 			WithDialog(() => Named<Button>(settingsPage, "bCreateMeasurementGroup").PerformClick(), f => f is AcaMeasurementGroupSetupWizard, wizard =>
 			{
 				Named<TextBox>(wizard, "tbName").Text = name;
 				foreach (var all in new[] { "cbAllEmpClass", "cbAllUnionCode", "cbAllWorkState" })
-					Named<CheckBox>(wizard, all).Checked = true;
+					Named<CheckBox>(wizard, all).Checked = classes.Length == 0 || all != "cbAllEmpClass";
+				foreach (CheckBox code in Named<FlowLayoutPanel>(wizard, "FLPEmpClass").Controls)
+					code.Checked |= classes.Contains(code.Text);
 				Named<Button>(wizard, "btnFirstFromRight").PerformClick();
 				Named<Button>(wizard, "btnFirstFromRight").PerformClick();
 			});
