@@ -59,6 +59,16 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
         public EmployeeEligibilitySettings(IDpiDataSource mainCompanyDataSource, Tracker myTracker)
         {
             this.InitializeComponent();
+            // Mono's link cells don't copy the columns' UseColumnTextForLinkValue, so each bound
+            // row's links get the columns' text.
+            this.dgvMeasurementGroups.DataBindingComplete += (sender, e) =>
+            {
+                foreach (DataGridViewRow row in this.dgvMeasurementGroups.Rows)
+                {
+                    row.Cells[this.EditLink.Index].Value = this.EditLink.Text;
+                    row.Cells[this.RemoveLink.Index].Value = this.RemoveLink.Text;
+                }
+            };
             // Main and current start on the tracker's company. Current only moves when another
             // member of an aggregated group is picked. The settings object must implement
             // IAcaSettingsStore or this cast throws.
@@ -116,14 +126,6 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
 
                 // NOT AGG GROUP, okay to create
                 this.ThemeSettingsPageForNonAggregateGroups();
-            }
-
-            // The grid's rows are filled above. Mono's link cells don't copy the columns'
-            // UseColumnTextForLinkValue, so each row's links get the columns' text here.
-            foreach (DataGridViewRow row in this.dgvMeasurementGroups.Rows)
-            {
-                row.Cells[this.EditLink.Index].Value = this.EditLink.Text;
-                row.Cells[this.RemoveLink.Index].Value = this.RemoveLink.Text;
             }
         }
 

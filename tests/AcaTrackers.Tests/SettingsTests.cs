@@ -97,6 +97,11 @@ namespace AcaTrackers.Tests
 				Assert.Equal(12, sql.Scalar("SELECT PeriodLength FROM GS_AcaMeasurementGroups"));
 				Assert.Equal(9, sql.Scalar("SELECT COUNT(*) FROM GS_AcaMeasurementGroupValues"));
 
+				// The settings opened again, with the group there.
+				host.Controls.Remove(page);
+				page = TestSupport.LoadTracker("EligibilityStatusTracker", sql.ConnectionString).SetupControl;
+				host.Controls.Add(page);
+				grid = TestSupport.Named<DataGridView>(page, "dgvMeasurementGroups");
 				string[] preview = null;
 				TestSupport.WithDialog(() => clickLink("EditLink"), f => f is AcaMeasurementGroupSetupWizard, wizard =>
 				{
