@@ -153,7 +153,7 @@ namespace Syvetix.PayrollInspector
 
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label10;
-        private Update.MapCodes mapCodes1;
+        internal Update.MapCodes mapCodes1;
         private System.Windows.Forms.Label lblUnidentifiedInUseAlert;
         private System.Windows.Forms.TabControl tcDifferentTaxTypes;
         private System.Windows.Forms.TabPage tpLocalTaxes;

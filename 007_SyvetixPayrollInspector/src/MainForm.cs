@@ -416,6 +416,8 @@ namespace Syvetix.PayrollInspector
                         // loading carries on past this line.
                         Close();
                     }
+                    // The local tax codes are listed once the install scripts have created gslmapping.
+                    Task.Run(() => localCodeIdentificationSettingsSingleton.mapCodes1.ResetAvailableTaxCodesBasedOnSpecials());
 
                     TheirCompanyLogger.For(null).LogFullEvent(null, "Application.Startup", null, null, EventInitiators.Software, "Application Start", "Main Form Beginning Load");
 

@@ -43,9 +43,9 @@ namespace Syvetix.PayrollInspector {
             NoReasonOrNoAddress,
             Reset,
             WorkLocationJurisdictionUpdate,
-            UserSuppressed,
             TaxCodes,
-            Preserve
+            Preserve,
+            UserSuppressed = ChangeIgnoreFlags
         }
         /// <summary>
         /// Opens the connection if needed but never closes it; the caller owns its lifetime.

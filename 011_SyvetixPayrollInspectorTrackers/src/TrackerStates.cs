@@ -2,7 +2,8 @@ namespace Syvetix.PayrollInspector.Trackers
 {
     /// <summary>
     /// A tracker's state. Disabled is the default; the trackers set the OK/Alert/Thinking family,
-    /// and the Active*/CheckInProgress names that the main window reads are the same states.
+    /// and the Active*/CheckInProgress names that the main window reads are the same states, as are
+    /// None and Stale (a tracker that must be run again) with TrackerMustBeRerun.
     /// </summary>
     public enum TrackerStates
     {
@@ -15,7 +16,6 @@ namespace Syvetix.PayrollInspector.Trackers
         Cancelling,
         waitingToEnable,
         TrackerMustBeRerun,
-        Stale,
         Normal,
         ActiveAndResolved = OK,
         ActiveAndAlerting = Alert,
@@ -23,6 +23,7 @@ namespace Syvetix.PayrollInspector.Trackers
         Active = Thinking,
         CheckInProgress = Thinking,
         RecentlyEnabled = waitingToEnable,
-        None = TrackerMustBeRerun
+        None = TrackerMustBeRerun,
+        Stale = TrackerMustBeRerun
     }
 }

@@ -1136,12 +1136,12 @@ END
 
             public char? GetCharNullable(string name)
             {
-                return (char?)Get(name);
+                return ((string)Get(name))?[0];
             }
 
             public char? GetCharNullable(int index)
             {
-                return (char?)Get(index);
+                return ((string)Get(index))?[0];
             }
 
             public short GetShort(string name)

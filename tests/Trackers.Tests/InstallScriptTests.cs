@@ -29,5 +29,20 @@ namespace Trackers.Tests
 				Assert.Equal(0, db.Scalar("SELECT COUNT(*) FROM GSDPIChecksums WHERE ChecksumKey = 'InstallCheck'"));
 			}
 		}
+
+		[Fact]
+		public void ANullableCharColumnReadsAsItsCharacterAndNullAsNull()
+		{
+			using (var con = new SqlConnection(db.ConnectionString))
+			{
+				con.Open();
+				using (Syvetix.SqlUtils2.GSSqlDataReader2 reader = new SqlCommand("SELECT CAST('K' AS char(1)) AS Initial, CAST(NULL AS char(1)) AS NoInitial", con).ExecuteReader())
+				{
+					Assert.True(reader.Read());
+					Assert.Equal('K', reader.GetCharNullable("Initial"));
+					Assert.Null(reader.GetCharNullable(1));
+				}
+			}
+		}
 	}
 }

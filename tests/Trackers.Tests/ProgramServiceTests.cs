@@ -83,6 +83,9 @@ namespace Trackers.Tests
 			var settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Syvetix.PayrollInspector.Properties.Settings").GetProperty("Default").GetValue(null);
 			settings["ActivatedTrackers"] = "";
 			const string law = "Maryland Healthy Working Families Act";
+			// as on the company's first start: the install scripts have yet to create gslmapping
+			db.Execute("DROP TABLE gslmapping");
+			db.Execute("DELETE FROM GSHASH WHERE [KEY] = 'CurrentDPISQLInitVersion'");
 			using (var form = StartedAndAuthorized())
 			{
 				try
@@ -124,6 +127,7 @@ namespace Trackers.Tests
 						typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
 						timer.Dispose();
 						Assert.Equal("SickLeaveResolutionForm", opened);
+						Assert.Contains(summary.Controls.Find("llText", true), l => l.Text.EndsWith("local tax codes are not properly identified"));
 					}
 
 					// the timer's pass inspects an enabled idle tracker that is due
@@ -149,6 +153,47 @@ namespace Trackers.Tests
 				bool enabled = form.Controls.Find("flowWidgets", true).Single().Controls.OfType<TrackerWidget>().Single().Tracker.TrackerIsEnabled;
 				Exit(form);
 				Assert.True(enabled);
+			}
+		}
+
+		[Fact]
+		public void ATrackerLeftWithAlertsThatMustBeRunAgainAfterARestartIsRunAgain()
+		{
+			MainForm.Registration.RegistrationLevel = "LocalTax";
+			MainForm.Registration.AuthorizedProducts = new[] { 801 };
+			MainForm.Registration.NumLocalitiesAuthorized = 1;
+			var settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Syvetix.PayrollInspector.Properties.Settings").GetProperty("Default").GetValue(null);
+			settings["ActivatedTrackers"] = "~TaxRatesChangedTracker";
+			// the tracker's state is kept beside the login's settings, from one start to the next
+			string kept = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Syvetix", "Payroll Inspector");
+			Directory.CreateDirectory(kept);
+			File.Delete(Path.Combine(kept, "TaxRatesChangedTrackerAppTrackerSettings.xml"));
+			db.Execute("DELETE FROM gslmapping");
+			db.Execute("INSERT INTO gslmapping (gplocaltax, gslocaltax) VALUES ('PITEIT', 'E700102')");
+			const string rerun = "This tracker must be run again to view updated results.";
+
+			// inspected, with an alert left; after a restart it must be run again, and Inspect Now or
+			// the timer's pass runs it again
+			for (int run = 0; run < 3; run++)
+			{
+				using (var form = StartedAndAuthorized())
+				{
+					TrackerWidget widget = form.Controls.Find("flowWidgets", true).Single().Controls.OfType<TrackerWidget>().Single();
+					Tracker tracker = widget.Tracker;
+					Assert.Equal("TaxRatesChangedTracker", tracker.ID);
+					if (run > 0)
+					{
+						Assert.Equal(rerun, widget.Controls.Find("labSubTitle", true).Single().Text);
+						Assert.True(tracker.ReadyToSearchForAlerts);
+					}
+					DateTime inspected = tracker.AppSettings.LastInspected;
+					tracker.AppSettings.LastInspected = DateTime.MinValue;
+					Click(run == 2 ? form.Controls.Find("pbSecureStatus", true).Single() : widget.Controls.Find("pbxInspectNow", true).Single());
+					PumpUntil(() => tracker.AppSettings.LastInspected > inspected && tracker.ReadyToSearchForAlerts);
+					Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
+					Assert.Equal(1, tracker.AlertCount);
+					Exit(form);
+				}
 			}
 		}
 
@@ -273,22 +318,31 @@ namespace Trackers.Tests
 			// Requests to this machine bypass any proxy; the vendor's servers are elsewhere.
 			var vendor = new Uri("http://192.0.2.1/");
 			var dead = new Uri("http://127.0.0.1:1/");
-			using (var form = new Form())
+			using (MainForm form = StartedMainForm())
 			{
-				var proxy = new Syvetix.PayrollInspector.SettingsScreensAndControls.ProxySettingsControl { IsEmbedded = true };
-				form.Controls.Add(proxy);
 				form.Show();
+				Control home = form.Controls.Find("panContentHome", true).Single();
+				PumpUntil(() => home.Enabled);
+				var proxy = (Syvetix.PayrollInspector.SettingsScreensAndControls.ProxySettingsControl)form.Controls.Find("proxySettingsControl", true).Single();
+				ToolStripItem status = (ToolStripItem)typeof(MainForm).GetField("tsInternetConnection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 				var useProxy = (CheckBox)proxy.Controls.Find("chkUseProxy", true).Single();
 				Button test = (Button)proxy.Controls.Find("bTest", true).Single();
 				useProxy.Checked = true;
 				proxy.Controls.Find("txtAddress", true).Single().Text = "127.0.0.1";
 				proxy.Controls.Find("txtPort", true).Single().Text = "1";
-				test.PerformClick();
+				Click(test);
 				Assert.Equal(dead, System.Net.WebRequest.DefaultWebProxy.GetProxy(vendor));
 
 				useProxy.Checked = false;
-				test.PerformClick();
+				Click(test);
 				Assert.True(proxy.SettingsSuccessfullyValidated);
+
+				// after a failed test (reported here as the test reports it: the stand-in on this machine
+				// answers through any proxy), Cancel puts the saved settings back and reports them
+				form.ReportInternetTestResult(false);
+				Click(proxy.Controls.Find("bCancel", true).Single());
+				Assert.Equal("Internet Connection Established", status.Text);
+				Exit(form);
 			}
 			// The login loop of Program.Main goes on with the saved settings, no longer through the dead proxy.
 			Assert.True(Syvetix.GSUtils.InternetUtils.LoadAndTestProxy());

@@ -127,10 +127,19 @@ namespace Trackers.Tests
 					"SuggestedCity, SuggestedState, SuggestedZipCode, SuggestedZipExt, SuggestedCounty, SuggestedCountry, Modified, AddressTrackerResults_ID) " +
 					"VALUES ('HALL0001', 'PRIMARY', '', '18 Park Place', '', '', 'Westerville', 'OH', '43081', '1234', 'Franklin', 'US', GETDATE(), " + resultID + ")", scon).ExecuteNonQuery();
 				Utils.UpdateGSDPIChecksum(scon, "EEAddressTracker", "HALL0001", string.Empty, -1, Utils.ReasonsToUpdateChecksums.Reset);
+				// and an address that cannot be verified, to be ignored
+				foreach (var value in new Dictionary<string, string> { ["@EmployeeID"] = "KING0001", ["@Result"] = "InvalidAddress", ["@CurrentAddressString"] = "1 Unknown Way, Nowhere IL 00000", ["@CurrentAddress1"] = "1 Unknown Way",
+					["@CurrentCity"] = "Nowhere", ["@CurrentState"] = "IL", ["@CurrentZipCode"] = "00000", ["@CurrentCounty"] = "" })
+					cmd.Parameters[value.Key].Value = value.Value;
+				cmd.ExecuteScalar();
+				new SqlCommand("INSERT INTO GS_EEAddressTrackerResultSuggestions (EmployeeID, SuggestedAddressCode, SuggestedAddressString, SuggestedAddress1, SuggestedAddress2, SuggestedAddress3, SuggestedCity, SuggestedState, SuggestedZipCode, SuggestedZipExt, " +
+					"SuggestedCounty, SuggestedCountry, Modified, AddressTrackerResults_ID) SELECT EmployeeID, CurrentAddressCode, CurrentAddressString, CurrentAddress1, CurrentAddress2, CurrentAddress3, CurrentCity, CurrentState, CurrentZipCode, CurrentZipExt, " +
+					"CurrentCounty, CurrentCountry, GETDATE(), AddressTrackerResults_ID FROM GS_EEAddressTrackerResults WHERE EmployeeID = 'KING0001'", scon).ExecuteNonQuery();
+				Utils.UpdateGSDPIChecksum(scon, "EEAddressTracker", "KING0001", string.Empty, -1, Utils.ReasonsToUpdateChecksums.Reset);
 			}
 
 			tracker.SetAlertsFromCache();
-			Assert.Equal(1, tracker.AlertCount);
+			Assert.Equal(2, tracker.AlertCount);
 
 			using (Form resolution = tracker.ResolveAlertsDialogForm)
 			{
@@ -142,9 +151,21 @@ namespace Trackers.Tests
 				Application.DoEvents();
 				Find<RadioButton>(resolution, "rbUpdateGP").Checked = true;
 				Assert.Equal("Finish", nextFinish.Text);
+				// Ignore on the invalid address stays through the Show filter and the search box
+				ComboBox show = Find<ComboBox>(resolution, "cbSuggestionFilter");
+				Control rows = Find<Control>(resolution, "flowReviewAddresses");
+				Func<RadioButton> ignoreKing = () => Find<RadioButton>(rows.Controls.Cast<Control>().Single(c => c.Controls.Find("lblEmployeeID", true).Single().Text == "KING0001"), "rbIgnore");
+				show.SelectedIndex = show.Items.IndexOf("All Addresses");
+				ignoreKing().Checked = true;
+				Find<TextBox>(resolution, "tbEmployeeAndEmpIDSearch").Text = "KING";
+				PumpUntil(() => rows.Controls.Count == 1);
+				Assert.True(ignoreKing().Checked);
+				show.SelectedIndex = show.Items.IndexOf("Invalid Addresses");
+				Assert.True(ignoreKing().Checked);
 				nextFinish.PerformClick();
 				Assert.Equal(DialogResult.OK, resolution.DialogResult);
 			}
+			Assert.Equal("ChangeIgnoreFlags", db.Scalar("SELECT LastChangedReason FROM GSDPIChecksums WHERE PrimaryID = 'KING0001' AND ChecksumKey = 'EEAddressTracker'"));
 
 			Assert.Equal("18 Park Place", ((string)db.Scalar("SELECT ADDRESS1 FROM UPR00102 WHERE EMPLOYID = 'HALL0001' AND ADRSCODE = 'PRIMARY'")).Trim());
 			Assert.Equal("43081-1234", ((string)db.Scalar("SELECT ZIPCODE FROM UPR00102 WHERE EMPLOYID = 'HALL0001' AND ADRSCODE = 'PRIMARY'")).Trim());

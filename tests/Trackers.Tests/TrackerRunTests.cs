@@ -69,8 +69,11 @@ namespace Trackers.Tests
 			Inspect(tracker);
 
 			Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
-			string Suggested(string column) => (string)db.Scalar("SELECT s." + column + " FROM GS_EEAddressTrackerResults r JOIN GS_EEAddressTrackerResultSuggestions s ON s.AddressTrackerResults_ID = r.AddressTrackerResults_ID WHERE r.EmployeeID = 'CHEN0001'");
-			Assert.Equal("245 N HIGH ST", Suggested("SuggestedAddress1").ToUpperInvariant());
+			string Suggested(string employee) => (string)db.Scalar("SELECT s.SuggestedAddress1 FROM GS_EEAddressTrackerResults r JOIN GS_EEAddressTrackerResultSuggestions s ON s.AddressTrackerResults_ID = r.AddressTrackerResults_ID WHERE r.EmployeeID = '" + employee + "'");
+			Assert.Equal("245 N HIGH ST", Suggested("CHEN0001").ToUpperInvariant());
+			// the sample's own addresses: one as written, one with its street abbreviated
+			Assert.Equal("AddressIsCorrect", db.Scalar("SELECT Result FROM GS_EEAddressTrackerResults WHERE EmployeeID = 'ACKE0001'"));
+			Assert.Equal("900 SHERIDAN RD", Suggested("EVAN0001").ToUpperInvariant());
 			Assert.Equal("InvalidAddress", db.Scalar("SELECT Result FROM GS_EEAddressTrackerResults WHERE EmployeeID = 'KING0001'"));
 		}
 

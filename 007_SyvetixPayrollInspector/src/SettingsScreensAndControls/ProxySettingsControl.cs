@@ -79,7 +79,8 @@ namespace Syvetix.PayrollInspector.SettingsScreensAndControls
         }
 
         /// <summary>
-        /// Puts back the settings saved before an edit whose test failed, and shows them.
+        /// Puts back the settings saved before an edit whose test failed, shows them, and reports on
+        /// the main window's status bar whether they connect.
         /// </summary>
         public void Reset()
         {
@@ -91,6 +92,7 @@ namespace Syvetix.PayrollInspector.SettingsScreensAndControls
             GeneralProperties.ProxySettings.ResetProxySettings();
             if (!IsDisposed)
                 ShowSavedSettings();
+            (ParentForm as MainForm)?.ReportInternetTestResult(InternetUtils.LoadAndTestProxy());
         }
 
         private void ShowSettings(ProxySettings settings)

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Syvetix.GSUtils;
 using Syvetix.PayrollInspector.SettingsScreensAndControls;
@@ -50,15 +48,9 @@ order by t.LOCALTAX";
             get { return numberOfUnidentifiedLocalsInUse; }
         }
 
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) return;
-            Task.Run(() => Fill());
-        }
-
         /// <summary>
-        /// Lists the codes again, so codes just mapped to special codes drop out of the list.
+        /// Lists the codes once the database set-up has run, and again so codes just mapped to
+        /// special codes drop out of the list.
         /// </summary>
         public void ResetAvailableTaxCodesBasedOnSpecials()
         {

@@ -102,7 +102,7 @@ INSERT INTO UPR00102 (EMPLOYID, ADRSCODE, ADDRESS1, CITY, STATE, ZIPCODE, COUNTY
 	('BARR0001', 'PRIMARY', '5511 E 16th St', 'Indianapolis', 'IN', '46218', 'Marion', 'USA', '3175550102'),
 	('CHEN0001', 'PRIMARY', '245 King Ave', 'Columbus', 'OH', '43201', 'Franklin', 'USA', '6145550103'),
 	('DIAZ0001', 'PRIMARY', '22 Carson St', 'Pittsburgh', 'PA', '15203', 'Allegheny', 'USA', '4125550104'),
-	('EVAN0001', 'PRIMARY', '900 Sheridan Rd', 'Evanston', 'IL', '60202', 'Cook', 'USA', '8475550105'),
+	('EVAN0001', 'PRIMARY', '900 Sheridan Road', 'Evanston', 'IL', '60202', 'Cook', 'USA', '8475550105'),
 	('FOST0001', 'PRIMARY', '77 Main St', 'Greenwood', 'IN', '46142', 'Johnson', 'USA', '3175550106'),
 	('GARC0001', 'PRIMARY', '410 Main St', 'Jeffersonville', 'IN', '47130', 'Clark', 'USA', '8125550107'),
 	('HALL0001', 'PRIMARY', '18 Park Pl', 'Westerville', 'OH', '43081', 'Franklin', 'USA', '6145550108'),
