@@ -79,9 +79,8 @@ namespace Trackers.Tests
 		{
 			MainForm.Registration.RegistrationLevel = "UniqueGSDPICompany";
 			MainForm.Registration.AuthorizedProducts = new[] { 803 };
-			File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Syvetix", "Payroll Inspector", "SickLeaveTrackerAppTrackerSettings.xml"));
-			var settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Syvetix.PayrollInspector.Properties.Settings").GetProperty("Default").GetValue(null);
-			settings["ActivatedTrackers"] = "";
+			File.Delete(Path.Combine(Syvetix.GSUtils.GeneralProperties.PayrollInspectorRoamingDataPath, "SickLeaveTrackerAppTrackerSettings.xml"));
+			ProgramSettings["ActivatedTrackers"] = "";
 			const string law = "Maryland Healthy Working Families Act";
 			// as on the company's first start: the install scripts have yet to create gslmapping
 			db.Execute("DROP TABLE gslmapping");
@@ -103,7 +102,7 @@ namespace Trackers.Tests
 					Click(widget.Controls.Find("pbxSettings", true).Single());
 					((CheckBox)form.Controls.Find("ckEnableTracker", true).Single()).Checked = true;
 					Click(form.Controls.Find("bCloseWidgetSettings", true).Single());
-					Assert.Contains("~SickLeaveTracker", (string)settings["ActivatedTrackers"]);
+					Assert.Contains("~SickLeaveTracker", (string)ProgramSettings["ActivatedTrackers"]);
 					PumpUntil(() => tracker.AppSettings.LastInspected != DateTime.MinValue && tracker.ReadyToSearchForAlerts);
 					Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
 
@@ -162,10 +161,9 @@ namespace Trackers.Tests
 			MainForm.Registration.RegistrationLevel = "LocalTax";
 			MainForm.Registration.AuthorizedProducts = new[] { 801 };
 			MainForm.Registration.NumLocalitiesAuthorized = 1;
-			var settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Syvetix.PayrollInspector.Properties.Settings").GetProperty("Default").GetValue(null);
-			settings["ActivatedTrackers"] = "~TaxRatesChangedTracker";
+			ProgramSettings["ActivatedTrackers"] = "~TaxRatesChangedTracker";
 			// the tracker's state is kept beside the login's settings, from one start to the next
-			string kept = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Syvetix", "Payroll Inspector");
+			string kept = Syvetix.GSUtils.GeneralProperties.PayrollInspectorRoamingDataPath;
 			Directory.CreateDirectory(kept);
 			File.Delete(Path.Combine(kept, "TaxRatesChangedTrackerAppTrackerSettings.xml"));
 			db.Execute("DELETE FROM gslmapping");
@@ -196,6 +194,10 @@ namespace Trackers.Tests
 				}
 			}
 		}
+
+		// The program's own settings (its Properties.Settings.Default).
+		private static System.Configuration.ApplicationSettingsBase ProgramSettings =>
+			(System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Syvetix.PayrollInspector.Properties.Settings").GetProperty("Default").GetValue(null);
 
 		// The program's start up to its registration gate (refused by the service), then the
 		// registration authorized in memory and the trackers loaded as the start goes on past it.
