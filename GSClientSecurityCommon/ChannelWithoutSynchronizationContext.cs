@@ -47,9 +47,9 @@ namespace GSClientSecurityCommon
             }
         }
 
-        // The client casts its channel to IClientChannel and the other interfaces the real channel has.
         public string TypeName { get; set; }
 
+        // The client casts its channel to IClientChannel and the other interfaces the real channel has.
         public bool CanCastTo(Type fromType, object o)
         {
             return fromType.IsInstanceOfType(channel);
