@@ -263,14 +263,7 @@ namespace Trackers.Tests
 			TrackLawForHeadquarters(db.ConnectionString, "Maryland Healthy Working Families Act");
 
 			// Run the inspection the way the widget does, then open the resolution form.
-			void Inspect()
-			{
-				tracker.CheckForAlertsOnNewThread(System.Threading.CancellationToken.None);
-				DateTime until = DateTime.Now.AddMinutes(3);
-				do
-					System.Threading.Thread.Sleep(200);
-				while ((tracker.TrackerState == TrackerStates.Thinking || tracker.TrackerState == TrackerStates.CheckInProgress) && DateTime.Now < until);
-			}
+			void Inspect() => TrackerRunTests.Inspect(tracker);
 			Inspect();
 			Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
 			Assert.True(tracker.AlertCount > 0);

@@ -26,7 +26,7 @@ namespace Trackers.Tests
 		}
 
 		// On a thread of its own, as CheckForAlertsOnNewThread runs it.
-		private static void Inspect(Tracker tracker)
+		internal static void Inspect(Tracker tracker)
 		{
 			var worker = new Thread(() => typeof(Tracker).GetMethod("CheckForAlertsInternalThreaded", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(tracker, new object[] { CancellationToken.None }));
