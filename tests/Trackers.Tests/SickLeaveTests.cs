@@ -263,8 +263,7 @@ namespace Trackers.Tests
 			TrackLawForHeadquarters(db.ConnectionString, "Maryland Healthy Working Families Act");
 
 			// Run the inspection the way the widget does, then open the resolution form.
-			void Inspect() => TrackerRunTests.Inspect(tracker);
-			Inspect();
+			TrackerRunTests.Inspect(tracker);
 			Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
 			Assert.True(tracker.AlertCount > 0);
 			int withSuggestions = tracker.AlertCount;
@@ -302,7 +301,7 @@ namespace Trackers.Tests
 			}
 
 			// The applied balance sticks: inspected again, the employee is no longer raised.
-			Inspect();
+			TrackerRunTests.Inspect(tracker);
 			Assert.Equal(withSuggestions - 1, tracker.AlertCount);
 		}
 
