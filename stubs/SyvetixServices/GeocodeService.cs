@@ -238,8 +238,9 @@ public class GeocodeService(Data data)
     {
         Segment = segment, JurisdictionType = "Local", Jurisdiction = l.Code, JurisdictionName = l.Name, JurisdictionAbbreviation = l.Abbreviation,
         IsCertain = certain,
-        AgencySelfDescriptorName = l.PSD != null ? "PSD Code" : "Political SubDivision",
-        AgencySelfDescriptorValue = l.PSD ?? l.Code,
+        // Only a local with a PSD describes itself: as the home's Political SubDivision, or as the work site's PSD Code.
+        AgencySelfDescriptorName = l.PSD == null ? null : segment == "Home" ? "Political SubDivision" : "PSD Code",
+        AgencySelfDescriptorValue = l.PSD,
     };
 
     private IEnumerable<LocalInfo> Locals(Place p) => p.Locals.Select(data.Local).Where(l => l != null);

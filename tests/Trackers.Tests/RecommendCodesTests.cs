@@ -333,6 +333,12 @@ namespace Trackers.Tests
 			db.Execute("DELETE FROM GSHASH WHERE [KEY] = 'AlertLocalTax'");
 			db.Execute("DELETE FROM gslmapping WHERE gplocaltax = 'PITEIT'");
 			db.Execute("INSERT INTO gslmapping (gplocaltax, gslocaltax) VALUES ('PITEIT', 'E700102')");
+			// Lily Chen lives in Columbus, which has no PSD code.
+			db.Execute("UPDATE UPR00102 SET ADDRESS1 = '100 N High St', ZIPCODE = '43215' WHERE EMPLOYID = 'CHEN0001' AND ADRSCODE = 'PRIMARY'");
+			// Pennsylvania homes' PSD codes are recorded in User Defined 1.
+			db.Execute("DELETE FROM GSACT32HASH WHERE [Name] = 'EEPSDField'");
+			db.Execute("INSERT INTO GSACT32HASH ([Name], [Value]) VALUES ('EEPSDField', 'UPR00100.USERDEF1')");
+			db.Execute("UPDATE UPR00100 SET USERDEF1 = ''");
 			Tracker tracker = Load("RecommendTaxCodesBasicTracker");
 
 			typeof(Tracker).GetMethod("CheckForAlertsInternalThreaded", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tracker, new object[] { System.Threading.CancellationToken.None });
@@ -345,6 +351,9 @@ namespace Trackers.Tests
 			Assert.Equal("L700102", suggested("Total LST"));
 			Assert.Equal("SITPA", suggested("Withholding"));
 			Assert.Equal("Errored", db.Scalar("SELECT ConflictType FROM GS_EEGeocodeTrackerResultSuggestions WHERE EmployeeID = 'KING0001'"));
+			// Pittsburgh's PSD is written for him, and nothing for her.
+			Assert.Equal("700102", db.Scalar("SELECT RTRIM(USERDEF1) FROM UPR00100 WHERE EMPLOYID = 'DIAZ0001'"));
+			Assert.Equal("", db.Scalar("SELECT RTRIM(USERDEF1) FROM UPR00100 WHERE EMPLOYID = 'CHEN0001'"));
 		}
 
 		[Fact]
