@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace Syvetix.WizardControl.WizardFactories
 {
@@ -41,7 +42,11 @@ namespace Syvetix.WizardControl.WizardFactories
 				return page;
 
 			Type factoryType = GetType();
-			Type pageType = factoryType.Assembly.GetTypes()
+			Type[] types;
+			try { types = factoryType.Assembly.GetTypes(); }
+			// A type that cannot load here leaves the others, the page among them, to be searched.
+			catch (ReflectionTypeLoadException ex) { types = ex.Types.Where(t => t != null).ToArray(); }
+			Type pageType = types
 				.Where(t => t.Name == pageName && typeof(WizardPage).IsAssignableFrom(t) && !t.IsAbstract)
 				.OrderBy(t => t.Namespace == factoryType.Namespace ? 0 : 1)
 				.FirstOrDefault();

@@ -251,8 +251,17 @@ namespace Trackers.Tests
 		[Fact]
 		public void AddingLocalCodesStopsWhenTheServiceRefusesPermission()
 		{
-			var page = new AddNew();
-			typeof(WizardPage).GetProperty("State").SetValue(page, new NewCodeState { ToAdd = new List<LocalCodeDescriptionString> { new LocalCodeDescriptionString("E700102", "Pittsburgh EIT") } });
+			// The page after ChooseNew, as the wizard asks its factory for it once the program has
+			// started (where WPF is missing, a type of the program has then failed to load).
+			MainForm.Registration.RegistrationLevel = "LocalTax";
+			MainForm.Registration.AuthorizedProducts = new int[0];
+			var state = new NewCodeState { ToAdd = new List<LocalCodeDescriptionString> { new LocalCodeDescriptionString("E700102", "Pittsburgh EIT") } };
+			AddNew page;
+			using (MainForm form = StartedAndAuthorized())
+			{
+				page = (AddNew)new NewCodeFactory(state).GetNext("ChooseNew");
+				Exit(form);
+			}
 
 			page.WizPerformPageAction(NavigationDirection.Forward);
 
