@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
+using Syvetix.Extensions;
 
 namespace Syvetix.WizardControl.WizardFactories
 {
@@ -42,11 +42,8 @@ namespace Syvetix.WizardControl.WizardFactories
 				return page;
 
 			Type factoryType = GetType();
-			Type[] types;
-			try { types = factoryType.Assembly.GetTypes(); }
 			// A type that cannot load here leaves the others, the page among them, to be searched.
-			catch (ReflectionTypeLoadException ex) { types = ex.Types.Where(t => t != null).ToArray(); }
-			Type pageType = types
+			Type pageType = factoryType.Assembly.GetLoadableTypes()
 				.Where(t => t.Name == pageName && typeof(WizardPage).IsAssignableFrom(t) && !t.IsAbstract)
 				.OrderBy(t => t.Namespace == factoryType.Namespace ? 0 : 1)
 				.FirstOrDefault();
