@@ -417,6 +417,11 @@ namespace Syvetix.AffordableCareAct
       // Refilling the dropdown re-queries the database and resets the master list.
       FillAvailableCoverageInfo();
       cbCodes.Items.AddRange(_AllCoverageInfos.ToArray());
+      foreach (var covInfoEx in CovManager.ActiveCoverageInformationSortedABCByCode)
+      {
+        if (CovManager.HasNoOptionsLeft(covInfoEx.CoverageInfo))
+          RemoveCoverageInfoFromAvailableCoverages(covInfoEx.CoverageInfo);
+      }
       if (cbCodes.Items.Count > 0) cbCodes.SelectedIndex = 0;
     }
 
@@ -576,7 +581,7 @@ namespace Syvetix.AffordableCareAct
       {
         // Rows mapped to the checked employee-only code inherit its self-insured state through
         // their check boxes.
-        if(row.CovInfo.CoverageInfo.EmployeeOnlyGroupCoverage.Code == checkedRow.CovInfo.CoverageInfo.Code)
+        if(row.CovInfo.CoverageInfo.EmployeeOnlyGroupCoverage?.Code == checkedRow.CovInfo.CoverageInfo.Code)
         {
           (row.Controls.Find("cbSelfInsured", true).First() as CheckBox).Checked = isChecked;
         }
