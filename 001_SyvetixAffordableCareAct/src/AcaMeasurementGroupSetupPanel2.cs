@@ -258,7 +258,7 @@ namespace Syvetix.AffordableCareAct
 
 				// First Day of week
 
-				adjustedGroup.FirstDayOfWeek = DayOfWeek.Sunday;
+				adjustedGroup.FirstDayOfWeek = FirstDayOfWeek;
 
 				EverythingIsSetup();
 			}
