@@ -220,7 +220,11 @@ namespace Syvetix.AffordableCareAct
             // Check if new group conflicts with existing group.
             
             // Create manager in order to test conflicts.
-            var manager = new SafeHarborGroupManager(GetAllDynamicsSafeHarborGroups(new SqlConnection(connectionString), aggregateGroup));
+            SafeHarborGroupManager manager;
+            using (var loadCon = new SqlConnection(connectionString))
+            {
+                manager = new SafeHarborGroupManager(GetAllDynamicsSafeHarborGroups(loadCon, aggregateGroup));
+            }
 
             // The conflict check runs against every group currently stored for the same scope,
             // single company or aggregate. When a conflict is found, nothing is written to the
@@ -233,16 +237,6 @@ namespace Syvetix.AffordableCareAct
 
             try
             {
-                // An existing group is saved by deleting all of its rows and inserting them again.
-                // This means the group comes back with a new identity, not its old GroupID. A
-                // GroupID of 0 marks a group that has never been stored.
-                if (group.GroupID != 0)
-                {
-                    // The delete runs on its own connection and commits before any insert below. A
-                    // failure further down therefore leaves the old rows removed.
-                    RemoveDynamicsSafeHarborGroup(group, connectionString, aggregateGroup);
-                }
-
                 string query;
                 if (aggregateGroup == null)
                 {
@@ -255,7 +249,7 @@ namespace Syvetix.AffordableCareAct
                 }
                 //Connect to DB
                 int insertedIdentity;
-                var con = new SqlConnection(connectionString);
+                using var con = new SqlConnection(connectionString);
                 // The database is read before Open. With SqlConnection it comes from the
                 // connection string, so it is the database the inserts return to.
                 var startingDb = con.Database;
@@ -341,6 +335,16 @@ namespace Syvetix.AffordableCareAct
                 if(aggregateGroup != null)
                 {
                     con.ChangeDatabase(startingDb);
+                }
+
+                // An existing group is saved by inserting it again and then deleting its old rows.
+                // This means the group comes back with a new identity, not its old GroupID. A
+                // GroupID of 0 marks a group that has never been stored.
+                if (group.GroupID != 0)
+                {
+                    // The delete runs on its own connection, only after every insert above has
+                    // succeeded, so a failed insert leaves the old rows in place.
+                    RemoveDynamicsSafeHarborGroup(group, connectionString, aggregateGroup);
                 }
             }
             catch (Exception e)
@@ -448,7 +452,7 @@ namespace Syvetix.AffordableCareAct
         public static List<SafeHarborGroupValues> GetAllDynamicsWorkLocations(string connectionString, AcaAggregateGroup aggregateGroup = null, SafeHarborGroup group = null)
         {
             // The connection opened here is used for every database in the loop.
-            var con = new SqlConnection(connectionString);
+            using var con = new SqlConnection(connectionString);
             con.Open();
 
             //default for single database group. If aggregate group is provided, we'll check them all.
@@ -898,7 +902,7 @@ namespace Syvetix.AffordableCareAct
                         int generatedId;
                         // A group that lists no companies still gets a default group row, but with
                         // no values.
-                        foreach (var group in aggGroup.CompaniesInGroup ?? new List<AcaAggregateGroup.Company>())
+                        if (aggGroup.CompaniesInGroup != null && aggGroup.CompaniesInGroup.Any())
                         {
                             groupValues.AddRange(GetAllDynamicsEmployeeClasses(connectionString, aggGroup));
                             groupValues.AddRange(GetAllDynamicsEmployeePositions(connectionString, aggGroup));
