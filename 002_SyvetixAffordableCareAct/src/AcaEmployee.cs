@@ -71,9 +71,8 @@ namespace Syvetix.AffordableCareAct
 
         public DateTime CalculatedHireDate
         {
-            // Before Calculate runs, or when the computed date is not later than HireDate, this
-            // returns HireDate.
-            get { return this._calculated && this._calculatedHireDate > HireDate ? this._calculatedHireDate : this.HireDate; }
+            // Before Calculate runs, or while no computed date is set, this returns HireDate.
+            get { return this._calculated && this._calculatedHireDate != DateTime.MinValue ? this._calculatedHireDate : this.HireDate; }
         }
 
         public AcaEmployeeStatus StatusForLastMeasurementPeriod
@@ -290,8 +289,7 @@ namespace Syvetix.AffordableCareAct
 
             AcaHours firstAcaHours = this._acaHours.FirstOrDefault();
             // This relies on _acaHours being sorted just above, so the first entry is the
-            // earliest. The hire date can only move earlier here. The CalculatedHireDate getter,
-            // however, returns HireDate whenever the computed date is not later than it.
+            // earliest. The hire date can only move earlier here.
             if (firstAcaHours != null && firstAcaHours.Date < this._calculatedHireDate)
             {
                 this._calculatedHireDate =  firstAcaHours.Date;
@@ -1040,7 +1038,7 @@ namespace Syvetix.AffordableCareAct
                     return this._movedToFullTimeGroupEvents;
                 }
                 else
-                    return new List<MovedToFullTimeGroupInfo>() { new MovedToFullTimeGroupInfo(this.CalculatedHireDate, this.EmploymentType, this.EmployeeClass, this.MemberOfAutomaticFullTimeGroup) };
+                    return new List<MovedToFullTimeGroupInfo>() { new MovedToFullTimeGroupInfo(this.CalculatedHireDate, this.EmployeeClass, this.EmploymentType, this.MemberOfAutomaticFullTimeGroup) };
             }
             set
             {
