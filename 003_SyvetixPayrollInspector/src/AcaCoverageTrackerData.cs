@@ -481,9 +481,9 @@ UNION", employee.EmployeeCompanyGroupInfos[i].CompanyID, EscapeSqlName(employee.
             {
                 while (reader.Read())
                 {
-                    // Coverage rows are matched on DependentID alone. The user-edit rows further
-                    // down are matched on both DependentID and SourceID.
-                    AcaCoveredIndividualUserEdit cov = finalResults.FirstOrDefault(d => d.Dependent.DependentID == reader.GetInt("DependentID"));
+                    // Coverage rows are matched on both DependentID and SourceID, as are the
+                    // user-edit rows further down.
+                    AcaCoveredIndividualUserEdit cov = finalResults.FirstOrDefault(d => d.Dependent.DependentID == reader.GetInt("DependentID") && d.Dependent.SourceID == reader.GetString("SourceID"));
 
                     if (cov != null)
                     {
@@ -683,7 +683,7 @@ UNION", employee.EmployeeCompanyGroupInfos[i].CompanyID, EscapeSqlName(employee.
             {
                 cmd.CommandText = @"DELETE FROM [" + EscapeSqlName(dependent.Dependent.SourceID) + @"].[dbo].GS_AcaDependentCoverages WHERE DependentID = @DependentID; 
                                     DELETE FROM [" + EscapeSqlName(dependent.Dependent.SourceID) + @"].[dbo].GS_AcaCoveredIndividualUserEdit WHERE DependentID = @DependentID
-                                    UPDATE GS_AcaDependents 
+                                    UPDATE [" + EscapeSqlName(dependent.Dependent.SourceID) + @"].[dbo].GS_AcaDependents 
                                     SET Active = 0
                                     WHERE DependentID = @DependentID;";
                 cmd.Parameters.Add("DependentID", SqlDbType.Int).Value = dependent.Dependent.DependentID;
@@ -948,7 +948,7 @@ UNION", employee.EmployeeCompanyGroupInfos[i].CompanyID, EscapeSqlName(employee.
         public bool GatherDependentsAndTheirCoverages(List<CoverageInformation> healthCoverages, List<DynamicsAcaEmployee> emps, string companyToCalculate, string social, SqlConnection con)
         {
             // Package dependents are copied into the tracker tables only on the first batch.
-            if (currentBatchIndex == 0)
+            if (currentBatchIndex == -1)
             {
                 SettingsStore.FillAcaDependentsWithAccountingPackageDependents();
             }
@@ -1077,12 +1077,12 @@ UNION", employee.EmployeeCompanyGroupInfos[i].CompanyID, EscapeSqlName(employee.
 
                                         //Determine the EnrollmentOption for the coverage.
                                         AcaCoverageEnrollmentOption enrollment;
-                                        if (status == 1)
+                                        if (status == 2)
                                         {
                                             //EmployeeCoverageInformation has no such concept, but we can tell if someone is enrolled if the individual is an active employee.
                                             enrollment = AcaCoverageEnrollmentOption.Enrolled;
                                         }
-                                        else if (status == 2 && SettingsStore.IncludeInactiveHRHistory)
+                                        else if (status == 1 && SettingsStore.IncludeInactiveHRHistory)
                                         {
                                             enrollment = AcaCoverageEnrollmentOption.CanNotBeUsedByAca;
                                         }
@@ -1641,7 +1641,7 @@ JOIN GS_AcaMeasurementGroups g on g.GroupID = es.GroupID
             social = additionalData.Item3;
             // -1 marks "before the first batch". GetAcaWages captures payroll benefit history only
             // while the index is still -1. GatherDependentsAndTheirCoverages refreshes dependents
-            // only when it is 0.
+            // only while it is still -1 as well.
             currentBatchIndex = -1;
             batchSize = SettingsStore.BatchSize;
 
