@@ -213,7 +213,7 @@ namespace Syvetix.PayrollInspector.AcaTrackerData
 	                                        [cls].[DSCRIPTN] AS [Description],
 	                                        [cls].[PAYTYPE],
 	                                        CAST(ISNULL([paycodes].[IsPiecework], 0) AS BIT) AS [IsPiecework],
-	                                        CAST([paycodes].[PiecesPerHour] AS decimal) as [PiecesPerHour],
+	                                        [paycodes].[PiecesPerHour] as [PiecesPerHour],
 	                                        CAST(ISNULL([paycodes].[IsSelected], 0) AS BIT) AS [IncludeRow]
                                         FROM [dbo].[UPR40600] AS [cls]
                                         LEFT JOIN [dbo].[GS_AcaEligibilityPaycodes] AS [paycodes] ON [paycodes].[Name] = [cls].[PAYRCORD]";
@@ -944,7 +944,7 @@ namespace Syvetix.PayrollInspector.AcaTrackerData
                     {
                         // A second connection is needed to write coverage rows while the reader on
                         // the first connection is still open.
-                        using (var cnn = new SqlConnection(con.ConnectionString))
+                        using (var cnn = new SqlConnection(_conString))
                         {
                             cnn.Open();
                             cnn.ChangeDatabase(con.Database);
