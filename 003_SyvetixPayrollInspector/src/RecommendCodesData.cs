@@ -761,7 +761,7 @@ select " + sTopMissing + @" DISTINCT e.EMPLOYID as EmployeeID, ltrim(rtrim(FRSTN
                         {                            
                             itemsToRemove.Add(geocodeIgnoreId);                            
                         }
-                        else if (DateTime.Now < lastChangedDateOffset.AddDays(-90))
+                        else if (DateTime.Now > lastChangedDateOffset.AddDays(90))
                         {
                             itemsToRemove.Add(geocodeIgnoreId);
                         }
@@ -1905,13 +1905,12 @@ ORDER BY r.[GS_EEGeocodeResultResolutions_ID] ASC", con))
             }
             else
             {
-                // Unfinalized mode matches rows whose InspectedBy equals the current entity, and
-                // also rows whose InspectedBy is null, empty or only spaces.
+                // Unfinalized mode matches only rows whose InspectedBy equals the current entity.
                 deleteClause = " FROM GS_EEGeocodeTrackerResults r"
             + @" LEFT JOIN GS_EEGeocodeTrackerResultSuggestions s on r.GeocodeTrackerResults_ID = s.GeocodeTrackerResults_ID
                         LEFT JOIN GS_EEGeocodeTrackerResultUncertainPossibilities u on s.GeocodeTrackerResultSuggestions_ID = u.GeocodeTrackerSuggestion_ID
                         LEFT JOIN GS_EEGeocodeTrackerResultJurisdictions j on r.GeocodeTrackerResults_ID = j.GeocodeTrackerResults_ID
-                        WHERE ISNULL(InspectedBy, '') = @inspectedByUser OR LTRIM(RTRIM(ISNULL(InspectedBy, ''))) = ''";
+                        WHERE ISNULL(InspectedBy, '') = @inspectedByUser";
             }
 
             // The four deletes run child-first (jurisdictions, uncertain possibilities,

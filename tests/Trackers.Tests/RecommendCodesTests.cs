@@ -357,6 +357,21 @@ namespace Trackers.Tests
 		}
 
 		[Fact]
+		public void StartingAnInspectionKeepsTheFinalizedResultsUntilItIsFinalized()
+		{
+			Load("RecommendTaxCodesBasicTracker");
+			db.Execute("DELETE FROM GS_EEGeocodeTrackerResults");
+			db.Execute("INSERT INTO GS_EEGeocodeTrackerResults (EmployeeID, InspectedBy) VALUES ('DIAZ0001', '')");
+
+			using (var scon = new SqlConnection(db.ConnectionString))
+				RecommendCodesData.InitializeEmployeeInspection("RecommendTaxCodesBasicTracker", scon, 0);
+
+			Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM GS_EEGeocodeTrackerResults WHERE InspectedBy = ''")));
+			// the bare row is no result that a later load of the tracker can read back
+			db.Execute("DELETE FROM GS_EEGeocodeTrackerResults");
+		}
+
+		[Fact]
 		public void CancellingWhileTheGeocodeBatchStartsCancelsItAtTheService()
 		{
 			string loggingBatch = null;
