@@ -219,6 +219,7 @@ namespace Syvetix.PayrollInspector
                         VisualUtils.ShowInfo(
                             $"Please connect to the {Scon.DataSource + "." + Scon.Database} database with proper permissions. You provided permissions to a different database.",
                             "Provide Different Credentials");
+                        return false;
                     }
                     else
                     {
@@ -232,10 +233,10 @@ namespace Syvetix.PayrollInspector
                                 sys.Open();
                                 sys.ChangeDatabase(GreatPlains.GetSystemDB(originalDataBase, sys));
                                 SqlUtils.ExecuteSqlFile(system, sys);
-                                // The company list is still fetched with the original credentials,
-                                // not the new ones.
+                                // The company list is fetched with the new credentials.
+                                var newBuilder = new SqlConnectionStringBuilder(getNewLogin.ConnectionString);
                                 foreach (var database in PackageStuffs.GetAllCompanyDatabasesToRunInstallScriptAgainst(
-                                             dbServer, originalDataBase, username, password, IsWindowsAuth))
+                                             dbServer, originalDataBase, newBuilder.UserID, newBuilder.Password, newBuilder.IntegratedSecurity))
                                 {
                                     sys.ChangeDatabase(database);
                                     SqlUtils.ExecuteSqlFile(company, sys);
@@ -267,8 +268,8 @@ namespace Syvetix.PayrollInspector
                 return false;
             }
 
-            // Also reached after the mismatch message above, so a true result does not prove the
-            // scripts ran.
+            // Reached only after the first pass or the retry with new credentials has run the
+            // scripts.
             return true;
 
         }
