@@ -22,7 +22,7 @@ namespace Syvetix.Abstractions.Application
             var context = new ValidationContext(obj);
             // Without validateAllProperties, only Required attributes and IValidatableObject are
             // checked, and other property attributes such as Range are skipped.
-            return Validator.TryValidateObject(obj, context, results);
+            return Validator.TryValidateObject(obj, context, results, true);
         }
     }
 }
