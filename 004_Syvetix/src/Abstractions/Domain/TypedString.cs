@@ -51,14 +51,13 @@ namespace Syvetix.Abstractions.Domain
 
         public static bool operator ==(string a, TypedString b)
         {
-            // Nothing guards b here, so a null TypedString on the right throws a
-            // NullReferenceException.
-            return b.Equals(a);
+            // A null TypedString on the right only equals a null string.
+            return ReferenceEquals(b, null) ? ReferenceEquals(a, null) : b.Equals(a);
         }
 
         public static bool operator ==(TypedString a, string b)
         {
-            return a.Equals(b);
+            return b == a;
         }
 
         /// <summary>
@@ -76,13 +75,13 @@ namespace Syvetix.Abstractions.Domain
 
         public static bool operator !=(string a, TypedString b)
         {
-            // Unlike the TypedString-to-TypedString operator, this one has no null check on b.
-            return !b.Equals(a);
+            // Like the TypedString-to-TypedString operator, this one negates the equality operator.
+            return !(a == b);
         }
 
         public static bool operator !=(TypedString a, string b)
         {
-            return !a.Equals(b);
+            return !(b == a);
         }
 
         protected static TTypedString Parse<TTypedString>(string s) where TTypedString : TypedString
