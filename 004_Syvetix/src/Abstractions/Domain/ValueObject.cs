@@ -48,9 +48,9 @@ namespace Syvetix.Abstractions.Domain
             if (t1 != t2)
                 return false;
 
-            // Only fields declared on the runtime type are checked. Fields inherited from base
-            // classes are left out of equality, even though GetHashCode includes them.
-            var fields = t1.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            // Fields declared on the runtime type and on its base classes are checked, the same
+            // set that GetHashCode includes.
+            var fields = GetFields();
 
             foreach (FieldInfo field in fields)
             {
