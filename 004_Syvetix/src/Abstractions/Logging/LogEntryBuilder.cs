@@ -207,9 +207,12 @@ namespace Syvetix.Abstractions.Logging
             {
                 // A missing configuration is logged as an error and the entry is still written,
                 // only without a logger name.
-                Logger.Error(
-                    "Unable to add LoggerName to the LogEntry because the Configuration is null.  This should never happen."
-                );
+                Logger.Log(new LogEntry
+                {
+                    LogLevel = LogLevel.Error,
+                    Timestamp = DateTimeOffset.Now,
+                    Message = "Unable to add LoggerName to the LogEntry because the Configuration is null.  This should never happen."
+                });
             }
             else
             {
