@@ -15,9 +15,9 @@ namespace Syvetix.Configuration
             IEnumerable<string> earlierKeys,
             string parentPath)
         {
-            var keys = new List<string>();
+            var keys = new List<string>(earlierKeys);
 
-            // Children are listed only at the root, so nested sections report no keys.
+            // Children are listed only at the root, so nested sections add no keys.
             if (parentPath == null)
             {
                 keys.AddRange(ConfigurationManager.AppSettings.AllKeys);
