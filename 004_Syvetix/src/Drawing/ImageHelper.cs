@@ -150,9 +150,8 @@ namespace Syvetix.Drawing
             }
             catch (Exception ex)
             {
-                // The logger defaults to null, so a failure logged without one throws a
-                // NullReferenceException out of the catch block.
-                logger.WithTitle(typeof(ImageHelper).FullName + "." + nameof(SaveProfilePictureThumbnail)).WithException(ex);
+                // The logger defaults to null, so the failure is not logged when none is given.
+                logger?.WithTitle(typeof(ImageHelper).FullName + "." + nameof(SaveProfilePictureThumbnail)).WithException(ex);
             }
 
             return path;
