@@ -6,15 +6,16 @@ namespace Syvetix.Extensions
     public static class ProcessExtensions
     {
         /// <summary>
-        /// The task completes only when Exited is raised. The handler is attached after
-        /// EnableRaisingEvents is set, so a process that has already exited may never complete the
-        /// task.
+        /// The task completes when Exited is raised. The handler is attached before
+        /// EnableRaisingEvents is set, and a process that has already exited completes the
+        /// task at once.
         /// </summary>
         public static Task WaitForExitAsync(this Process process)
         {
             var tcs = new TaskCompletionSource<object>();
-            process.EnableRaisingEvents = true;
             process.Exited += (sender, args) => tcs.TrySetResult(null);
+            process.EnableRaisingEvents = true;
+            if (process.HasExited) tcs.TrySetResult(null);
             return tcs.Task;
         }
     }
