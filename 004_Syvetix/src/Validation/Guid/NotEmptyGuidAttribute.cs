@@ -25,10 +25,10 @@ namespace Syvetix.Validation.Guid
 		{ }
 
 		/// <summary>
-		/// The value must box a Guid. A nullable Guid that holds a value unboxes the same way, so
+		/// The value must box a Guid or be null. A nullable Guid that holds a value unboxes the same way, so
 		/// only Guid.Empty fails.
 		/// </summary>
 		public override Boolean IsValid(object value)
-			=> (System.Guid)value != System.Guid.Empty;
+			=> value == null || (System.Guid)value != System.Guid.Empty;
 	}
 }
