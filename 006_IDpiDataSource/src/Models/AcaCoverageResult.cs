@@ -234,9 +234,8 @@ namespace IDpiDataSource.Models
                 if (this.coverageStatuses == null)
                 {
                     coverageStatuses = new List<AcaShortCoverageStatusForFilter>();
-                    // This must be the first call to GetYearAvailabilities for its result to be
-                    // kept. If a flag property has already run the breakdowns, this returns null
-                    // and the all-Multiemployer status is lost.
+                    // GetYearAvailabilities reports the all-Multiemployer status on every call,
+                    // even when a flag property has already run the breakdowns.
                     var result = this.GetYearAvailabilities();
                     if (result != null)
                         coverageStatuses.Add(result.Value);
@@ -299,11 +298,11 @@ namespace IDpiDataSource.Models
         
         /// <summary>
         /// Builds 12 monthly entries for each breakdown. Returns Not_Enrolled_Reason_Required when
-        /// every safe harbor is Multiemployer, and null otherwise or on a repeat call.
+        /// every safe harbor is Multiemployer, and null otherwise. A repeat call builds nothing.
         /// </summary>
         private AcaShortCoverageStatusForFilter? GetYearAvailabilities()
         {
-            if (mecSelfBreakdown != null) return null;
+            if (mecSelfBreakdown != null) return SafeHarborStatuses.Any(s => s != AcaSafeHarbor.Multiemployer) ? (AcaShortCoverageStatusForFilter?)null : AcaShortCoverageStatusForFilter.Not_Enrolled_Reason_Required;
 
             this.mecSelfBreakdown = new List<AcaCoverageAvailability>();
             this.mecDependentBreakdown = new List<AcaCoverageAvailability>();
