@@ -118,12 +118,12 @@ namespace Syvetix.PayrollInspector.Geocode
 				//Fill the results in...
 				GeocodeRecordResult2[] results = Utils.GeoWs.GetRecordResults2(MainForm.GeocoderKey, GeocodeBatchID);
 
-				ResultsForLocations = new GeocodeRecordResult2[results.Length];
+				ResultsForLocations = new GeocodeRecordResult2[locations.Count];
 				foreach (GeocodeRecordResult2 r in results)
 				{
 					// ForeignKey1 holds the list index given to each record when it was built, so
 					// this puts every result at its location's position. Each returned index must
-					// be below results.Length.
+					// be below locations.Count.
 					ResultsForLocations[r.ForeignKey1.Value] = r;
 				}
 				// OK means ResultsForLocations is filled; any exception gives Cancel instead.
