@@ -430,9 +430,22 @@ namespace Syvetix.PayrollInspector.Geocode
                 // The old prefix is carried over to the freshly read HQ object, which then gets
                 // the address-change status.
                 string prefix = hqLocation.Prefix;
+                PackageLocation previousHQLocation = hqLocation;
                 hqLocation = PackageStuffs.GetHQLocation(con);
+                if (String.IsNullOrEmpty(prefix))
+                {
+                    prefix = "~ ";
+                }
                 hqLocation.Prefix = prefix;
                 hqLocation.PrefixStatus = "Address was updated. Need to Geocode this location to update.";
+                lock (locationsLock)
+                {
+                    int hqIndex = locations.IndexOf(previousHQLocation);
+                    if (hqIndex >= 0)
+                    {
+                        locations[hqIndex] = hqLocation;
+                    }
+                }
                 AddLocationToAlertTrackingLists(hqLocation.LocationID, true);
             }
         }
@@ -638,6 +651,8 @@ namespace Syvetix.PayrollInspector.Geocode
                     if (string.IsNullOrEmpty(liveJurStateResult))
                     {
                         problems.Add(location.LocationName + " (" + location.LocationID + ") does not have a valid state.");
+                        location.Prefix = "! ";
+                        location.PrefixStatus = "Jurisdiction is missing for Work State.";
                         AddLocationToAlertTrackingLists(location.LocationID, false);
                     }
                     else
@@ -657,12 +672,14 @@ namespace Syvetix.PayrollInspector.Geocode
                     // Results[0] is compared with the stored first local jurisdiction, and
                     // Results[1] below with the second. An expected jurisdiction marked optional
                     // that is missing does not raise an alert.
+                    bool firstLocalJurMissing = false;
                     if (ltjfgr.Results.Length > 0
                         && (!liveLocalJurs.ContainsKey(ltjfgr.LocationID) || String.IsNullOrEmpty(liveLocalJurs[ltjfgr.LocationID])))
                     {
                         if (!ltjfgr.Results[0].Optional)
                         {
                             problems.Add(ltjfgr.LocationName + " (" + ltjfgr.LocationID + ") does not have a valid local jurisdiction for " + ltjfgr.Results[0].Name);
+                            firstLocalJurMissing = true;
                             AddLocationToAlertTrackingLists(ltjfgr.LocationID, false);
                         }
                         else
@@ -683,12 +700,12 @@ namespace Syvetix.PayrollInspector.Geocode
                             problems.Add(ltjfgr.LocationName + " (" + ltjfgr.LocationID + ") does not have a valid local jurisdiction for " + ltjfgr.Results[1].Name);
                             AddLocationToAlertTrackingLists(ltjfgr.LocationID, false);
                         }
-                        else
+                        else if (!firstLocalJurMissing)
                         {
                             RemoveLocationFromAlertTrackingLists(ltjfgr.LocationID, false);
                         }
                     }
-                    else
+                    else if (!firstLocalJurMissing)
                     {
                         RemoveLocationFromAlertTrackingLists(ltjfgr.LocationID, false);
                     }
@@ -1033,6 +1050,7 @@ namespace Syvetix.PayrollInspector.Geocode
                     // Rebuilt after all writes so the list shows the stored values.
                     using (SqlConnection scon = new SqlConnection(MainForm.Scon1.ConnectionString))
                     {
+                        scon.Open();
                         this.RefreshLocationWrappers(scon);
                     }
 
