@@ -411,10 +411,11 @@ namespace Syvetix.PayrollInspector
 
                     if (!_mainFormDataSource.InitializeDataSource(true))
                     {
-                        // Close() goes through MainForm_FormClosing. ShouldReallyClose is still
-                        // false at this point, so the close is cancelled, the form is hidden, and
-                        // loading carries on past this line.
+                        // Close() goes through MainForm_FormClosing. ShouldReallyClose is set
+                        // first, so the form really closes and loading stops here.
+                        ShouldReallyClose = true;
                         Close();
+                        return;
                     }
                     // The local tax codes are listed once the install scripts have created gslmapping.
                     Task.Run(() => localCodeIdentificationSettingsSingleton.mapCodes1.ResetAvailableTaxCodesBasedOnSpecials());
@@ -447,7 +448,7 @@ namespace Syvetix.PayrollInspector
                     {
                         TheirCompanyLogger.For(null).LogFullEvent(null, "Application.Settings", null, null, EventInitiators.Software, "Unexpceted error starting application", "Dynamics Payroll Inspector was unable to load configuration settings and can not start.", EventReportVisibility.None, null, ex);
                         VisualUtils.ShowError("Dynamics Payroll Inspector was unable to load configuration settings and can not start.", "Configuration Error");
-                        // As above, this Close() is cancelled into a hide by MainForm_FormClosing,
+                        // This Close() is cancelled into a hide by MainForm_FormClosing,
                         // so the process keeps running in the tray after the error box.
                         Close();
                         return;
@@ -659,6 +660,7 @@ namespace Syvetix.PayrollInspector
             catch (Exception ex)
             {
                 TheirCompanyLogger.For(null).LogTagOnEvent(null, "Error loading trackers", null, EventReportVisibility.None, null, ex);
+                if (activeTrackers == null) activeTrackers = new List<Tracker>();
             }
 
             // The local-code and work-location screens and their badges are shown only when one of
@@ -2651,7 +2653,15 @@ namespace Syvetix.PayrollInspector
                 Properties.Settings.Default.ManualUpdatesApplied = true;
                 Properties.Settings.Default.Save();
 
-                DoUpdates(false);
+                try
+                {
+                    DoUpdates(false);
+                }
+                catch (Exception ex)
+                {
+                    Logger.WriteToLog(ex, "Error while applying updates.");
+                    VisualUtils.ShowError("The updates could not be applied.", "Update Error");
+                }
             }
         }
 
@@ -2810,8 +2820,8 @@ namespace Syvetix.PayrollInspector
 
                 if (!updater.HasEnoughPermissions)
                 {
-                    // Thrown out of DoUpdates. The timer path catches and logs it; the manual and
-                    // startup paths have no catch around DoUpdates.
+                    // Thrown out of DoUpdates. The timer and manual paths catch and log it; the
+                    // startup path has no catch around DoUpdates.
                     throw new Exception("Current user does not have sufficient permission to apply sql updates. User: " +
                         userName);
                 }
