@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Globalization;
 
 using Syvetix.PayrollInspector.SettingsScreensAndControls;
 
@@ -57,8 +58,8 @@ namespace Syvetix.PayrollInspector.Reports
             if (MainForm.s != null)
             {
                 auditLogProgress.Value = 0;
-                // Dates use ToShortDateString, so their text follows the current culture.
-                string fullLogPath = string.Format(logPage, MainForm.Registration.RegistrationKey, rbVerbose.Checked ? "AdvancedOnly" : "All", MainForm.databaseName, auditLogDateFrom.Value.ToShortDateString(), auditLogDateTo.Value.ToShortDateString());
+                // Dates use the invariant culture's short date pattern, so their text does not depend on the machine's regional settings.
+                string fullLogPath = string.Format(logPage, MainForm.Registration.RegistrationKey, rbVerbose.Checked ? "AdvancedOnly" : "All", MainForm.databaseName, auditLogDateFrom.Value.ToString("d", CultureInfo.InvariantCulture), auditLogDateTo.Value.ToString("d", CultureInfo.InvariantCulture));
                 TheirCompanyLogger.For(null).LogFullEvent(null, "Application.AuditLog", null, null, EventInitiators.Unspecified, "Showing audit log", fullLogPath, rbVerbose.Checked ? EventReportVisibility.TooltechOnly : EventReportVisibility.TheirCompanyAdministrator, null, null);
                 auditLoadingPanel.Visible = true;
 
