@@ -135,9 +135,9 @@ namespace Syvetix.PayrollInspector
             sql += "end as [Tax Type] ";
             
             sql += "from UPR41400 locals ";
-            // 'Mapped To Syvetix?' is 'Yes' only when gslmapping has a gslocaltax equal to this
+            // 'Mapped To Syvetix?' is 'Yes' only when gslmapping has a gplocaltax equal to this
             // local code.
-            sql += "left join gslmapping gsl on gsl.gslocaltax = locals.LOCALTAX ";
+            sql += "left join gslmapping gsl on gsl.gplocaltax = locals.LOCALTAX ";
             // Only active local codes are listed.
             sql += "where INACTIVE = 0 ";
 
