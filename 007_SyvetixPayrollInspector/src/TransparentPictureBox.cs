@@ -27,8 +27,11 @@ namespace Syvetix.PayrollInspector
 
             // The region is rebuilt from the current image on every repaint, and the image is
             // drawn at the origin so its pixels line up with the region.
-            Region = GetRegion(new Bitmap(this.Image), Color.FromArgb(255, 0, 255));
-            pe.Graphics.DrawImage(new Bitmap(this.Image), new Point());
+            using (Bitmap _bmp = new Bitmap(this.Image))
+            {
+                Region = GetRegion(_bmp, Color.FromArgb(255, 0, 255));
+                pe.Graphics.DrawImage(_bmp, new Point());
+            }
 
         }
 
