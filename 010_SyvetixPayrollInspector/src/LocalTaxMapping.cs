@@ -267,7 +267,7 @@ namespace Syvetix.PayrollInspector
                     Utils.UpdateGSDPIChecksum(scon, trackerID, GPLocalTax.LocalTaxCodeID, string.Empty, GPLocalTax.ChecksumOfThisData, Utils.ReasonsToUpdateChecksums.Ignored);
                     this.IsResolvedInSomeWay = true;
                     this.OnDetailsChanged(new EventArgs());
-                    TheirCompanyLogger.For(null).LogFullEvent(GPLocalTax.LocalTaxCodeID, "Tracker.Resolve", trackerID, loggingBatchID, EventInitiators.User, "Ignored Tax Rate", "GP Code: " + this.GPLocalTax.ToString() + "; GS Code: " + this.GSLocalTax.ToString(), EventReportVisibility.All, this.Differences, null);
+                    TheirCompanyLogger.For(null).LogFullEvent(GPLocalTax.LocalTaxCodeID, "Tracker.Resolve", trackerID, loggingBatchID, EventInitiators.User, "Ignored Tax Rate", "GP Code: " + this.GPLocalTax.ToString() + "; GS Code: " + (GSLocalTax != null ? this.GSLocalTax.ToString() : "NO GS TAX Code"), EventReportVisibility.All, this.Differences, null);
                 }
                 else if (this.resolutionMethod == ResolutionMethod.Remind)
                 {
@@ -284,9 +284,8 @@ namespace Syvetix.PayrollInspector
             }
             catch (Exception E)
             {
-                // This message calls GSLocalTax.ToString, so a missing reference code throws again
-                // from inside the catch.
-                TheirCompanyLogger.For(null).LogFullEvent(this.GPLocalTax.LocalTaxCodeID, "Tracker.Resolve", trackerID, loggingBatchID, EventInitiators.User, "Error applyingc a resolution to an out of date tax rate", "GS Code: " + this.GSLocalTax.ToString(), EventReportVisibility.All, this.Differences, E);
+                // This message only calls GSLocalTax.ToString when a reference code is present.
+                TheirCompanyLogger.For(null).LogFullEvent(this.GPLocalTax.LocalTaxCodeID, "Tracker.Resolve", trackerID, loggingBatchID, EventInitiators.User, "Error applyingc a resolution to an out of date tax rate", "GS Code: " + (GSLocalTax != null ? this.GSLocalTax.ToString() : "NO GS TAX Code"), EventReportVisibility.All, this.Differences, E);
             }
 
 
