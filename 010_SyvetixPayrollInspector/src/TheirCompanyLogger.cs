@@ -28,10 +28,9 @@ namespace Syvetix.PayrollInspector {
         private int ParentCompanyID;
         private string TheirCompanyID;
         /// <summary>
-        /// Static and replaced by every constructor, so all loggers share the connection opened
-        /// most recently.
+        /// Opened by the constructor; each logger keeps its own connection.
         /// </summary>
-        private static SqlConnection lcon;
+        private SqlConnection lcon;
         private string lastProductArea;
         private string lastTrackerID;
         private string lastBatch;
@@ -181,7 +180,7 @@ namespace Syvetix.PayrollInspector {
                 }
                 return;
             }
-            // Runs on the shared static connection without a using or catch, so a database error
+            // Runs on this logger's connection without a using or catch, so a database error
             // here propagates to the caller.
             SqlCommand cmd = new SqlCommand("insert into GSEVENTLOG (EVENTTIME, APPNAME, APPVERSION, WINDOWSUSER, " +
                 "MACHINENAME, AUTHENTICATEDUSER, PARENTCOMPANYID, THEIRCOMPANYID, DBSERVER, DBCATALOG, " +
