@@ -83,13 +83,13 @@ namespace Syvetix.PayrollInspector.Trackers
         }
 
         /// <summary>
-        /// After this the active list is the same instance as the possible list, so later adds and
-        /// removes change both.
+        /// After this the active list is a copy of the possible list, so later adds and
+        /// removes change only the active list.
         /// </summary>
         public void ResetActiveValues()
         {
             ActiveLimitingValues.Clear();
-            _activeLimitingValues = PossibleLimitingValues();
+            _activeLimitingValues = new List<string>(PossibleLimitingValues());
         }
 
         /// <summary>
@@ -241,6 +241,11 @@ namespace Syvetix.PayrollInspector.Trackers
             // Keeps concurrent filter configurations from being saved at the same time.
             lock (createEEViewLock)
             {
+                // Load any values not yet read, before their stored rows are deleted.
+                foreach (LimitingFactorFilter filter in activeFilters)
+                {
+                    _ = filter.ActiveLimitingValues;
+                }
                 using (SqlCommand cmd = new SqlCommand("", con))
                 {
                     cmd.CommandText = "DELETE FROM GS_DPITrackerFilters WHERE TrackerName = @trackerName and EntityID = @entityID";

@@ -81,10 +81,10 @@ namespace Syvetix.PayrollInspector.Filtering
         public void ResetActiveValues()
         {
             // Clearing first empties the old list object, which any caller still holding it will
-            // see. The list then becomes the possible-values list itself, not a copy, so later
-            // edits to active values also change the possible values.
+            // see. The list then becomes a copy of the possible values, so later edits to active
+            // values leave the possible values as they are.
             this.ActiveLimitingValues.Clear();
-            this._activeLimitingValues = this.PossibleLimitingValues();
+            this._activeLimitingValues = new List<string>(this.PossibleLimitingValues());
         }
 
         public void AddActiveValue(string valueToAdd)
