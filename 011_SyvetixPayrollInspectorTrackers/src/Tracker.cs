@@ -679,7 +679,8 @@ namespace Syvetix.PayrollInspector.Trackers
                     case TrackerStates.OK:
                         return literals.OKLiteralGroup;
                     case TrackerStates.waitingToEnable:
-                        System.Diagnostics.Debugger.Break();
+                        if (System.Diagnostics.Debugger.IsAttached)
+                            System.Diagnostics.Debugger.Break();
                         break;
                 }
                 return literals.ErroredLiteralGroup;
