@@ -124,7 +124,7 @@ namespace Syvetix.PayrollInspector.Trackers
 
                 // FileMode.Open throws when the file is missing, which leads to the catch and the
                 // stubbed literals.
-                using (FileStream fileStream = new FileStream(failedPath, FileMode.Open))
+                using (FileStream fileStream = new FileStream(failedPath, FileMode.Open, FileAccess.Read))
                 {
                     results = (TrackerLiterals)serializer.Deserialize(fileStream);
                 }
