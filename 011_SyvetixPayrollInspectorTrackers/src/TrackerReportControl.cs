@@ -128,7 +128,7 @@ namespace Syvetix.PayrollInspector.Trackers
                 // Runs on success and failure alike, restoring the link so the report can be run
                 // again.
                 progReport.Visible = false;
-                labMSG.Visible = false;
+                labMSG.Visible = labMSG.Text.Length > 0;
                 llReportName.Visible = true;
                 lblDescription.Visible = true;
                 this.Cursor = Cursors.Default;
