@@ -297,10 +297,12 @@ namespace Syvetix.Engines.SickLeaveRulesEngine
             this.EmpSickLeaveInfo.CurrentSickLeaveInfos = new List<SickLeaveInfo>();
             SickLeaveInfo currentSickLeaveInfo = new SickLeaveInfo();
             currentSickLeaveInfo.RuleName = dr.GetString("RuleName");
+            currentSickLeaveInfo.BeginningBalance = (decimal)dr.GetInt("CurrentBeginningBalance") / 100;
             currentSickLeaveInfo.CurrentBalance = (decimal)dr.GetInt("CurrentBalance") / 100;
             currentSickLeaveInfo.MainCodeBeginningBalance = (decimal)dr.GetInt("MainCodeBeginningBalance") / 100;
             currentSickLeaveInfo.MainCodeEndingBalance = (decimal)dr.GetInt("MainCodeEndingBalance") / 100;
             currentSickLeaveInfo.YTDAccrued = (decimal)dr.GetInt("CurrentYTDAccrual") / 100;
+            currentSickLeaveInfo.YTDSickAccrued = (decimal)dr.GetInt("CurrentYTDSickAccrual") / 100;
             this.EmpSickLeaveInfo.CurrentSickLeaveInfos.Add(currentSickLeaveInfo);
             this.SickLeaveRuleResults = new List<SickLeaveRuleResult>();
             SickLeaveRuleResult result = new SickLeaveRuleResult();
