@@ -418,7 +418,7 @@ namespace Syvetix.Engines.SickLeaveRulesEngine
                     correctAccrual.ToString("N"),
                     sickLeaveInfo.YTDHoursWorked.ToString("N"),
                     rule.HoursWorkedAccrualBase.ToString("N"));
-                if (settings.EnforceCalendarYearMaximum)
+                if (settings.EnforceCalendarYearMaximum && rule.HoursWorkedAccrualBase > 0)
                 {
                     // Derived from hours only, without AccrualFactor or whole-hour rounding, so it
                     // can differ from correctAccrual.
