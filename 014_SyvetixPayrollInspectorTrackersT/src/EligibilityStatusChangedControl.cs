@@ -81,7 +81,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
             { 
                 AddEligibilityDetailLabel("Hire Date:", AcaEmployee.CalculatedHireDate.ToShortDateString());
                 // Full-time status is determined on the day after the measurement period ends.
-                AddEligibilityDetailLabel("Full-Time Determination Date:", AcaEmployee.MeasurementPeriod.EndDate.AddDays(1).ToShortDateString());
+                AddEligibilityDetailLabel("Full-Time Determination Date:", AcaEmployee.MeasurementPeriod != null
+                    ? AcaEmployee.MeasurementPeriod.EndDate.AddDays(1).ToShortDateString()
+                    : "There was an error that prevented the employee from being calculated, There may be a measurement group conflict that is causing the employee to be included in multiple groups. Please edit your measurement period settings.");
                 // Automatically full-time new hires get no measurement-period or hours row.
                 if (!AcaEmployee.IsAutomaticallyFullTime)
                 {
@@ -124,7 +126,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus
 
             }           
             
-            if(AcaEmployee.StatusForThisMeasurementPeriod == AcaEmployeeStatus.FullTime_AcaStandards)
+            if(AcaEmployee.StatusForThisMeasurementPeriod == AcaEmployeeStatus.FullTime_AcaStandards && AcaEmployee.StabilityPeriod != null)
             {
                 // For full-time employees, the stability period's start date is shown as the
                 // coverage deadline.
