@@ -73,7 +73,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.WizardPa
             rb13Week.Checked = wizState.CompanySettings.BreakInServiceRule == BreakInServiceRule._13week;
             rb26Week.Checked = wizState.CompanySettings.BreakInServiceRule == BreakInServiceRule._26week;
             
-            chkbxFullTimeDet.Checked = wizState.CompanySettings.StoreFullTimeDetLocation != "Do not store";
+            chkbxFullTimeDet.Checked = !string.IsNullOrEmpty(wizState.CompanySettings.StoreFullTimeDetLocation) &&
+                wizState.CompanySettings.StoreFullTimeDetLocation != "Do not store";
             cbFullTimeDeterminationField.SelectedItem = wizState.CompanySettings.StoreFullTimeDetLocation;
         }
 
