@@ -451,7 +451,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage
             }
             else if (employeeStatus.Contains(AcaCoverageStatus.IxEmployeeDepOther) ||
                      employeeStatus.Contains(AcaCoverageStatus.IxEmployeeDepIx) ||
-                     employeeStatus.Contains(AcaCoverageStatus.IxEmployeeDepSpouse))
+                     employeeStatus.Contains(AcaCoverageStatus.IxEmployeeDepSpouse) ||
+                     employeeStatus.Contains(AcaCoverageStatus.IxEmployeeDepChild))
             {
                 statusText = InadequateCoverage.LabelText;
                 statusColor = InadequateCoverage.LabelColor;
