@@ -104,14 +104,14 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.CoverageC
 
 
 		/// <summary>
-		/// group is accepted but not stored; AggregateGroup is left at its current value and can be
-		/// set through its property.
+		/// group is stored in AggregateGroup, which can also be set later through its property.
 		/// </summary>
 		public AcaCoverageResultsControl(AcaEmployeeCoverageTracker tracker, IDpiDataSource dataSource, CoverageManager manager, DynamicsAcaAggregateGroup group = null) : this()
 		{
 			Tracker = tracker;
 			DataSource = dataSource;
 			Manager = manager;
+			AggregateGroup = group;
 		}
 
 		public void SetFilters(AcaShortCoverageStatusForFilter category)
