@@ -276,7 +276,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage {
             decimal output = 0;
             TextBox tempBox = (TextBox)sender;
 
-            if(!decimal.TryParse(((TextBox)sender).Text, out output)) {
+            if(!decimal.TryParse(((TextBox)sender).Text.Replace(@"$", "").Trim(), out output)) {
                 tempBox.Text = decimal.Zero.ToString("C");
             } else {
                 tempBox.Text = output.ToString("C");
