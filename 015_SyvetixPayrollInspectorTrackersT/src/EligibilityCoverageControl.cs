@@ -131,6 +131,10 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage
             {
                 llDetailDescription.Text = String.Format("{0} {1}", _employee.EmployeeInfo.CoverageDescription(false), detailDescriptionLinkText);
             }
+            else
+            {
+                llDetailDescription.Text = _employee.EmployeeInfo.CoverageDescription(false);
+            }
 
             // Only the trailing phrase is clickable; IndexOf takes its first occurrence.
             llDetailDescription.LinkArea = new LinkArea(llDetailDescription.Text.IndexOf(detailDescriptionLinkText), detailDescriptionLinkText.Length);
