@@ -121,7 +121,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.WizardPag
 				// The store decides the date range the new cost is applied to, searching from
 				// today up to MaxValue.
 				AcaHistoricalCoverageRow AcaAcaHistoricalCoverageRow = acaSettingsStore.GetLatestHistoricalCost(deductCode, fromDate, toDate, deductValue);
-				coverage.HistoricalDefaultEEOnlyPrice.Add(coverage.DefaultEmployeeCost, AcaAcaHistoricalCoverageRow.StartDate, AcaAcaHistoricalCoverageRow.EndDate, true);
+				coverage.HistoricalDefaultEEOnlyPrice.Add(deductValue, AcaAcaHistoricalCoverageRow.StartDate, AcaAcaHistoricalCoverageRow.EndDate, true);
 
 
 				// Save the object to the Database...
@@ -131,7 +131,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.WizardPag
 		}
 
 		public override object GetUIValueFromTimelineValue(decimal input)
-			=> input.ToString("c");
+			=> input.ToString("c", culture);
 
 		/// <summary>
 		/// Only a TimelineRowDecimal row yields text; any other input, including null, throws
