@@ -114,9 +114,10 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             origAddress.Dock = DockStyle.Top;
             this.panPlaceForAddresses.Controls.Add(origAddress);
 
-            // Runs after SelectTheCorrectRadioButton, so this decides the Ignore button's state,
+            // Runs after SelectTheCorrectRadioButton, so this can still check the Ignore button,
             // and it raises CheckedChanged again.
-            this.rbIgnore.Checked = av.ReasonForAddressChecksumChange == ReasonsToUpdateChecksums.UserSuppressed;
+            if (av.ReasonForAddressChecksumChange == ReasonsToUpdateChecksums.UserSuppressed)
+                this.rbIgnore.Checked = true;
             
         }
 
