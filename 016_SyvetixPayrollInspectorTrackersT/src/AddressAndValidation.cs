@@ -79,8 +79,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
 		public string PostalExtension { get { return this.OriginalAddress.PostalExtension; } }
 
 		/// <summary>
-		/// Null means there is no checksum to store; the original itself means the user chose to
-		/// ignore its problems; anything else is treated as an address change.
+		/// Null means there is no checksum to store; an address written back is an address change;
+		/// the original itself otherwise means the user chose to ignore its problems.
 		/// </summary>
 		public Utils.ReasonsToUpdateChecksums ReasonForAddressChecksumChange
 		{
@@ -88,6 +88,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
 			{
 				if (this.UpdateChecksumTableWithThisAddressChecksum == null)
 					return Utils.ReasonsToUpdateChecksums.NoReasonOrNoAddress;
+				if (this.UpdateDynamicsWithThisAddress != null)
+					return Utils.ReasonsToUpdateChecksums.ChangeAddress;
 				if (this.UpdateChecksumTableWithThisAddressChecksum == this.OriginalAddress)
 					return Utils.ReasonsToUpdateChecksums.ChangeIgnoreFlags;
 				return Utils.ReasonsToUpdateChecksums.ChangeAddress;
@@ -95,13 +97,15 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
 		}
 
 		/// <summary>
-		/// Returns the original only when the user asked to ignore its problems, so the checksum
-		/// stored is always that of the unchanged address.
+		/// Returns the address written back when there is one; otherwise the original only when
+		/// the user asked to ignore its problems.
 		/// </summary>
 		public Address UpdateChecksumTableWithThisAddressChecksum
 		{
 			get
 			{
+				if (this.UpdateDynamicsWithThisAddress != null)
+					return this.UpdateDynamicsWithThisAddress;
 				if (this.OriginalAddress.UserWantsToIgnoreTheseAddressProblems == true)
 					return this.OriginalAddress;
 				return null;
@@ -206,8 +210,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
 			if (this.UpdateChecksumTableWithThisAddressChecksum != null)
 			{
 				// Zero marks a checksum not yet computed; suggestions are built with zero, and a
-				// loaded address passes its stored value through.
-				if (this.UpdateChecksumTableWithThisAddressChecksum.ThisAddressChecksum == 0)
+				// loaded address passes its stored value through unless it is being written back.
+				if (this.UpdateChecksumTableWithThisAddressChecksum.ThisAddressChecksum == 0 || this.ReasonForAddressChecksumChange == Utils.ReasonsToUpdateChecksums.ChangeAddress)
 				{
 					// The fields and the zip joining must match the update above so the same
 					// address always yields the same checksum.

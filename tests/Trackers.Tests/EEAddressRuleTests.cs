@@ -119,7 +119,7 @@ namespace Trackers.Tests
 
 			Assert.Equal(expectedStreet, av.UpdateDynamicsWithThisAddress?.Street1);
 			Assert.Equal(ignored, av.UserHasIgnored);
-			Assert.Equal(ignored ? av.OriginalAddress : null, av.UpdateChecksumTableWithThisAddressChecksum);
+			Assert.Equal(ignored ? av.OriginalAddress : av.UpdateDynamicsWithThisAddress, av.UpdateChecksumTableWithThisAddressChecksum);
 		}
 
 		[Theory]
