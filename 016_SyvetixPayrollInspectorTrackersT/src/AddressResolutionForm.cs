@@ -194,7 +194,12 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
         {
             this.Cursor = Cursors.WaitCursor;
             flowReviewAddresses.SuspendLayout();
+            List<Control> oldRows = flowReviewAddresses.Controls.Cast<Control>().ToList();
             flowReviewAddresses.Controls.Clear();
+            foreach (Control oldRow in oldRows)
+            {
+                oldRow.Dispose();
+            }
             flowReviewAddresses.ResumeLayout();
 
             System.GC.Collect();
