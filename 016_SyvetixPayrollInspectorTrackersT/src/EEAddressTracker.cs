@@ -108,16 +108,16 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
             using (var scon = new SqlConnection(this.sqlConnectionString))
             {
                 scon.Open();
-                // The inner join on the suggestions table drops any stored result that has no
-                // suggestion row. The left join on GSDPIChecksums is followed by a WHERE on
-                // h.LastChangedReason, so employees without a checksum row are filtered out as
-                // well as those marked 'Ignored'.
+                // The left join on the suggestions table keeps stored results that have no
+                // suggestion row; HasSuggestion marks whether one was found. The left join on
+                // GSDPIChecksums keeps employees without a checksum row and filters out only
+                // those marked 'Ignored'.
                 using (var command = new SqlCommand(
-                    "select * from GS_EEAddressTrackerResults r\n" +
+                    "select *, case when e.AddressTrackerResults_ID is null then 0 else 1 end as HasSuggestion from GS_EEAddressTrackerResults r\n" +
                     $"JOIN {FilteredEmployeesViewName} u on u.EMPLOYID = r.EmployeeID\n" +
-                    "JOIN GS_EEAddressTrackerResultSuggestions e on e.AddressTrackerResults_ID = r.AddressTrackerResults_ID\n"+
+                    "LEFT JOIN GS_EEAddressTrackerResultSuggestions e on e.AddressTrackerResults_ID = r.AddressTrackerResults_ID\n"+
                     "left join GSDPIChecksums h (nolock) on u.EMPLOYID = h.PrimaryID and h.SecondaryID = '' and h.ChecksumKey = @ID\n" +
-                    "WHERE h.LastChangedReason <> 'Ignored'", scon))
+                    "WHERE (h.LastChangedReason IS NULL OR h.LastChangedReason <> 'Ignored')", scon))
                 {
                     command.Parameters.Add("@ID", System.Data.SqlDbType.VarChar, 50).Value = ID;
                     using (var reader = (GSSqlDataReader)command.ExecuteReader())
@@ -157,6 +157,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
                             // The entry always exists here, because the block above adds it when
                             // it is missing.
                             AddressAndValidation a = addressValidationResults.Where(a1 => a1.EmployeeNativeID == eeID).FirstOrDefault();
+                            if (reader.GetInt("HasSuggestion") == 0)
+                                continue;
 
                             string sugAddressCode = reader.GetString("SuggestedAddressCode");
                             string sugAddress1 = reader.GetString("SuggestedAddress1");

@@ -172,6 +172,22 @@ namespace Trackers.Tests
 		}
 
 		[Fact]
+		public void EEAddressResultsWithoutASuggestionOrAChecksumAreReadBackAsAlerts()
+		{
+			db.Execute("DELETE FROM GS_EEAddressTrackerResultSuggestions");
+			db.Execute("DELETE FROM GS_EEAddressTrackerResults");
+			db.Execute("DELETE FROM GSDPIChecksums WHERE PrimaryID = 'KING0001' AND ChecksumKey = 'EEAddressTracker'");
+			db.Execute("INSERT INTO GS_EEAddressTrackerResults (EmployeeID, Result, CurrentAddressCode, CurrentAddressString, CurrentAddress1, CurrentAddress2, CurrentAddress3, CurrentCity, CurrentState, " +
+				"CurrentZipCode, CurrentZipExt, CurrentCounty, CurrentCountry, Modified) VALUES ('KING0001', 'InvalidAddress', 'PRIMARY', '1 Unknown Way, Nowhere IL 00000', '1 Unknown Way', '', '', " +
+				"'Nowhere', 'IL', '00000', '', '', 'US', GETDATE())");
+			Tracker tracker = db.LoadTracker("TrackerEEAddresses.dll");
+
+			tracker.SetAlertsFromCache();
+
+			Assert.Equal(1, tracker.AlertCount);
+		}
+
+		[Fact]
 		public void SSNVResolutionUpdatesTheEditedEmployeeInDynamics()
 		{
 			Tracker tracker = db.LoadTracker("TrackerSSNV.dll");
