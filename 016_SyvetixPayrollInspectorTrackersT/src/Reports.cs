@@ -14,9 +14,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
         public static TrackerReport EEAddressResultsReport(string employeeView, DateTime lastChecked)
         {
             // {0} is replaced by the filtered employee view. In the WHERE, the grouped subquery
-            // selects the suggestion rows of the result's own ID, and the IS NULL branch keeps
-            // results that have no suggestion. An employee with several suggestions can therefore
-            // still appear once for each suggestion. Correct, invalid and foreign results show a
+            // selects the highest suggestion ID of the result's own ID, and the IS NULL branch keeps
+            // results that have no suggestion. An employee with several suggestions therefore
+            // appears once, with a single suggestion. Correct, invalid and foreign results show a
             // fixed text in place of a suggestion.
             string baseSQL = "SELECT r.EmployeeID [Employee ID], e.LASTNAME [Last Name], e.FRSTNAME [First Name],\n" +
 	                        "Result = CASE r.Result \n\t\t" +
@@ -39,8 +39,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerEEAddresses
 	                        "ON r.EmployeeID = e.EMPLOYID\n" +
                         "LEFT JOIN GS_EEAddressTrackerResultSuggestions s\n\t\t\t\t\t\t\t" +
 	                        "ON r.AddressTrackerResults_ID = s.AddressTrackerResults_ID\n" +
-						"WHERE s.AddressTrackerResults_ID IN (\n" +
-							"SELECT MAX(s.AddressTrackerResults_ID) ID FROM GS_EEAddressTrackerResultSuggestions s\n" +
+						"WHERE s.AddressTrackerResultSuggestions_ID IN (\n" +
+							"SELECT MAX(s.AddressTrackerResultSuggestions_ID) ID FROM GS_EEAddressTrackerResultSuggestions s\n" +
 							"WHERE s.AddressTrackerResults_ID = r.AddressTrackerResults_ID\n" +
 							"GROUP BY EmployeeID\n" +
 						") OR s.AddressTrackerResultSuggestions_ID IS NULL\n" +
