@@ -156,7 +156,7 @@ namespace Trackers.Tests
 		}
 
 		[Fact]
-		public void ATrackerLeftWithAlertsThatMustBeRunAgainAfterARestartIsRunAgain()
+		public void ATrackerLeftWithAlertsShowsThemAfterARestartAndIsRunAgain()
 		{
 			MainForm.Registration.RegistrationLevel = "LocalTax";
 			MainForm.Registration.AuthorizedProducts = new[] { 801 };
@@ -168,10 +168,9 @@ namespace Trackers.Tests
 			File.Delete(Path.Combine(kept, "TaxRatesChangedTrackerAppTrackerSettings.xml"));
 			db.Execute("DELETE FROM gslmapping");
 			db.Execute("INSERT INTO gslmapping (gplocaltax, gslocaltax) VALUES ('PITEIT', 'E700102')");
-			const string rerun = "This tracker must be run again to view updated results.";
 
-			// inspected, with an alert left; after a restart it must be run again, and Inspect Now or
-			// the timer's pass runs it again
+			// inspected, with an alert left; after a restart the alert is read back from the stored
+			// results, and Inspect Now or the timer's pass runs it again
 			for (int run = 0; run < 3; run++)
 			{
 				using (var form = StartedAndAuthorized())
@@ -181,7 +180,8 @@ namespace Trackers.Tests
 					Assert.Equal("TaxRatesChangedTracker", tracker.ID);
 					if (run > 0)
 					{
-						Assert.Equal(rerun, widget.Controls.Find("labSubTitle", true).Single().Text);
+						Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
+						Assert.Equal("1", widget.Controls.Find("labAlertCount", true).Single().Text);
 						Assert.True(tracker.ReadyToSearchForAlerts);
 					}
 					DateTime inspected = tracker.AppSettings.LastInspected;

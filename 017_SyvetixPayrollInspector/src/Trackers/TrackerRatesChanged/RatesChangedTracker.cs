@@ -241,10 +241,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRatesChanged
                                 }
                                 catch (Exception)
                                 {
-                                    // Both branches read the same column, so a failure here
-                                    // propagates like the first read would.
-                                    var wsDTO = reader.GetDateTimeOffset("LastChangedDateOffset");
-                                    lastCheckedTime = wsDTO.DateTime;
+                                    // A missing change date keeps the 1900 default set above.
+                                    lastCheckedTime = new DateTime(1900, 1, 1);
                                 }
                                 var reason = reader.GetString("LastChangedReason");
                                 var cachedChecksum = reader.GetInt("CachedChecksum");
@@ -537,7 +535,7 @@ FROM GS_TrackerTaxRatesResults tr
 JOIN UPR41400 t ON t.LOCALTAX = tr.GPLocalTaxCodeID
 LEFT JOIN GS_TrackerTaxRateResultsTaxTable tt ON tt.TrackerTaxRatesResultsID = tr.TrackerTaxRatesResultsID
 LEFT JOIN GSDPIChecksums h (NOLOCK) ON tr.GPLocalTaxCodeID = h.PrimaryID AND h.SecondaryID = '' AND h.ChecksumKey = 'TaxRatesChangedTracker'
-WHERE h.LastChangedReason <> 'Ignored'", sqlConn))
+WHERE ISNULL(h.LastChangedReason, '') <> 'Ignored'", sqlConn))
                 {
                     using (GSSqlDataReader read = (GSSqlDataReader)cmd.ExecuteReader())
                     {
@@ -556,9 +554,9 @@ WHERE h.LastChangedReason <> 'Ignored'", sqlConn))
                             }
                             else
                             {
-                                // Only the first row for a service code builds the mapping;
-                                // repeated rows from the bracket join are skipped here.
-                                if (!mappings.Any(m => m.GSLocalTax != null && m.GSLocalTax.LocalTaxCodeID == gsCode))
+                                // Only the first row for a local and service code pair builds the
+                                // mapping; repeated rows from the bracket join are skipped here.
+                                if (!mappings.Any(m => m.GSLocalTax != null && m.GSLocalTax.LocalTaxCodeID == gsCode && m.GPLocalTax.LocalTaxCodeID == read.GetString("GPLocalTaxCodeID")))
                                 {
                                     LocalTaxCodeObject gsLTC = new LocalTaxCodeObject
                                     {
@@ -602,7 +600,7 @@ WHERE h.LastChangedReason <> 'Ignored'", sqlConn))
                                 }
                                 // Finds the object built above, so bracket rows attach to the
                                 // right code even on repeat rows.
-                                LocalTaxCodeObject ltcGS = mappings.Where(m => m.GSLocalTax != null && m.GSLocalTax.LocalTaxCodeID == gsCode).Select(gs => gs.GSLocalTax).FirstOrDefault();
+                                LocalTaxCodeObject ltcGS = mappings.Where(m => m.GSLocalTax != null && m.GSLocalTax.LocalTaxCodeID == gsCode && m.GPLocalTax.LocalTaxCodeID == read.GetString("GPLocalTaxCodeID")).Select(gs => gs.GSLocalTax).FirstOrDefault();
                                 // A zero ID means the left join found no bracket row for this
                                 // result.
                                 if (read.GetInt("ResultTaxTableID") > 0)
