@@ -142,11 +142,10 @@ namespace Syvetix.PayrollInspector.Update
 			String path = Path.GetTempFileName() + ".html";
 			using (StreamWriter sw = new StreamWriter(path))
 			{
-				// Walks the control pool, not the mapping list, so at most pageSize mappings are
-				// written.
-				foreach (ResultControl resultControl in flowLocals.Controls)
+				// Walks the whole mapping list, including pages the user never opened.
+				foreach (LocalTaxMapping mapping in mappings)
 				{
-					sw.WriteLine(resultControl.Mapping.WebDifferences);
+					sw.WriteLine(mapping.WebDifferences);
 					sw.WriteLine("<br><br>");
 				}
 
