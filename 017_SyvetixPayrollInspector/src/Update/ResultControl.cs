@@ -119,15 +119,15 @@ namespace Syvetix.PayrollInspector.Update
 
 		public void ReplaceMapping(LocalTaxMapping newMapping)
 		{
-			// Requires GPLocalTax to be non-null, because its code is read before any null check,
-			// so the check below can only ever find GSLocalTax null.
+			// Either local tax may be null; the name is built null-safely, and the check below
+			// handles a missing side.
 			this.mapping = newMapping;
 			// This control is reused across pages, so buttons disabled for an earlier mapping are
 			// enabled again; rbRemindLater is never disabled.
 			this.rbIgnore.Enabled = this.rbUpdate.Enabled = true;
 
 			//always set this
-			lCodeName.Text = mapping.GPLocalTax.LocalTaxCodeID.Trim() + " - ";
+			lCodeName.Text = mapping.GPLocalTax?.LocalTaxCodeID.Trim() + " - ";
 
 			if (mapping.GSLocalTax != null)
 			{
@@ -135,7 +135,7 @@ namespace Syvetix.PayrollInspector.Update
 			}
 			else
 			{
-				lCodeName.Text += mapping.GPLocalTax.Description.Trim();
+				lCodeName.Text += mapping.GPLocalTax?.Description.Trim();
 			}
 
 			//now do things that depend on perfect matches
