@@ -162,9 +162,6 @@ namespace Syvetix.PayrollInspector.Geocode
             else
             {
                 llExplainSuggestion.Visible = true;
-                // In the default case every refresh raises ExplanationRequested, as if the link
-                // had been clicked.
-                llExplainSuggestion_LinkClicked(null, null);
                 labCorrect.Visible = pbCorrect.Visible = false;
             }
         }
