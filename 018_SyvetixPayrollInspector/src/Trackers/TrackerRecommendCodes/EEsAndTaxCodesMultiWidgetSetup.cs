@@ -47,60 +47,66 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendCodes
             // Handlers read this flag to tell loading from user edits; it has to stay set until
             // every control has been filled.
             isInitializingUI = true;
-            using (SqlConnection sqlConn = new SqlConnection(connectionString))
+            try
             {
-                sqlConn.Open();
-                if (sqlConn.State == ConnectionState.Closed)
+                using (SqlConnection sqlConn = new SqlConnection(connectionString))
                 {
                     sqlConn.Open();
-                }
-
-
-                // EE PSD Field
-                String psdLocation = Act32Utils.GetValueFromAct32Hash("EEPSDField", sqlConn);
-                cbEEPSDField.DisplayMember = "FriendlyName";
-                cbEEPSDField.ValueMember = "DBTableAndFieldName";
-                cbEEPSDField.DataSource = Act32Utils.EEPSDFieldOptions;
-                if (!String.IsNullOrEmpty(psdLocation))
-                {
-                    cbEEPSDField.SelectedValue = psdLocation;
-                    // SelectedValue stays null when no option has the stored value. The fallback
-                    // compares display names case-insensitively with "ADDRESS" and spaces removed,
-                    // e.g. "Home Address 2" becomes "HOME2".
-                    if (cbEEPSDField.SelectedValue == null) // This means custom element changed its name
+                    if (sqlConn.State == ConnectionState.Closed)
                     {
-                        foreach (Act32Utils.EEPSDFieldOption TempItem in cbEEPSDField.Items)
+                        sqlConn.Open();
+                    }
+
+
+                    // EE PSD Field
+                    String psdLocation = Act32Utils.GetValueFromAct32Hash("EEPSDField", sqlConn);
+                    cbEEPSDField.DisplayMember = "FriendlyName";
+                    cbEEPSDField.ValueMember = "DBTableAndFieldName";
+                    cbEEPSDField.DataSource = Act32Utils.EEPSDFieldOptions;
+                    if (!String.IsNullOrEmpty(psdLocation))
+                    {
+                        cbEEPSDField.SelectedValue = psdLocation;
+                        // SelectedValue stays null when no option has the stored value. The fallback
+                        // compares display names case-insensitively with "ADDRESS" and spaces removed,
+                        // e.g. "Home Address 2" becomes "HOME2".
+                        if (cbEEPSDField.SelectedValue == null) // This means custom element changed its name
                         {
-                            if (TempItem.FriendlyName.ToUpper().Replace("ADDRESS", "").Replace(" ", "") == psdLocation.ToUpper().Replace("ADDRESS", "").Replace(" ", ""))
+                            foreach (Act32Utils.EEPSDFieldOption TempItem in cbEEPSDField.Items)
                             {
-                                cbEEPSDField.SelectedValue = TempItem.DBTableAndFieldName;
-                                break;
+                                if (TempItem.FriendlyName.ToUpper().Replace("ADDRESS", "").Replace(" ", "") == psdLocation.ToUpper().Replace("ADDRESS", "").Replace(" ", ""))
+                                {
+                                    cbEEPSDField.SelectedValue = TempItem.DBTableAndFieldName;
+                                    break;
+                                }
                             }
                         }
                     }
+
+
+                    // LSTs
+                    if (settingsHash["TaxCodeRecommendSkipLSTs"] == "True")
+                    {
+                        rbSkipLSTSuggestions.Checked = true;
+                    }
+                    else
+                    {
+                        rbYesLSTSuggestions.Checked = true;
+                    }
+
+                    // Taxes
+                    TieCheckboxToSetting("AlertSUTATax", cbSUTA, cbTaxOptions_CheckedChanged);
+                    TieCheckboxToSetting("AlertStateTax", cbStateTax, cbTaxOptions_CheckedChanged);
+                    TieCheckboxToSetting("AlertLocalTax", cbLocal, cbTaxOptions_CheckedChanged);
+                    TieCheckboxToSetting("AlertOtherTax", cbOtherTax, cbTaxOptions_CheckedChanged);
+
+                    // Reciprocity
+                    LoadReciprocity();
                 }
-
-
-                // LSTs
-                if (settingsHash["TaxCodeRecommendSkipLSTs"] == "True")
-                {
-                    rbSkipLSTSuggestions.Checked = true;
-                }
-                else
-                {
-                    rbYesLSTSuggestions.Checked = true;
-                }
-
-                // Taxes
-                TieCheckboxToSetting("AlertSUTATax", cbSUTA, cbTaxOptions_CheckedChanged);
-                TieCheckboxToSetting("AlertStateTax", cbStateTax, cbTaxOptions_CheckedChanged);
-                TieCheckboxToSetting("AlertLocalTax", cbLocal, cbTaxOptions_CheckedChanged);
-                TieCheckboxToSetting("AlertOtherTax", cbOtherTax, cbTaxOptions_CheckedChanged);
-
-                // Reciprocity
-                LoadReciprocity();
             }
-            isInitializingUI = false;
+            finally
+            {
+                isInitializingUI = false;
+            }
         }
 
         /// <summary>
