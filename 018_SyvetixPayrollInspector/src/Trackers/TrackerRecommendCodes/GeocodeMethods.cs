@@ -187,9 +187,10 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendCodes
                     }
                     catch
                     {
-                        // A failure while sending explicit jurisdictions cancels the batch, but
-                        // the employee is still queued and the loop continues.
+                        // A failure while sending explicit jurisdictions cancels the batch, and
+                        // the failure is passed on to the caller.
                         Utils.GeoWs.CancelGeocodeBatchFromProcessing(TrackerVariables.GeocoderKey, geocodeBatchID);
+                        throw;
                     }
 
                     // The Indiana history check runs before the address override. A home address
@@ -272,7 +273,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendCodes
 
         /// <summary>
         /// recordResults stays null unless the batch is Processed or Errored. For any other status,
-        /// the caller gets the status back and should poll again.
+        /// the caller gets the status back and should poll again; a status that cannot be read
+        /// gives null, and the caller polls again as well.
         /// </summary>
         public static GeocodeStatus RetrieveResultsIfProcessed(string currentLoggingBatchID, int geocodeBatchID, int inspectionBatchSize, out GeocodeRecordResult3[] recordResults)
         {
@@ -295,6 +297,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendCodes
                                                 EventReportVisibility.Support,
                                                 null,
                                                 ex);
+                return null;
             }
 
             // An errored batch is logged, but its results are still fetched below.
@@ -735,10 +738,9 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendCodes
 
                                 if (settingsHash.ContainsKey("SkipLocalTax") && settingsHash["SkipLocalTax"])
                                 {
-                                    // Unlike the recommendation filter above, which tests
-                                    // JurisdictionType, this skip tests the package code's TaxType
-                                    // for a "Local" prefix.
-                                    if (apCode.TaxType?.StartsWith("Local") ?? false) continue;
+                                    // Like the recommendation filter above, this skip tests the
+                                    // package code's JurisdictionType for a "Local" prefix.
+                                    if (apCode.JurisdictionType?.StartsWith("Local") ?? false) continue;
                                 }
 
                                 if (settingsHash.ContainsKey("SkipOtherTax") && settingsHash["SkipOtherTax"])

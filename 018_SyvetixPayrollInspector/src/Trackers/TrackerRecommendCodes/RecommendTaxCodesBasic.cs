@@ -176,6 +176,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendCodes
                     {
                         if (cancellationToken.IsCancellationRequested) { DoBatchCancel(); return; }
                         GSClientSecurityCommon.GeocodeSecureService.GeocodeStatus aStatus = GeocodeMethods.RetrieveResultsIfProcessed(currentLoggingBatchID, invocationID, Batcher.InspectionBatchSize, out geocodeResults);
+                        // A status that could not be read is asked for again after the usual wait.
+                        if (aStatus == null) { Thread.Sleep(12000); continue; }
                         // A "Cancelled" status from the service zeroes the alerts and disables the
                         // tracker, unlike a local cancel, which goes through DoBatchCancel.
                         if (aStatus.Status == "Cancelled") { AlertCount = 0; SetMyTrackerState(TrackerStates.Disabled); return; }
