@@ -717,6 +717,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendSickLeave
 			// currentRule must be set first, because the fill indexes the cache by it. The panels
 			// are swapped only after the list is filled.
 			currentRule = ((SickLeaveSummaryControl)sender).RuleInfoToDisplay;
+			currentPage = 1;
 			FillAndShowReviewRuleSuggestions();
 			ResizeAndReplacePanels();
 		}
