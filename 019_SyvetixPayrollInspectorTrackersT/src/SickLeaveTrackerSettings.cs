@@ -137,62 +137,54 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendSickLeave
         }
         /// <summary>
         /// Builds the settings for one rule from GS_SickLeaveRuleSettings. Any exception is
-        /// swallowed, so the caller can get a result holding only Rule and whatever fields were set
-        /// before the failure.
+        /// passed on to the caller.
         /// </summary>
         public static SickLeaveRuleApplicationSettings GetSettings(SickLeaveRule rule, SqlConnection con)
         {
             SickLeaveRuleApplicationSettings result = new SickLeaveRuleApplicationSettings();
             result.Rule = rule;
-            try
+            List<TimeOffCode> tmpTimeOffCodes = PackageStuffs.GetTimeOffCodesForSickLeaveRule(rule, con);
+            List<LocalCodeForCalculatingHoursWorked> tmpLocalCodes = PackageStuffs.GetLocalCodesForSickLeaveRule(rule, con);
+            List<WorkLocationForCalculatingHoursWorked> tmpWorkLocations = PackageStuffs.GetWorkLocationsForSickLeaveRule(rule, con);
+            using (SqlCommand cmd = new SqlCommand("SELECT * FROM GS_SickLeaveRuleSettings WHERE RuleName = @RuleName", con))
             {
-                List<TimeOffCode> tmpTimeOffCodes = PackageStuffs.GetTimeOffCodesForSickLeaveRule(rule, con);
-                List<LocalCodeForCalculatingHoursWorked> tmpLocalCodes = PackageStuffs.GetLocalCodesForSickLeaveRule(rule, con);
-                List<WorkLocationForCalculatingHoursWorked> tmpWorkLocations = PackageStuffs.GetWorkLocationsForSickLeaveRule(rule, con);
-                using (SqlCommand cmd = new SqlCommand("SELECT * FROM GS_SickLeaveRuleSettings WHERE RuleName = @RuleName", con))
+                // The size is 100, so a longer rule name is cut to 100 characters before
+                // matching.
+                cmd.Parameters.Add("@RuleName", System.Data.SqlDbType.VarChar, 100).Value = rule.RuleName;
+                using (GSSqlDataReader reader = (GSSqlDataReader)cmd.ExecuteReader())
                 {
-                    // The size is 100, so a longer rule name is cut to 100 characters before
-                    // matching.
-                    cmd.Parameters.Add("@RuleName", System.Data.SqlDbType.VarChar, 100).Value = rule.RuleName;
-                    using (GSSqlDataReader reader = (GSSqlDataReader)cmd.ExecuteReader())
+                    // Only the first matching row is read. No row means defaults: PR_SICK is
+                    // both the main code and the only accrual code, with no local codes or
+                    // work locations.
+                    if (reader.Read())
                     {
-                        // Only the first matching row is read. No row means defaults: PR_SICK is
-                        // both the main code and the only accrual code, with no local codes or
-                        // work locations.
-                        if (reader.Read())
-                        {
-                            result.EnforceCalendarYearMaximum = reader.GetBool("EnforceCalendarYearMax");
-                            result.CalYearMaxAmount = reader.GetInt("CalendarYearMaxAmount");
-                            result.EnforceCarryOverMaximum = reader.GetBool("EnforceCarryOverMax");
-                            result.CarryOverMaxAmount = reader.GetInt("CarryOverMaxAmount");
-                            result.TrackThisRule = reader.GetBool("Tracking");
-                            // SingleOrDefault throws when more than one code is flagged main, and
-                            // the catch then leaves the remaining fields unset. When no code is
-                            // flagged, the result is null.
-                            result.SickLeaveCode = tmpTimeOffCodes.Where(c => c.IsMainSickLeaveCode).SingleOrDefault();
-                            result.TimeOffCodesToIncludeInAccrualCalc = tmpTimeOffCodes.Where(c => c.UsedForAccrualCalc).ToList<TimeOffCode>();
-                            result.SickLeaveLocalCodes = tmpLocalCodes;
-                            result.SickLeaveWorkLocations = tmpWorkLocations;
-                        }
-                        else
-                        {
-                            TimeOffCode sickLeaveTOC = new TimeOffCode();
-                            sickLeaveTOC.Code = "PR_SICK";
-                            sickLeaveTOC.CodeDescription = "Payroll Sick";
-                            sickLeaveTOC.CodeSource = "Payroll";
-                            result.SickLeaveCode = sickLeaveTOC;
-                            result.TimeOffCodesToIncludeInAccrualCalc = new List<TimeOffCode>();
-                            result.TimeOffCodesToIncludeInAccrualCalc.Add(sickLeaveTOC);
-                            result.SickLeaveLocalCodes = new List<LocalCodeForCalculatingHoursWorked>();
-                            result.SickLeaveWorkLocations = new List<WorkLocationForCalculatingHoursWorked>();
-                            return result;
-                        }
+                        result.EnforceCalendarYearMaximum = reader.GetBool("EnforceCalendarYearMax");
+                        result.CalYearMaxAmount = reader.GetInt("CalendarYearMaxAmount");
+                        result.EnforceCarryOverMaximum = reader.GetBool("EnforceCarryOverMax");
+                        result.CarryOverMaxAmount = reader.GetInt("CarryOverMaxAmount");
+                        result.TrackThisRule = reader.GetBool("Tracking");
+                        // SingleOrDefault throws when more than one code is flagged main, and
+                        // the exception reaches the caller. When no code is
+                        // flagged, the result is null.
+                        result.SickLeaveCode = tmpTimeOffCodes.Where(c => c.IsMainSickLeaveCode).SingleOrDefault();
+                        result.TimeOffCodesToIncludeInAccrualCalc = tmpTimeOffCodes.Where(c => c.UsedForAccrualCalc).ToList<TimeOffCode>();
+                        result.SickLeaveLocalCodes = tmpLocalCodes;
+                        result.SickLeaveWorkLocations = tmpWorkLocations;
+                    }
+                    else
+                    {
+                        TimeOffCode sickLeaveTOC = new TimeOffCode();
+                        sickLeaveTOC.Code = "PR_SICK";
+                        sickLeaveTOC.CodeDescription = "Payroll Sick";
+                        sickLeaveTOC.CodeSource = "Payroll";
+                        result.SickLeaveCode = sickLeaveTOC;
+                        result.TimeOffCodesToIncludeInAccrualCalc = new List<TimeOffCode>();
+                        result.TimeOffCodesToIncludeInAccrualCalc.Add(sickLeaveTOC);
+                        result.SickLeaveLocalCodes = new List<LocalCodeForCalculatingHoursWorked>();
+                        result.SickLeaveWorkLocations = new List<WorkLocationForCalculatingHoursWorked>();
+                        return result;
                     }
                 }
-
-            }
-            catch (Exception ex)
-            {
             }
             return result;
         }
@@ -203,15 +195,23 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendSickLeave
             {
                 if (rc.NeedsToUpdate)
                 {
-                    // Order: mark the tracker as waiting, clear this rule's stored checksums so
-                    // its checks run again, then save. If the connection fails to open, this
-                    // throws out of the handler after the tracker is already marked.
-                    this.myTracker.MarkTrackerAsWaitingToEnable();
-                    using (SqlConnection con = new SqlConnection(this.connectionString))
+                    // Order: open the connection, mark the tracker as waiting, clear this rule's
+                    // stored checksums so its checks run again, then save. Failures are logged,
+                    // not thrown.
+                    try
                     {
-                        con.Open();
-                        Utils.ClearGSDPIChecksums(con, this.myTracker.ID, rc.Rule.RuleName, false, true, true);
-                        rc.SaveSettings(con);
+                        using (SqlConnection con = new SqlConnection(this.connectionString))
+                        {
+                            con.Open();
+                            this.myTracker.MarkTrackerAsWaitingToEnable();
+                            Utils.ClearGSDPIChecksums(con, this.myTracker.ID, rc.Rule.RuleName, false, true, true);
+                            rc.SaveSettings(con);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        string msg = "Exception thrown while saving settings for SickLeaveTracker";
+                        TheirCompanyLogger.For(null).LogFullEvent(null, "Tracker.Settings", this.myTracker.ID, null, EventInitiators.Tracker_TrackerRecommendSickLeave, "Sick Leave Tracker Settings Saved", msg, EventReportVisibility.Everyone, null, ex);
                     }
                 }
             }
