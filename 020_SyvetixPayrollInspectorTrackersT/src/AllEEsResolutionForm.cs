@@ -279,9 +279,11 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
             catch (Exception ex)
             {
                 TheirCompanyLogger.For().LogFullEvent(null, "Tracker.Resolution", "SSNVTracker", saveCheckSumTransactionID, EventInitiators.Auditor, "overall error applying user's desired resolutions to SSNVWork", null, EventReportVisibility.Visible_Hidden2FARequired, null, ex);
+                MessageBox.Show(this, "Your resolutions could not be saved. Please try again.", "SSN Verification Tracker", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
-            // The form closes even if saving failed; errors are only logged.
+            // The form closes once saving has run; errors for single employees are only logged.
             this.Close();
         } //end click event for bclose which is the save button. 
 
