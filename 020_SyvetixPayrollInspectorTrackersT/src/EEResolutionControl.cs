@@ -18,7 +18,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
         }
 
         /// <summary>
-        /// Hides only the DOB label and picker. Load still assigns BirthDate to the picker.
+        /// Hides only the DOB label and picker. Load still assigns BirthDate to the picker when it is within the picker's range.
         /// </summary>
         public EEResolutionControl(WSBriefTypicaEmployee result, bool checkingDOB):this()
         {
@@ -44,7 +44,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerSSNV
             this.txtEmployeeLast.Text = this.VerifiedEE.LastName;
             this.txtSSNMask.Text = this.VerifiedEE.SSN;
             // Assigning a date outside the picker's MinDate to MaxDate range throws.
-            this.dtDOB.Value = this.VerifiedEE.BirthDate;
+            if (this.VerifiedEE.BirthDate >= this.dtDOB.MinDate && this.VerifiedEE.BirthDate <= this.dtDOB.MaxDate)
+                this.dtDOB.Value = this.VerifiedEE.BirthDate;
             this.initializing = false;
         }
 
