@@ -27,10 +27,10 @@ namespace Syvetix.PayrollInspector
 
             // The region is rebuilt from the current image on every repaint, and the image is
             // drawn at the origin so its pixels line up with the region.
-            using (Bitmap _bmp = new Bitmap(this.Image))
+            using (Bitmap bitmap = new Bitmap(this.Image))
             {
-                Region = GetRegion(_bmp, Color.FromArgb(255, 0, 255));
-                pe.Graphics.DrawImage(_bmp, new Point());
+                Region = GetRegion(bitmap, Color.FromArgb(255, 0, 255));
+                pe.Graphics.DrawImage(bitmap, new Point());
             }
 
         }
