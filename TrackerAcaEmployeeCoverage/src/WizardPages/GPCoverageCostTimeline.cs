@@ -120,8 +120,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.WizardPag
 				DateTime toDate = coverage.HistoricalDefaultEEOnlyPrice.MaxValue;
 				// The store decides the date range the new cost is applied to, searching from
 				// today up to MaxValue.
-				AcaHistoricalCoverageRow AcaAcaHistoricalCoverageRow = acaSettingsStore.GetLatestHistoricalCost(deductCode, fromDate, toDate, deductValue);
-				coverage.HistoricalDefaultEEOnlyPrice.Add(deductValue, AcaAcaHistoricalCoverageRow.StartDate, AcaAcaHistoricalCoverageRow.EndDate, true);
+				AcaHistoricalCoverageRow historicalCostRow = acaSettingsStore.GetLatestHistoricalCost(deductCode, fromDate, toDate, deductValue);
+				coverage.HistoricalDefaultEEOnlyPrice.Add(deductValue, historicalCostRow.StartDate, historicalCostRow.EndDate, true);
 
 
 				// Save the object to the Database...
