@@ -2169,8 +2169,6 @@ namespace Syvetix.PayrollInspector
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            var x = Syvetix.PayrollInspector.Properties.Settings.Default.ActivatedTrackers;
-
             if (!ShouldReallyClose)
             {
 
