@@ -414,14 +414,8 @@ namespace Syvetix.AffordableCareAct
     private void FillDropDownWithAvailableCoverages()
     {
       cbCodes.Items.Clear();
-      // Refilling the dropdown re-queries the database and resets the master list.
-      FillAvailableCoverageInfo();
+      // The master list was filled, less the codes with no options left, by InitializeCoverages.
       cbCodes.Items.AddRange(_AllCoverageInfos.ToArray());
-      foreach (var covInfoEx in CovManager.ActiveCoverageInformationSortedABCByCode)
-      {
-        if (CovManager.HasNoOptionsLeft(covInfoEx.CoverageInfo))
-          RemoveCoverageInfoFromAvailableCoverages(covInfoEx.CoverageInfo);
-      }
       if (cbCodes.Items.Count > 0) cbCodes.SelectedIndex = 0;
     }
 
