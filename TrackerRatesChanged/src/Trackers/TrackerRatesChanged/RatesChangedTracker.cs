@@ -542,6 +542,7 @@ WHERE ISNULL(h.LastChangedReason, '') <> 'Ignored'", sqlConn))
                         while (read.Read())
                         {
                             string gsCode = read.GetString("GSLocalTaxCodeID");
+                            string gpCode = read.GetString("GPLocalTaxCodeID");
                             // No service code means a discontinued or not-found result; these have
                             // no brackets.
                             if (string.IsNullOrEmpty(gsCode))
@@ -556,7 +557,7 @@ WHERE ISNULL(h.LastChangedReason, '') <> 'Ignored'", sqlConn))
                             {
                                 // Only the first row for a local and service code pair builds the
                                 // mapping; repeated rows from the bracket join are skipped here.
-                                if (!mappings.Any(m => m.GSLocalTax != null && m.GSLocalTax.LocalTaxCodeID == gsCode && m.GPLocalTax.LocalTaxCodeID == read.GetString("GPLocalTaxCodeID")))
+                                if (!mappings.Any(m => m.GSLocalTax != null && m.GSLocalTax.LocalTaxCodeID == gsCode && m.GPLocalTax.LocalTaxCodeID == gpCode))
                                 {
                                     LocalTaxCodeObject gsLTC = new LocalTaxCodeObject
                                     {
@@ -600,7 +601,7 @@ WHERE ISNULL(h.LastChangedReason, '') <> 'Ignored'", sqlConn))
                                 }
                                 // Finds the object built above, so bracket rows attach to the
                                 // right code even on repeat rows.
-                                LocalTaxCodeObject ltcGS = mappings.Where(m => m.GSLocalTax != null && m.GSLocalTax.LocalTaxCodeID == gsCode && m.GPLocalTax.LocalTaxCodeID == read.GetString("GPLocalTaxCodeID")).Select(gs => gs.GSLocalTax).FirstOrDefault();
+                                LocalTaxCodeObject ltcGS = mappings.Where(m => m.GSLocalTax != null && m.GSLocalTax.LocalTaxCodeID == gsCode && m.GPLocalTax.LocalTaxCodeID == gpCode).Select(gs => gs.GSLocalTax).FirstOrDefault();
                                 // A zero ID means the left join found no bracket row for this
                                 // result.
                                 if (read.GetInt("ResultTaxTableID") > 0)
