@@ -161,12 +161,12 @@ namespace Syvetix.PayrollInspector
             {
                 try
                 {
-                    // A failed permission lookup is logged and leaves AggAccessViolation
-                    // unchanged. On a new instance that is false, so the run continues.
+                    // A failed permission lookup is logged and counts as an access violation.
                     AggAccessViolation = !SettingsStore.HasSufficientDynamicsAggregateGroupAccess();
                 }
                 catch (Exception ex)
                 {
+                    AggAccessViolation = true;
                     TheirCompanyLogger.For().LogFullEvent(
                         null,
                         "Tracker.CheckForAlerts",
@@ -565,8 +565,16 @@ namespace Syvetix.PayrollInspector
 
                     if (employee.UserWantsToAcknowledgeEligibilityStatus)
                     {
-                        // When both flags are set, these Add calls reuse names already added above
-                        // on the same command, giving duplicate parameter names.
+                        // When both flags are set, the status update above has already added
+                        // these names on the same command, so they are removed before being added
+                        // again.
+                        foreach (var name in new[] { "StabilityPeriodStart", "StabilityPeriodEnd", "Acknowledged" })
+                        {
+                            if (cmd.Parameters.Contains(name))
+                            {
+                                cmd.Parameters.RemoveAt(name);
+                            }
+                        }
                         cmd.Parameters.Add("StabilityPeriodStart", SqlDbType.DateTime).Value = employee.StabilityPeriod.StartDate;
                         cmd.Parameters.Add("StabilityPeriodEnd", SqlDbType.DateTime).Value = employee.StabilityPeriod.EndDate;
                         cmd.Parameters.Add("Acknowledged", SqlDbType.Bit).Value = employee.Acknowledged;
@@ -1279,9 +1287,9 @@ where GroupID = @GroupID;";
                 long nextBatchID;
                 using (var cmd = con.CreateCommand())
                 {
-                    // Companies with no aggregate employees are skipped before the new-hire
-                    // history query runs.
-                    if (!GetCheckIfStillEmployeesToBatch(cmd, trackerID, currentBatchID, true))
+                    // Companies with no aggregate employees, or with no measurement groups set
+                    // up, are skipped before the new-hire history query runs.
+                    if (!GetCheckIfStillEmployeesToBatch(cmd, trackerID, currentBatchID, true) || AvailableMeasurementGroups[CurrentCompany].Count == 0)
                     {
                         continue;
                     }
@@ -1296,8 +1304,6 @@ where GroupID = @GroupID;";
                         yield break;
                     }
 
-                    // Unlike the non-aggregate path, there is no empty-group check here, so a
-                    // company with no measurement groups throws on Min.
                     var earliestStartDate = AvailableMeasurementGroups[CurrentCompany].Min(d => d.Value.MeasurementPeriod.StartDate);
                         TheirCompanyLogger.For().LogFullEvent(
                             null,
@@ -1683,8 +1689,15 @@ where GroupID = @GroupID;";
                 $"total size of employeesToMeasurementPeriodGroups: {EmployeesToMeasurementPeriodGroups.Count}",
                 EventReportVisibility.None);
 
-            // Zero means no row was read, or every row was skipped before line 1535. Returning
-            // long.MaxValue makes the `> @BatchStart` check find nothing further.
+            // Zero means no row was read, or every row was skipped. The batch's own last ID then
+            // starts the next batch; only with no batch rows left does long.MaxValue make the
+            // `> @BatchStart` check find nothing further.
+            if (nextBatchID == 0 && !getAggregateEmployees)
+            {
+                cmd.CommandText = cte + "\nSELECT ISNULL(MAX(BatchRecordID), 0) FROM Batch";
+                nextBatchID = Convert.ToInt64(cmd.ExecuteScalar());
+            }
+
             if (nextBatchID == 0)
             {
                 nextBatchID = long.MaxValue; // there are no more employees, so return something equal to or greater than the final employeeNumber

@@ -282,6 +282,7 @@ public class Session : IDisposable
 			if (w.Length < 2) continue;
 			var t = w[1].Trim();
 			foreach (var suffix in new[] { " output", " out" }) if (t.EndsWith(suffix, StringComparison.OrdinalIgnoreCase)) t = t.Substring(0, t.Length - suffix.Length);
+			if (d.ContainsKey(w[0])) throw new SqlError(134, $"The variable name '{w[0]}' has already been declared. Variable names must be unique within a query batch or stored procedure.", 15);
 			d[w[0]] = SqlType.Parse(t.Trim());
 		}
 		return d;

@@ -24,7 +24,7 @@ namespace AcaTrackers.Tests
 			this.sql = sql;
 		}
 
-		private Tracker InspectFullTimeStatuses()
+		internal static Tracker InspectFullTimeStatuses(SqlStandIn sql)
 		{
 			var tracker = TestSupport.LoadTracker("EligibilityStatusTracker", sql.ConnectionString);
 			var source = new GPDpiDataSource(sql.ConnectionString);
@@ -47,7 +47,7 @@ namespace AcaTrackers.Tests
 		[Fact]
 		public void FullTimeStatusInspectionFindsTheFullTimeClassFullTimeAndShowsEveryEmployee()
 		{
-			var tracker = InspectFullTimeStatuses();
+			var tracker = InspectFullTimeStatuses(sql);
 
 			Func<string, object> active = where => sql.Scalar("SELECT COUNT(*) FROM GS_AcaEligibilityStatuses WHERE ActiveResult = 1 AND " + where);
 			Assert.Equal(11, active("1 = 1"));
@@ -68,9 +68,26 @@ namespace AcaTrackers.Tests
 		}
 
 		[Fact]
+		public void AStatusOverriddenAndThenAcknowledgedIsSavedAcknowledged()
+		{
+			InspectFullTimeStatuses(sql);
+			var source = new GPDpiDataSource(sql.ConnectionString);
+			source.InitializeDataSource(false);
+			var employee = source.GetResultsPage("EligibilityStatusTracker", null, 0, 0).Cast<AcaFullTimeStatusResult>().First(e => e.IsActiveResult);
+
+			// the explanation form's override, then its acknowledgement, on one result
+			employee.UserWantsToUpdateEligibilityStatus = true;
+			employee.UserWantsToAcknowledgeEligibilityStatus = true;
+			employee.Acknowledged = true;
+			source.ApplyUpdates("EligibilityStatusTracker", System.Threading.CancellationToken.None, employee);
+
+			Assert.Equal(true, sql.Scalar("SELECT Acknowledged FROM GS_AcaEligibilityStatuses WHERE StatusID = " + employee.StatusID));
+		}
+
+		[Fact]
 		public void CoverageInspectionOfLastAndThisYearOpensItsResolutionFormOnTheEmployees()
 		{
-			InspectFullTimeStatuses();
+			InspectFullTimeStatuses(sql);
 			var tracker = TestSupport.LoadTracker("AcaEmployeeCoverageTracker", sql.ConnectionString);
 
 			TestSupport.Inspect(tracker);
@@ -87,6 +104,38 @@ namespace AcaTrackers.Tests
 				TestSupport.Click(TestSupport.Named<Control>(summary, "lblLinkViewAllResults"));
 				Assert.Equal(11, TestSupport.Find(form, "AcaEmployeeCoverageControl").Count);
 			}
+		}
+	}
+
+	/// <summary>
+	/// The full-time status inspection of a company with more employees than one batch holds, on a
+	/// database of its own.
+	/// </summary>
+	public class BatchingTests : IClassFixture<SqlStandIn>
+	{
+		private readonly SqlStandIn sql;
+
+		public BatchingTests(SqlStandIn sql)
+		{
+			this.sql = sql;
+		}
+
+		[Fact]
+		public void AWholeBatchOfEmployeesPaidLongAgoDoesNotEndTheInspection()
+		{
+			// batches of ten, the first of them ten employees of last year whose pay transactions
+			// are all from 2010
+			sql.Scalar("INSERT INTO GS_AcaEligibilitySettings (Name, Value) VALUES ('BatchSize', '10')");
+			for (int i = 1; i <= 10; i++)
+			{
+				sql.Scalar($"INSERT INTO UPR00900 (EMPLOYID, YEAR1) VALUES ('A{i:D4}', {DateTime.Now.Year - 1})");
+				sql.Scalar($"INSERT INTO UPR00100 (EMPLOYID, LASTNAME, FRSTNAME, SOCSCNUM, STRTDATE) VALUES ('A{i:D4}', 'Former', 'Employee', '9{i:D8}', '2010-01-01')");
+				sql.Scalar($"INSERT INTO UPR30300 (EMPLOYID, CHEKNMBR, PYADNMBR, YEAR1, PYRLRTYP, PAYROLCD, TRXBEGDT, TRXENDDT, CHEKDATE) VALUES ('A{i:D4}', 'OLD{i}', {i}, 2010, 1, 'HOUR', '2010-01-01', '2010-01-14', '2010-01-19')");
+			}
+
+			InspectionTests.InspectFullTimeStatuses(sql);
+
+			Assert.Equal(11, sql.Scalar("SELECT COUNT(*) FROM GS_AcaEligibilityStatuses WHERE ActiveResult = 1"));
 		}
 	}
 }
