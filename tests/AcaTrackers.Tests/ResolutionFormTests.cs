@@ -168,5 +168,42 @@ namespace AcaTrackers.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void SwitchingAnAggregateGroupToOneCompanyListsThatCompanysNewestYear()
+		{
+			var store = Store();
+			var dataSource = DataSourceFor(store, sql.ConnectionString);
+			dataSource.As<IDpiAcaCoverageDataSource>().Setup(d => d.GetDynamicsAcaAggregateGroup()).Returns(new DynamicsAcaAggregateGroup("DYNAMICS", "Group"));
+
+			var loaded = TestSupport.LoadTracker("AcaEmployeeCoverageTracker");
+			loaded.InitTracker(dataSource.Object, false, LocalDBSettingsStore.MySettings, 1, 0, "TWO", "12-3456789");
+			var otherCompany = CoverageResult("300", AcaCoverageStatus.Covered, AcaShortCoverageStatusForFilter.AdequateOffer);
+			otherCompany.CompanyID = "THREE";
+			otherCompany.Year = DateTime.Now.Year - 1;
+			var results = new List<AcaCoverageResult>
+			{
+				CoverageResult("100", AcaCoverageStatus.Covered, AcaShortCoverageStatusForFilter.AdequateOffer),
+				CoverageResult("200", AcaCoverageStatus.IxEmployee, AcaShortCoverageStatusForFilter.NoOfferAffordable),
+				otherCompany
+			};
+			loaded.GetType().GetProperty("cachedCoverageResults").SetValue(loaded, results);
+
+			using (var form = loaded.ResolveAlertsDialogForm)
+			{
+				form.Show();
+				Application.DoEvents();
+				TestSupport.Click(TestSupport.Named<Control>(TestSupport.Find(form, "ResultsSummaryPanel").Single(), "lblLinkViewAllResults"));
+				var years = TestSupport.Named<ComboBox>(form, "cbReportingYear");
+
+				// the whole group's older year, then only this company's employees
+				years.SelectedItem = DateTime.Now.Year - 1;
+				Assert.Single(TestSupport.Find(form, "AcaEmployeeCoverageControl"));
+				TestSupport.Named<ComboBox>(form, "cbAggregateGroup").SelectedIndex = 1;
+
+				Assert.Equal(DateTime.Now.Year, years.SelectedItem);
+				Assert.Equal(2, TestSupport.Find(form, "AcaEmployeeCoverageControl").Count);
+			}
+		}
 	}
 }

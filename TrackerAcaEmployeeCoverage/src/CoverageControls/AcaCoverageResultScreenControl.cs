@@ -207,10 +207,11 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEmployeeCoverage.CoverageC
 		{
 			if (this.cbAggregateGroup.Tag == null)
 			{
-				// Listeners are notified before the grid and labels are reloaded.
+				// The year list of the new scope comes first, so listeners, the grid and the
+				// labels all use its newest year.
+				RefreshReportingYearsDropDown();
 				SettingsChanged(e);
 				this.resultGrid.SetData(this.FilteredEmployees(this.employees), false);
-				RefreshReportingYearsDropDown();
 				UpdateDisplayText();
 				UpdateLinkLabels();
 			}
