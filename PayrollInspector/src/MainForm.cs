@@ -1909,11 +1909,11 @@ namespace Syvetix.PayrollInspector
         /// </summary>
         public void trackerAlertMenuItem_Click(object sender, EventArgs e)
         {
+            // The tray pop-up's MenuActionItem and the context menu's ToolStripMenuItem both carry
+            // the tracker in their Tag.
             var ots = sender as MenuActionItem;
 
-            if (ots == null) return;
-
-            var tracker = ots.Tag as Tracker;
+            var tracker = (ots != null ? ots.Tag : (sender as ToolStripItem)?.Tag) as Tracker;
             if (tracker == null) return;
 
             if (tracker.TrackerState != TrackerStates.ActiveAndAlerting) return;

@@ -106,9 +106,8 @@ namespace Trackers.Tests
 					PumpUntil(() => tracker.AppSettings.LastInspected != DateTime.MinValue && tracker.ReadyToSearchForAlerts);
 					Assert.Equal(TrackerStates.Alert, tracker.TrackerState);
 
-					// the tray summary lists the alerting tracker; its item opens the resolution
-					typeof(MainForm).GetMethod("notifyIcon_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-					using (Form summary = Application.OpenForms.Cast<Form>().Single(f => f is Syvetix.PayrollInspector.SystemTrayForms.SysTrayLeftClickMenu))
+					// the modal form that a click opens, closed again
+					string OpenedBy(Action click)
 					{
 						string opened = null;
 						var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -122,12 +121,24 @@ namespace Trackers.Tests
 							resolution.Close();
 						};
 						timer.Start();
-						var link = (LinkLabel)summary.Controls.Find("llText", true).Single(l => l.Text == tracker.GetLiteralForStatus(TrackerStates.Alert).SystemTrayNotification);
-						typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+						click();
 						timer.Dispose();
-						Assert.Equal("SickLeaveResolutionForm", opened);
+						return opened;
+					}
+
+					// the tray summary lists the alerting tracker; its item opens the resolution
+					typeof(MainForm).GetMethod("notifyIcon_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+					using (Form summary = Application.OpenForms.Cast<Form>().Single(f => f is Syvetix.PayrollInspector.SystemTrayForms.SysTrayLeftClickMenu))
+					{
+						var link = (LinkLabel)summary.Controls.Find("llText", true).Single(l => l.Text == tracker.GetLiteralForStatus(TrackerStates.Alert).SystemTrayNotification);
+						Assert.Equal("SickLeaveResolutionForm", OpenedBy(() => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) })));
 						Assert.Contains(summary.Controls.Find("llText", true), l => l.Text.EndsWith("local tax codes are not properly identified"));
 					}
+
+					// the tray's context menu lists it too, and its item opens the resolution as well
+					typeof(MainForm).GetMethod("BuildLeftClickContextMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+					var menu = (ContextMenuStrip)typeof(MainForm).GetField("cmsLeftClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+					Assert.Equal("SickLeaveResolutionForm", OpenedBy(() => menu.Items.Cast<ToolStripItem>().Single(i => i.Tag == tracker).PerformClick()));
 
 					// the timer's pass inspects an enabled idle tracker that is due
 					tracker.AppSettings.LastInspected = DateTime.MinValue;
