@@ -54,5 +54,18 @@ namespace Syvetix.Tests
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void MaskingAConfidentialContextLeavesTheEventsOwnContextAsItWas()
+        {
+            var context = new Dictionary<string, object> { ["Password"] = "hunter2" };
+            var logEvent = new NLog.LogEventInfo(NLog.LogLevel.Error, "PayrollTest", "Posting failed");
+            logEvent.Properties["Context"] = context;
+
+            var json = JObject.Parse(new Syvetix.Online.Logging.JsonLayoutRenderer().Render(logEvent));
+
+            Assert.Equal("****", (string)json["Context"]["Password"]);
+            Assert.Equal("hunter2", context["Password"]);
+        }
     }
 }

@@ -171,14 +171,14 @@ namespace Syvetix.Online.Logging
 					else if (keyStr == "Context")
 					{
 						var context = (Dictionary <string, object>) logEvent.Properties["Context"];
-						// Keys are copied first because writing into the context while enumerating
-						// it would throw.
+						// The mask goes into a copy, so the event's own context keeps its values
+						// for any other target.
 						var keys = context.ToDictionary(x => x.Key,
 														x => x.Value);
-						foreach (var ctxKey in keys)
+						foreach (var ctxKey in context)
 							if (jsonize && LogScrubberContractResolver.ScrubbedFields.Contains(ctxKey.Key))
-								context[ctxKey.Key] = "****";
-						dict["Context"] = context;
+								keys[ctxKey.Key] = "****";
+						dict["Context"] = keys;
 					}
 					else
 					{
