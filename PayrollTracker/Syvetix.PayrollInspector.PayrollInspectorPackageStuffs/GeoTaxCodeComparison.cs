@@ -100,9 +100,7 @@ namespace Syvetix.PayrollInspector.PayrollInspectorPackageStuffs
                         this.ExemptionForSpouse = sqlDr.GetBool("EXMFRSPS");
                         this.ExemptionForBlind = sqlDr.GetBool("EXMFBLND");
                         this.ExemptionForBlindSpouse = sqlDr.GetBool("EXFBLSPS");
-                        this.ExemptionForOver65 = sqlDr.GetBool("EXFSPO65");
-                        // Reads the same column as ExemptionForOver65, so both flags always carry
-                        // the same value.
+                        this.ExemptionForOver65 = sqlDr.GetBool("EXFORO65");
                         this.ExemptionForSpouseOver65 = sqlDr.GetBool("EXFSPO65");
                         this.ExemptionForSpecialAllowance = sqlDr.GetBool("EXMFSPAL");
                     }

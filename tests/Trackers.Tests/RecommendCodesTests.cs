@@ -406,6 +406,22 @@ namespace Trackers.Tests
 		}
 
 		[Fact]
+		public void AStateW4RowIsReadWithTheEmployeesOwnOver65Flag()
+		{
+			db.Execute("UPDATE UPR00700 SET EXFORO65 = 1, EXFSPO65 = 0 WHERE EMPLOYID = 'GARC0001'");
+			try
+			{
+				var w4 = new StateW4Information("IL", "GARC0001", db.ConnectionString);
+				Assert.True(w4.ExemptionForOver65);
+				Assert.False(w4.ExemptionForSpouseOver65);
+			}
+			finally
+			{
+				db.Execute("UPDATE UPR00700 SET EXFORO65 = 0 WHERE EMPLOYID = 'GARC0001'");
+			}
+		}
+
+		[Fact]
 		public void ReportQueriesRunAgainstTheCompany()
 		{
 			Tracker tracker = Load("RecommendTaxCodesBasicTracker");
