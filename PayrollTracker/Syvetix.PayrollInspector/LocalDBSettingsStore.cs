@@ -27,9 +27,8 @@ namespace Syvetix.PayrollInspector {
         private Dictionary<string, string> Settings { get; } = new Dictionary<string, string>();
         private LocalDBSettingsStore(string sqlConnectionString) {
             this.SqlConnectionString = sqlConnectionString;
-            // This reads SelectedCacheMode before InitForConnection assigns the new mode, so the
-            // first store built always sees the previous mode, which at startup is the enum
-            // default, caching.
+            // InitForConnection stores the mode first, so this sees the mode the store is built
+            // for.
             if (SelectedCacheMode == CacheMode.CacheSettingsInMemoryAndExpectOnlyOneUserModifying) { // Use a using to ensure it closes the reader no matter what
                 using (SqlConnection cn = new SqlConnection(this.SqlConnectionString)) {
                     cn.Open();
@@ -47,12 +46,12 @@ namespace Syvetix.PayrollInspector {
             }
         }
         /// <summary>
-        /// The constructor runs before the mode is stored, so the preload decision uses the mode
-        /// from the prior call.
+        /// The mode is stored before the constructor runs, so the preload decision uses this
+        /// call's mode.
         /// </summary>
         public static void InitForConnection(string sqlConnectionString, CacheMode _cacheMode) {
-            LocalDBSettingsStore.MySettings = new LocalDBSettingsStore(sqlConnectionString);
             LocalDBSettingsStore.SelectedCacheMode = _cacheMode;
+            LocalDBSettingsStore.MySettings = new LocalDBSettingsStore(sqlConnectionString);
         }
         /// <summary>
         /// Looks only at the in-memory dictionary, so in the per-read database mode it reflects

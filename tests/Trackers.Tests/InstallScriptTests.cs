@@ -31,6 +31,16 @@ namespace Trackers.Tests
 		}
 
 		[Fact]
+		public void SettingsAreCachedFromGSHASHWhenTheStoreGoesBackToCaching()
+		{
+			LocalDBSettingsStore.InitForConnection(db.ConnectionString, LocalDBSettingsStore.CacheMode.RetrieveCurrentSettingsFromDBEachTimeSoReflectsMultiUserActivity);
+			LocalDBSettingsStore.InitForConnection(db.ConnectionString, LocalDBSettingsStore.CacheMode.Cached);
+
+			Assert.NotNull(LocalDBSettingsStore.MySettings["CurrentDPISQLInitVersion"]);
+			Assert.Equal(db.Scalar("SELECT [VALUE] FROM GSHASH WHERE [KEY] = 'CurrentDPISQLInitVersion'"), LocalDBSettingsStore.MySettings["CurrentDPISQLInitVersion"]);
+		}
+
+		[Fact]
 		public void ANullableCharColumnReadsAsItsCharacterAndNullAsNull()
 		{
 			using (var con = new SqlConnection(db.ConnectionString))
