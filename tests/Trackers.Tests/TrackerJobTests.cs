@@ -289,5 +289,28 @@ namespace Trackers.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void AvailableLocalsShowAMappedCodeWithItsSyvetixCode()
+		{
+			db.Execute("DELETE FROM gslmapping WHERE gplocaltax = 'PITEIT'");
+			db.Execute("INSERT INTO gslmapping (gplocaltax, gslocaltax) VALUES ('PITEIT', 'E700102')");
+			Tracker tracker = db.LoadTracker("TrackerRatesChanged.dll");
+			tracker.SetAlertsFromCache();
+			TrackerReport report = tracker.Reports.Single(r => r.ReportName == "Available Locals");
+
+			using (var scon = new SqlConnection(db.ConnectionString))
+			{
+				scon.Open();
+				using (var reader = new SqlCommand(report.SqlToCreateReport, scon).ExecuteReader())
+				{
+					while (reader.Read() && ((string)reader["LOCALTAX"]).Trim() != "PITEIT")
+					{
+					}
+					Assert.Equal("Yes", reader["Mapped To Syvetix?"]);
+					Assert.Equal("E700102", ((string)reader["Syvetix Code"]).Trim());
+				}
+			}
+		}
 	}
 }

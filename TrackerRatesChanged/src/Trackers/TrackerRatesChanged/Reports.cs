@@ -167,7 +167,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRatesChanged
             "else 'Other'  \n            " +
             "end as [Tax Type] \n            " +
             "from UPR41400 locals \n            " +
-            "left join gslmapping gsl on gsl.gslocaltax = locals.LOCALTAX \n            " +
+            "left join gslmapping gsl on gsl.gplocaltax = locals.LOCALTAX \n            " +
             "where INACTIVE = 0 ",
             string.Format("Last Inspected: {0}", lastChecked.ToString()),
             "");
