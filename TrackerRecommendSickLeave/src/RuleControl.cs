@@ -67,10 +67,11 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerRecommendSickLeave
                 {
                     includedLocalCodes = GetIncludedLocalCodes();
                 }
-                // Both amount boxes must hold integer text, because empty text makes int.Parse
-                // throw. Typed input is limited to digits, at most three by MaxLength, so 0 to
-                // 999.
-                return new SickLeaveRuleApplicationSettings(true, chkEnforceCalYearMax.Checked, chkEnforceCarryOverMax.Checked, cbxBalanceCode.SelectedItem as TimeOffCode, int.Parse(txtCalYearMaxAmount.Text), int.Parse(txtCarryOverMaxAmount.Text), GetIncludedTimeOffCodes(), includedLocalCodes, includedWorkLocations, Rule);
+                // Typed input is limited to digits, at most three by MaxLength, so 0 to 999. An
+                // emptied box, or a fractional maximum prefilled from the rule, reads as 0.
+                int.TryParse(txtCalYearMaxAmount.Text, out var calYearMaxAmount);
+                int.TryParse(txtCarryOverMaxAmount.Text, out var carryOverMaxAmount);
+                return new SickLeaveRuleApplicationSettings(true, chkEnforceCalYearMax.Checked, chkEnforceCarryOverMax.Checked, cbxBalanceCode.SelectedItem as TimeOffCode, calYearMaxAmount, carryOverMaxAmount, GetIncludedTimeOffCodes(), includedLocalCodes, includedWorkLocations, Rule);
             }
         }
 

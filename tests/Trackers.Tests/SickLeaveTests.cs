@@ -236,6 +236,9 @@ namespace Trackers.Tests
 				var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
 				foreach (string mouse in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
 					typeof(Control).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(locations, new object[] { click });
+				// A carry-over amount emptied with Backspace, while that maximum is not enforced,
+				// does not stop the save.
+				editor.Controls.Find("txtCarryOverMaxAmount", true).Single().Text = "";
 				// A tick that is not stored would be refused on save by a message box; cancel instead.
 				((Button)editor.Controls.Find((bool)hq.EditedFormattedValue ? "btnSave" : "btnCancel", true).Single()).PerformClick();
 			};
